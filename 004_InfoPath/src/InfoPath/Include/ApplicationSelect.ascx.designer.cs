@@ -1,0 +1,7 @@
+namespace InfoPath.Include
+{
+    public partial class ApplicationSelect
+    {
+        protected System.Web.UI.WebControls.DropDownList ddlApp;
+    }
+}

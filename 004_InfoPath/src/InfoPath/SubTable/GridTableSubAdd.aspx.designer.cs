@@ -1,0 +1,7 @@
+namespace InfoPath.SubTable
+{
+    public partial class GridTableSubAdd
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

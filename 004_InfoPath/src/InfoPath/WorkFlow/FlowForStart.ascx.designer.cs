@@ -1,0 +1,7 @@
+namespace InfoPath.WorkFlow
+{
+    public partial class FlowForStart
+    {
+        protected global::System.Web.UI.WebControls.GridView GvWfForStart;
+    }
+}

@@ -1,0 +1,7 @@
+namespace InfoPath.WorkFlow
+{
+    public partial class WFApproveList
+    {
+        protected global::System.Web.UI.WebControls.GridView wfApproveList;
+    }
+}
