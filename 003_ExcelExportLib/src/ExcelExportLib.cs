@@ -123,8 +123,8 @@ namespace ExcelExportLib
 
         /// <summary>
         /// Drops every style whose TimesUsed is below 1 from the static styles table. The table is
-        /// shared by every document in the process, so a style removed while one document is saved
-        /// is also gone for later documents.
+        /// shared by every document in the process; the styles mapped to a cell type (Date,
+        /// DateTime, Time) stay, since later documents' date cells look them up.
         /// </summary>
         public static void CleanUpStyles(ExcelDocument WorkSheet)
         {
@@ -133,7 +133,7 @@ namespace ExcelExportLib
 
             foreach (KeyValuePair<string,ExcelCellStyle> kvp in styles)
             {
-                if (kvp.Value.TimesUsed < 1)
+                if (kvp.Value.TimesUsed < 1 && !styleAssociation.ContainsValue(kvp.Key))
                 {
                     System.Array.Resize<string>(ref lightWeightStyles, j);
                     lightWeightStyles.SetValue(kvp.Key, j - 1);
