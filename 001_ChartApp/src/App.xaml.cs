@@ -15,7 +15,7 @@ namespace ChartApp
             this.Exit += this.Application_Exit;
             this.UnhandledException += this.Application_UnhandledException;
 
-            InitializeComponent();
+            this.InitializeComponent();
         }
 
         private void Application_Startup(object sender, StartupEventArgs e)

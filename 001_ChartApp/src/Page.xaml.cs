@@ -80,6 +80,7 @@ namespace ChartApp
  
             c.Children.Add(ds); 
             c.Loaded += new RoutedEventHandler(c_Loaded); 
+            LayoutRoot.Children.Add(c); 
         } 
  
         /// <summary>

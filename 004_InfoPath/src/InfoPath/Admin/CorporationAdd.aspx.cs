@@ -35,7 +35,7 @@ namespace InfoPath.Admin
         }
         private void BindEdit(string id)
         {
-            Corporation cp = new Corporation(id);
+            InfoPath.Entity.Corporation cp = new InfoPath.Entity.Corporation(id);
             CorporationID.Text = cp.CorporationID;
             CorporationName.Text = cp.CorporationName;
             Description.Text = cp.Description;
@@ -86,7 +86,7 @@ namespace InfoPath.Admin
         }
         private int SubmitData()
         {
-            Corporation cp = new Corporation(CorporationID.Text, CorporationName.Text);
+            InfoPath.Entity.Corporation cp = new InfoPath.Entity.Corporation(CorporationID.Text, CorporationName.Text);
             cp.Description = Description.Text;
             cp.Manager = UserSelect1.UserName;
             cp.CreateDate = Convert.ToDateTime(CreateDate.Text);

@@ -8,8 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using CrmWinWebLib=CrmWinWebLib;
-using CrmWinLib = CrmWinLib;
 
 namespace InfoPath.Chart
 {

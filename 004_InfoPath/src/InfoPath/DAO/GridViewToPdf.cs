@@ -50,13 +50,13 @@ namespace InfoPath.DAO
 
                     doc.Open();
                     PdfPTable table = new PdfPTable(icols);
-                    table.DefaultCell.BackgroundColor = iTextSharp.text.Color.LIGHT_GRAY;
+                    table.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     int j = 0;
                     //gridview表头内容
                     for (; j < icols; j++)
                         table.AddCell(new Phrase(pobjGrdv.Columns[j].HeaderText, font));
                     table.HeaderRows = 1;
-                    table.DefaultCell.BackgroundColor = iTextSharp.text.Color.WHITE;
+                    table.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.White;
                     //gridview表体内容
                     for (int i = 0; i < irows; i++)
                     {
@@ -136,13 +136,13 @@ namespace InfoPath.DAO
                     
                     doc.Open();
                     PdfPTable table = new PdfPTable(icols);
-                    table.DefaultCell.BackgroundColor = iTextSharp.text.Color.LIGHT_GRAY;
+                    table.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.LightGray;
                     int j = 0;
                     //gridview表头内容
                     for (; j < icols; j++)
                         table.AddCell(new Phrase(pobjGrdv.HeaderRow.Cells[j].Text, font));
                     table.HeaderRows = 1;
-                    table.DefaultCell.BackgroundColor = iTextSharp.text.Color.WHITE;
+                    table.DefaultCell.BackgroundColor = iTextSharp.text.BaseColor.White;
                     //gridview表体内容
                     for (int i = 0; i < irows; i++)
                     {

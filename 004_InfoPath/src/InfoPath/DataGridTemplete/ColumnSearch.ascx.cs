@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using CrmWinWebLib=CrmWinWebLib;
 namespace InfoPath.DataGridTemplete
 {
     public class ColumnSearch : System.Web.UI.UserControl

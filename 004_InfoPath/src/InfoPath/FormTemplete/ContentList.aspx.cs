@@ -10,6 +10,7 @@ using System.IO;
 using System.Collections.Generic;
 using CrmWinLib.DataBases;
 using CrmWinWebLib.DAO;
+using System.Data.OleDb;
 using InfoPath.Reports;
 
 using InfoPath.DAO;

@@ -281,7 +281,7 @@ namespace InfoPath.Reports
             BackgroundStyle.BacgroundColor = Color.Yellow;
             BackgroundStyle.Font.Bold = true;
             //定义背景样式 
-            BackgroundStyle.BackgroundPattern = eBackgroundPattern.ThickDownwardDiagonalStripe;
+            BackgroundStyle.BackgroundPattern = eBackgroundPattern.ReverseDiagStripe;
             //背景颜色 
             BackgroundStyle.BackgroundPatternColor = Color.Ivory;
 
@@ -346,7 +346,7 @@ namespace InfoPath.Reports
             BackgroundStyle.BacgroundColor = Color.Yellow;
             BackgroundStyle.Font.Bold = true;
             //定义背景样式 
-            BackgroundStyle.BackgroundPattern = eBackgroundPattern.ThickDownwardDiagonalStripe;
+            BackgroundStyle.BackgroundPattern = eBackgroundPattern.ReverseDiagStripe;
             //背景颜色 
             BackgroundStyle.BackgroundPatternColor = Color.Ivory;
 
@@ -416,7 +416,7 @@ namespace InfoPath.Reports
             BackgroundStyle.BacgroundColor = Color.Yellow;
             BackgroundStyle.Font.Bold = true;
             //定义背景样式 
-            BackgroundStyle.BackgroundPattern = eBackgroundPattern.ThickDownwardDiagonalStripe;
+            BackgroundStyle.BackgroundPattern = eBackgroundPattern.ReverseDiagStripe;
             //背景颜色 
             BackgroundStyle.BackgroundPatternColor = Color.Ivory;
 

@@ -2,7 +2,6 @@ using CrmWinWebLib.DAO;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
-using Excel=Microsoft.Office.Interop.Excel;
 using CrmWinLib.DataBases;
 using System.Data.OleDb;
 

@@ -10,34 +10,6 @@ using System.Text.RegularExpressions;
 namespace InfoPath.Utils
 {
     /// <summary>
-    /// 验证规则类型
-    /// </summary>
-    public enum ValiDateType
-    {
-        LessThan = 1,       //小于比较       [1,5]:1小于5返回true   
-        LessEqualThan = 2,  //小于等于比较   [1,1]:1小于等于1返回true  
-        MoreThan = 3,       //大于比较        
-        MoreEqualThan = 4,  //大于等于
-        Contain = 5,        //是否包含字符
-        Equals = 6,         //是否等于
-        StartsWith = 7,     //是否以包含某字符开头
-        EndsWith = 8,       //是否以包含某字符结尾
-        MatchRegex = 9,     //是否匹配正则表达式
-        isEquals = 10,
-        NotEquals = 11,
-        LargeThanTen = 12,    //大于10
-        CheckIDCard = 13,
-        IsNumeric = 14,
-        IsEmail = 15,
-        NotMatchRegex = 16,
-        NotEmpty = 17,          //不为空      [1,null] :为空返回false
-        IsURL = 18,             //网址        [1,null] :为URL返回true  
-        IsPostNum = 19,        //邮编        [1,null]: 为邮编返回true
-        IsMobile = 20,         //手机        [null,null]:为手机号返回true
-        IsDateTime = 21,        //是否日期    [null,null]:为日期返回true
-    }
-
-    /// <summary>
     /// 字段验证
     /// </summary>
     public class ValiExp

@@ -8,8 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.OleDb;
 
-using CrmWinWebLib=CrmWinWebLib;
-using CrmWinLib=CrmWinLib;
 using InfoPath.Entity;
 
 namespace InfoPath.WorkFlow

@@ -7,8 +7,6 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using CrmWinWebLib = CrmWinWebLib;
-using CrmWinLib=CrmWinLib;
 using System.Data.OleDb;
 namespace WebOCRM.include
 {
