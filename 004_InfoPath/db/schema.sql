@@ -370,8 +370,8 @@ CREATE TABLE AD_Corporation (
   CorporationID varchar(50) PRIMARY KEY,
   CorporationName varchar(255),
   Description varchar(255),
-  Manager varchar(50),
-  CreateDate datetime
+  CreateDate datetime,
+  Manager varchar(50)
 );
 
 CREATE TABLE AD_Branch (
@@ -507,9 +507,20 @@ CREATE TABLE GridTable_Templete_RowKeys (
   Ord int
 );
 
+-- 示例表格 (菜单项 60，ctype 21)：SubTable/AdminSubAdd.ascx.cs 建表时的标准列，加上 GridTable 中定义的四列
+CREATE TABLE GridDemo (
+  ID varchar(50), ApplicationID varchar(20), CorporationID varchar(20), BranchID varchar(20), DeptID varchar(20), UserID varchar(50),
+  CreateDate datetime DEFAULT CURRENT_TIMESTAMP, IsPublic varchar(1) DEFAULT 'Y', TBQ_S datetime, TBQ_Z datetime,
+  sYear int, sMonth int, sSqur int, sWeek int, sDay int, MasterID varchar(50),
+  title varchar(50), qty int, price decimal(18,2), total float
+);
+
 CREATE TABLE FormTemplete (
   FormID varchar(50) PRIMARY KEY,
-  FormName varchar(100)
+  FormName varchar(100),
+  BgColor varchar(50),
+  ImagesXml longtext,
+  LinesXml longtext
 );
 
 CREATE TABLE FormTemplete_Controls (
@@ -532,7 +543,11 @@ CREATE TABLE FormTemplete_Controls (
   Width decimal(18,2),
   Height decimal(18,2),
   MsgHeight decimal(18,2),
-  FontSize decimal(18,2)
+  FontSize decimal(18,2),
+  Validate1 varchar(255),
+  Validate2 varchar(255),
+  Validate3 varchar(255),
+  Validate4 varchar(255)
 );
 
 CREATE TABLE Aj_Form (
@@ -558,12 +573,13 @@ CREATE TABLE Aj_FormInstance (
 );
 
 CREATE TABLE Report_Chart (
-  ID int AUTO_INCREMENT PRIMARY KEY,
   ChartName varchar(255),
-  ChartTitle varchar(255),
-  ChartType varchar(50),
   PageType varchar(50),
+  ChartType varchar(50),
+  CreateDate datetime,
+  ID int AUTO_INCREMENT PRIMARY KEY,
   DataType varchar(50),
+  ChartTitle varchar(255),
   Palette varchar(50),
   BackGradient varchar(50),
   BackHatch varchar(50),
@@ -589,8 +605,7 @@ CREATE TABLE Report_Chart (
   yFields2 varchar(255),
   yFields3 varchar(255),
   seriesGroupByField1 varchar(100),
-  otherFields1 varchar(255),
-  CreateDate datetime
+  otherFields1 varchar(255)
 );
 
 -- TalbeTra_* 配置

@@ -38,7 +38,7 @@ INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck,
 (25, '统计图设置', '', 17, 0, 20, '../Include/ChartC.aspx', '', 'Y', 'N'),
 (26, 'SQL图表', '', 18, 0, 20, '../Chart/SQLChart.aspx', '', 'Y', 'N'),
 (27, '统计图', '', 19, 0, 20, '../Chart/ChartStatic.aspx', '', 'Y', 'N'),
-(28, '系统配置', '', 20, 0, 20, '../Include/EmSystemConfig.aspx', '', 'Y', 'N'),
+(28, '系统配置', '', 20, 0, 20, '../Include/EsystemConfig.aspx', '', 'Y', 'N'),
 (29, '帮助', '', 21, 0, 20, '../Help/allhelp.aspx', '', 'Y', 'N'),
 (40, '个人办公', '', 22, 100, 0, '', '', 'Y', 'N'),
 (41, '短消息', '', 23, 0, 40, '../Message/Inbox.aspx', '', 'Y', 'N'),
@@ -319,3 +319,53 @@ INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
 ('AccessLevel6', '部门管理', '部门管理', '部门管理', 'Dept Admin', 'Dept Admin', 'Dept Admin', 'Dept Admin'),
 ('AccessLevel7', '分公司管理', '分公司管理', '分公司管理', 'Branch Admin', 'Branch Admin', 'Branch Admin', 'Branch Admin'),
 ('AccessLevel8', '全部', '全部', '全部', 'All', 'All', 'All', 'All');
+
+-- 高级配置 (Include/ADVConfig.aspx) 修改的货币符号与 SMTP 账号各一行
+INSERT INTO TalbeTra_money (mtype) VALUES ('￥');
+INSERT INTO TalbeTra_SMTP (name, pass) VALUES ('', '');
+-- 系统配置 (Include/EsystemConfig.aspx) 打开时选中第一个选项类别，至少要有一个
+INSERT INTO Melvovex_TalbeTra_ConfigType (Melvovex_TalbeTra_Ctype) VALUES ('客户类别');
+
+-- 表格 (DataGridTemplete)：示例表格 GridDemo 的菜单项、管理员角色的访问级别 8 (全部) 和它的四列；金额 = 数量 * 单价
+INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow) VALUES (60, '示例表格', 'GridDemo', 25, 21, 40, '', '', 'Y', 'Y');
+INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (60, 'Sys');
+INSERT INTO AD_RoleLists (RoleID, TableID, AccessLevel) VALUES ('Management', 60, 8);
+INSERT INTO GridTable (Tname, ColumnName, ColumnType, LabelMSG, IsNull, IsHide, IsLookup, ColumnSize, ItemType, ItemConfigType, BindTable, TextColumn, ValueColumn, Validate, ValiValue, Expression, Width, OrderNum) VALUES
+('GridDemo', 'title', 'nvarchar', '标题', 'N', 'N', 'N', '50', '', '', '', '', '', 'NotEmpty;;标题不能为空', '', '', 100, 1),
+('GridDemo', 'qty', 'int', '数量', 'Y', 'N', 'N', '', '', '', '', '', '', '', '', '', 60, 2),
+('GridDemo', 'price', 'decimal', '单价', 'Y', 'N', 'N', '18,2', '', '', '', '', '', '', '', '', 60, 3),
+('GridDemo', 'total', 'float', '金额', 'Y', 'N', 'N', '', '', '', '', '', '', '', '', '[qty]*[price]', 60, 4);
+
+-- 工作流：审批单，两步 (部门经理，再由指定人 admin)，管理员角色可以发起
+INSERT INTO WorkFlow (WorkFlowID, WorkFlowName, BeginURL) VALUES ('WF01', '审批单', '../DataGridTemplete/GridContentAdd.aspx?mode=add&Tname=GridDemo');
+INSERT INTO WorkFlowDetail (WorkFlowID, Position, Auditor, AuditorType, NodeName) VALUES
+('WF01', 1, '', '部门经理', '部门审批'),
+('WF01', 2, 'admin', '指定人', '复核');
+INSERT INTO RoleWFLists (RoleID, WorkFlowID) VALUES ('Management', 'WF01');
+
+-- 服务器图表 (Chart/SingleChart.aspx 默认 ID 1，Chart/CrossTabChart.aspx 默认 ID 2) 及其菜单项 (ctype 301，ename 为图表 ID，fvalue 为页面类型)
+INSERT INTO Report_Chart (ID, ChartName, ChartTitle, ChartType, PageType, Palette, BackGradient, BackHatch, BorderlineDash, BackColor, BackImage, Width, Height, SQL1, xField1, CreateDate) VALUES
+(1, '菜单项统计', '各菜单组的菜单项数', 'Column', 'Single', 'BrightPastel', 'TopBottom', 'None', 'Solid', '#FFFFFF', '', '600', '400',
+ 'select f.name as grp, count(*) as items from AD_TreeItem t join AD_TreeItem f on t.fid=f.id group by f.name', 'grp', '2010-01-01');
+INSERT INTO Report_Chart (ID, ChartName, ChartTitle, ChartType, PageType, Palette, BackGradient, BackHatch, BorderlineDash, BackColor, BackImage, Width, Height, SQL1, xField1, yFields1, seriesGroupByField1, CreateDate) VALUES
+(2, '菜单项类型', '各菜单组按类型的菜单项数', 'Column', 'CrossTable', 'BrightPastel', 'TopBottom', 'None', 'Solid', '#FFFFFF', '', '600', '400',
+ 'select f.name as grp, t.ctype as ctype, count(*) as items from AD_TreeItem t join AD_TreeItem f on t.fid=f.id group by f.name, t.ctype', 'grp', 'items', 'ctype', '2010-01-01');
+INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow, fvalue) VALUES
+(121, '菜单项统计', '1', 26, 301, 40, '', '', 'Y', 'N', 'Single'),
+(122, '菜单项类型', '2', 27, 301, 40, '', '', 'Y', 'N', 'CrossTable');
+INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (121, 'Sys'), (122, 'Sys');
+
+-- 表单：Silverlight 表单 请假单 (ctype 11，ename 为数据表名 LeaveForm) 和 Ajax 表单 报销单 (ctype 41，name 即 Aj_Form.FormName)，管理员角色访问级别 8 (全部)
+INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow) VALUES
+(111, '请假单', 'LeaveForm', 28, 11, 40, '', '', 'Y', 'N'),
+(112, '报销单', 'Expense', 29, 41, 40, '', '', 'Y', 'N');
+INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (111, 'Sys'), (112, 'Sys');
+INSERT INTO AD_RoleLists (RoleID, TableID, AccessLevel) VALUES ('Management', 111, 8), ('Management', 112, 8);
+INSERT INTO FormTemplete (FormID, FormName, BgColor) VALUES ('FT01', 'LeaveForm', '#FF356AA0');
+INSERT INTO FormTemplete_Controls (FormID, Tname, ControlName, LableMessage, ColumnSize, ColumnType, ControlType, IsNull, Color, DefaultValue, Expression, ControlOpacity, CanvasTop, CanvasLeft, Width, Height, MsgHeight, FontSize) VALUES
+('FT01', 'LeaveForm', 'reason', '事由', '50', 'nvarchar', 'LabelText', 'Y', '#FF000000', '', '', 1, 100, 145, 200, 38, 15, 11),
+('FT01', 'LeaveForm', 'days', '天数', '', 'int', 'LabelText', 'Y', '#FF000000', '', '', 1, 150, 145, 200, 38, 15, 11);
+-- 请假单的数据表，与 SLService/Service1.asmx 的 SaveFormTemplete 按控件所建的相同
+CREATE TABLE LeaveForm (ID nvarchar(50) NOT NULL PRIMARY KEY, AppID nvarchar(50), CorpID nvarchar(50), BranchID nvarchar(50), DeptID nvarchar(50), UserID nvarchar(50), CreateDate datetime,
+  reason nvarchar(50), days int);
+INSERT INTO Aj_Form (FormID, FormName, Tablename, FormScript) VALUES ('AJ01', '报销单', '', '');

@@ -75,9 +75,12 @@ namespace System.Web.UI.DataVisualization.Charting
         public void DataBindCrossTable(IEnumerable dataSource, string seriesGroupByField, string xField, string yFields, string otherFields)
         {
             List<string> columns;
+            HashSet<string> bound = new HashSet<string>();
             foreach (Dictionary<string, object> r in DataRows.Read(dataSource, out columns))
             {
-                Series s = SeriesFor(Convert.ToString(r[seriesGroupByField]));
+                string name = Convert.ToString(r[seriesGroupByField]);
+                // 同一系列的后续行追加数据点，不再清空
+                Series s = bound.Add(name) ? SeriesFor(name) : series.FindByName(name);
                 s.XValueMember = xField;
                 s.YValueMembers = yFields;
                 s.Points.Add(new DataPoint(r[xField], DataRows.Y(r, yFields)));

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Web;
+using System.Web.Compilation;
 using System.Web.Hosting;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -39,6 +40,7 @@ namespace InfoPath.Tests
         {
             get
             {
+                lock (typeof(SiteHost))   // test classes run in parallel: one host, copied once
                 if (host == null)
                 {
                     string bin = Path.Combine(SiteDir, "bin");
@@ -62,6 +64,15 @@ namespace InfoPath.Tests
             return worker.Status + "\n" + (worker.Location != null ? "Location: " + worker.Location + "\n" : "") + writer;
         }
 
+        /// <summary>A real POST of the site (e.g. a SOAP call to an .asmx): returns the status, the response content type and body.</summary>
+        public string[] Post(string page, string contentType, string soapAction, byte[] body)
+        {
+            StringWriter writer = new StringWriter();
+            Worker worker = new Worker(page, "", writer) { Body = body, ContentType = contentType, SoapAction = soapAction };
+            HttpRuntime.ProcessRequest(worker);
+            return new[] { worker.Status.ToString(), worker.ResponseType, writer.ToString() };
+        }
+
         /// <summary>Runs a static test body (type and method name) inside the site's domain.</summary>
         public void Run(Type type, string method)
         {
@@ -73,35 +84,59 @@ namespace InfoPath.Tests
         {
             public int Status;
             public string Location;
-            public Worker(string page, string query, TextWriter output) : base(page, query, output) { }
+            public Worker(string page, string query, TextWriter output) : base(page, query, output) { path = page.TrimStart('/'); }
+            // Mono's SimpleWorkerRequest takes what follows the first '/' of page as path info: a page in a folder keeps its whole path.
+            readonly string path;
+            public override string GetFilePath() { return "/" + path; }
+            public override string GetUriPath() { return "/" + path; }
+            public override string GetPathInfo() { return ""; }
+            public override string GetFilePathTranslated() { return Path.Combine(HttpRuntime.AppDomainAppPath, path); }
             public override void SendStatus(int statusCode, string statusDescription) { Status = statusCode; }
             public override void SendKnownResponseHeader(int index, string value)
             {
                 if (index == HeaderLocation) Location = value;
+                if (index == HeaderContentType) ResponseType = value;
             }
+            // A POST: the body and its headers
+            public byte[] Body;
+            public string ContentType, SoapAction, ResponseType;
+            public override string GetHttpVerbName() { return Body == null ? base.GetHttpVerbName() : "POST"; }
+            public override string GetKnownRequestHeader(int index)
+            {
+                if (Body != null && index == HeaderContentType) return ContentType;
+                if (Body != null && index == HeaderContentLength) return Body.Length.ToString();
+                return base.GetKnownRequestHeader(index);
+            }
+            public override string GetUnknownRequestHeader(string name) { return name == "SOAPAction" ? SoapAction : base.GetUnknownRequestHeader(name); }
+            public override string[][] GetUnknownRequestHeaders() { return SoapAction == null ? base.GetUnknownRequestHeaders() : new[] { new[] { "SOAPAction", SoapAction } }; }
+            public override byte[] GetPreloadedEntityBody() { return Body; }
+            public override bool IsEntireEntityBodyIsPreloaded() { return Body != null; }
         }
 
         /// <summary>
         /// A page's code-behind as ASP.NET would join it for a request: every declared control field holds an
         /// instance of its type with that ID (user controls filled the same way), the request has a session,
-        /// and HttpContext.Current is set.
+        /// and HttpContext.Current is set. With markup, the page is the class compiled from its .aspx and its control tree
+        /// is built from the markup first (grid columns, list items and templates as written).
         /// </summary>
-        public static T Page<T>(string path, string query, IDictionary session) where T : Page, new()
+        public static T Page<T>(string path, string query, IDictionary session, bool markup = false, byte[] body = null, string contentType = null) where T : Page, new()
         {
-            HttpContext context = new HttpContext(new SimpleWorkerRequest(path.TrimStart('/'), query ?? "", new StringWriter()));
+            HttpContext context = new HttpContext(new Worker(path.TrimStart('/'), query ?? "", new StringWriter()) { Body = body, ContentType = contentType });
             HttpSessionStateContainer container = new HttpSessionStateContainer(Guid.NewGuid().ToString("N"), new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false);
             SessionStateUtility.AddHttpSessionStateToContext(context, container);
             if (session != null)
                 foreach (DictionaryEntry e in session) context.Session[(string)e.Key] = e.Value;
             HttpContext.Current = context;
-            T page = new T();
+            T page = markup ? (T)BuildManager.CreateInstanceFromVirtualPath("~/" + path.TrimStart('/'), typeof(T)) : new T();
             context.Handler = page;
             foreach (string name in new[] { "_context", "_request", "_response" })
             {
                 FieldInfo f = typeof(Page).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
                 if (f != null) f.SetValue(page, name == "_context" ? (object)context : name == "_request" ? (object)context.Request : context.Response);
             }
+            if (markup) page.GetType().GetMethod("FrameworkInitialize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, null);
+            if (body != null) typeof(Page).GetField("isPostBack", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(page, true);   // a POST (e.g. FileUpload reads posted files only on a postback)
             Fill(page, page);
             return page;
         }
@@ -111,7 +146,7 @@ namespace InfoPath.Tests
             for (Type t = owner.GetType(); t != typeof(Page) && t != typeof(UserControl) && t != null; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    if (!typeof(Control).IsAssignableFrom(f.FieldType) || f.GetValue(owner) != null || f.FieldType.IsAbstract) continue;
+                    if (!typeof(Control).IsAssignableFrom(f.FieldType) || f.GetValue(owner) != null || f.FieldType.IsAbstract || f.FieldType.GetConstructor(Type.EmptyTypes) == null) continue;
                     Control c = (Control)Activator.CreateInstance(f.FieldType);
                     c.ID = f.Name;
                     f.SetValue(owner, c);
@@ -142,10 +177,12 @@ namespace InfoPath.Tests
             throw new ArgumentException(name);
         }
 
-        /// <summary>Calls a protected handler of the page or control, as the markup wires it.</summary>
+        /// <summary>Calls a handler (or private step) of the page or control, as the markup wires it; the markup class's bases are searched too.</summary>
         public static void Call(object target, string handler)
         {
-            MethodInfo m = target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo m = null;
+            for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
+                m = t.GetMethod(handler, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
             try { m.Invoke(target, m.GetParameters().Length == 0 ? null : new object[] { target, EventArgs.Empty }); }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }

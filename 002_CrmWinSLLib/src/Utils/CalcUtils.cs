@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Globalization;
-using System.Windows.Controls;
-using CrmWinSLLib.SLService;
 
 namespace CrmWinSLLib.Utils
 {
@@ -12,7 +10,7 @@ namespace CrmWinSLLib.Utils
     /// recursing into both sides. All working state is static, so evaluations share it and must not
     /// run at the same time.
     /// </summary>
-    public class CalcUtils
+    public partial class CalcUtils
     {
         static string vars = "", zc;
         /// <summary>
@@ -263,8 +261,8 @@ namespace CrmWinSLLib.Utils
         /// vom Control-Name die Kalkulation und gibt das Ergebnis als String zurück.
         /// </summary>
         /// <param name="exp">Noramle Text ohne "{" und "[".</param>
-        /// <param name="ca">Canvas, wo alle Control platziert wird.</param>
-        public static string ExeCalc(string exp, Canvas ca)
+        /// <param name="valueOf">Liefert den Wert des Controls mit diesem Namen.</param>
+        public static string ExeCalc(string exp, Func<string, string> valueOf)
         {
             // "$name(" selects the function for the next bracketed field, and "[name]" reads a
             // control's default value. String functions build the result text. Only when none of
@@ -301,10 +299,10 @@ namespace CrmWinSLLib.Utils
 
                 if (exp[i] == '[')
                 {
-                    // The bracket must close, and the name must belong to a control on ca.
+                    // The bracket must close, and valueOf must know the name.
                     j = exp.Substring(i + 1).IndexOf(']');
                     wert = exp.Substring(i + 1, j);
-                    stringResult = ControlUtils.FindControl(ca, wert).getDefaultValue();
+                    stringResult = valueOf(wert);
 
                     if (datumsTyp == "string")
                     {
@@ -333,7 +331,7 @@ namespace CrmWinSLLib.Utils
                         i = i + j + 4;
                         j = exp.Substring(i).IndexOf(']');
                         wert = exp.Substring(i, j);
-                        stringResult = ControlUtils.FindControl(ca, wert).getDefaultValue();
+                        stringResult = valueOf(wert);
 
                         DateTime dateTime2 = Convert.ToDateTime(stringResult);
                         long erg2 = DateDiff("D", dateTime1, dateTime2);

@@ -74,7 +74,8 @@ namespace EldaRen.infopath
                     }
                 }
             }
-            if (hasorder() > 0)
+            // 排序字段 orderCol 有值时加 order by (保存的 SQL 里本身有 order by 时再加会出错)
+            if (Getorder() != "")
             {
                 sql = sql + " order by " + Getorder();
             }

@@ -964,11 +964,11 @@ namespace EldaRen.infopath
 		private void exportdbgrid_cvs(System.Web.UI.WebControls.DataGrid tmpdb,string path,string filename,int startindex,int endindex)
 		{
 			//放置 导出CVS文件到文件存放目录
-			System.IO.StreamWriter csv = new System.IO.StreamWriter("C:\\SyraBex\\EldaRenadv\\css",false,System.Text.Encoding.GetEncoding("gb2312"));  
+			System.IO.StreamWriter csv = new System.IO.StreamWriter(System.IO.Path.Combine(ConfigurationManager.AppSettings["CsvFolder"],"css"),false,System.Text.Encoding.GetEncoding("gb2312"));  
 			int rows=tmpdb.Items.Count;
 			try
 			{
-				csv = System.IO.File.CreateText(path+"\\"+filename+".csv");
+				csv = System.IO.File.CreateText(System.IO.Path.Combine(path,filename+".csv"));
 			}
 			catch
 			{

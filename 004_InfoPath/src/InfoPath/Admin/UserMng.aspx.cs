@@ -113,7 +113,7 @@ namespace InfoPath.Admin
             List<string> headers = new List<string>();
             for (int i = 0; i < GridView1.Columns.Count; i++)
             {
-                if (GridView1.Columns[i].Visible && GridView1.Columns[i].HeaderText != "")
+                if (GridView1.Columns[i].Visible && GridView1.Columns[i].HeaderText != "" && GridView1.Columns[i] is BoundField)
                 {
                     headers.Add((GridView1.Columns[i] as BoundField).DataField);
                 }

@@ -154,8 +154,8 @@ namespace InfoPath.Chart
             if (strm != null)
             {
                 Spreadsheet Sqlsheet = new Spreadsheet(strm);
-                List<Application> list = new List<Application>();
-                IImportDestination dest = new ImportableCollection<Application>(list);
+                List<ReportChart.Model.Report_Chart> list = new List<ReportChart.Model.Report_Chart>();
+                IImportDestination dest = new ImportableCollection<ReportChart.Model.Report_Chart>(list);
                 Importer import = new Importer();
                 import.Import(Sqlsheet, dest);
 

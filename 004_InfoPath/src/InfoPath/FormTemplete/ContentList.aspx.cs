@@ -443,7 +443,7 @@ namespace InfoPath.FormTemplete
 				{
 					this.GridView1.AllowPaging = false;
 					this.GridView1.AllowSorting = false;
-					GridViewToPdf.ConvertGrdiViewToPdf(this.GridView1, "tempFile", "c:\\WINDOWS\\Fonts\\msyh.ttf", 9);
+					GridViewToPdf.ConvertGrdiViewToPdf(this.GridView1, "tempFile", System.Configuration.ConfigurationManager.AppSettings["PdfFont"], 9);
 				}
 				catch( Exception ex )
 				{

@@ -211,7 +211,7 @@ namespace InfoPath.Include
                 }
             }
             string filename = Request.QueryString["FormName"] + ".xls";
-            ExcelExp.Export(GridView1, list, filename, this.Page, 2);
+            ExcelExp.Export(GridView1, list, filename, this.Page, 0);
             Response.Redirect("../Reports/ExcelExport.aspx?url=" + this.Page.Request.RawUrl + "&filename=" + filename + "&displayName=File");
         }
         protected void btnImport_Click(object sender, EventArgs e)

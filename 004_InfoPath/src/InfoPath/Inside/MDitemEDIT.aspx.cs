@@ -452,7 +452,7 @@ namespace InfoPath.Inside
                 {
                     // Without an ename there is no record type to edit, so the page sends the user
                     // back to the list.
-                    Response.Redirect("MDitem.aspx");
+                    Response.Redirect("TreeItem.aspx");
                 }
             }
         }

@@ -30,7 +30,7 @@ namespace InfoPath.Inside
 
         protected void btnaddTreeItem_Click(object sender, EventArgs e)
         {
-            Response.Redirect("TreeItemAdd.aspx?mode=add");
+            Response.Redirect("TreeItemEdit.aspx?mode=add");
         }
 
         protected void btnBackAdmin_Click(object sender, EventArgs e)
@@ -76,6 +76,8 @@ namespace InfoPath.Inside
 
         protected void GridView1_RowDataBound(object sender, GridViewRowEventArgs e)
         {
+            // 分页行只有一个单元格，下面按列号取单元格只对数据行成立
+            if (e.Row.RowType != DataControlRowType.DataRow) return;
             string colstring = e.Row.Cells[6].Text;
             string str2 = e.Row.Cells[1].Text;
             string str3 = e.Row.Cells[2].Text;

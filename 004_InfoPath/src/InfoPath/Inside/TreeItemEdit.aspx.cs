@@ -143,6 +143,14 @@ namespace InfoPath.Inside
 
 		protected void Button1_Click(object sender, System.EventArgs e)
 {
+			if(Page.Request.QueryString["mode"]!="edit")
+			{
+				// 添加菜单项 (TreeItem.aspx 的添加按钮以 mode=add 打开本页)；勾选“根目录”时 Fid 为 0
+				if (InfoPath.Entity.ParamSql.Execute("insert into AD_TreeItem (name,url,odr,ImgUrl,Fid,ctype,isCheck,isWorkflow) values (?,?,?,?,?,0,?,?)",
+					name.Text, url.Text, Convert.ToInt32(odr.SelectedValue), ddlImgUrl.SelectedValue, CheckBox1.Checked ? 0 : Convert.ToInt32(ddlFID.SelectedValue),
+					needcheck.Checked ? "Y" : "N", needWorkflow.Checked ? "Y" : "N") > 0) Msg.Text = "已成功添加记录。";
+				return;
+			}
 			string S = "update  [AD_TreeItem]  set ";
 			S += "name='" + SqlText(name.Text) + "',";
 			S += "url='" + SqlText(url.Text) + "',";

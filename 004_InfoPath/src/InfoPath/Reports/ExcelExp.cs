@@ -95,7 +95,7 @@ namespace InfoPath.Reports
             // The file name starts with the server's short date string, so its form depends on the
             // current culture. MapPath resolves "../ExcelOutput/" relative to the requesting page,
             // so the target folder depends on where that page sits.
-            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString() + "_" + filename));
+            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + filename));
         }
 
 
@@ -165,7 +165,7 @@ namespace InfoPath.Reports
                 }
                 row1.AddCell("Y");
             }
-            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString() + "_" + filename));
+            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + filename));
         }
 
 
@@ -257,7 +257,7 @@ namespace InfoPath.Reports
                 }
                 row1.AddCell("Y");
             }
-            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString() + "_" + filename));
+            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + filename));
         }
 
 
@@ -325,7 +325,7 @@ namespace InfoPath.Reports
                 }
                 row1.AddCell("Y");
             }
-            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString() + "_" + filename));
+            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + filename));
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace InfoPath.Reports
                 }
                 row1.AddCell("Y");
             }
-            doc.Save(pg.Server.MapPath("../ExcelOutput/" + DateTime.Now.ToShortDateString() + "_" + filename));
+            doc.Save(pg.Server.MapPath("../ExcelOutput/" + DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + filename));
         }
 
 
@@ -461,7 +461,7 @@ namespace InfoPath.Reports
                     }
                 }
             }
-            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString() + "_" + filename));
+            doc.Save(pg.Server.MapPath("../ExcelOutput/" + System.DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + filename));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace InfoPath.Reports
             if (!IsPostBack)
             {
                 this.HyperLink1.Text = Request.QueryString["displayName"];
-                this.HyperLink1.NavigateUrl = "../ExcelOutput/" + DateTime.Now.ToShortDateString() + "_" + Request.QueryString["filename"];
+                this.HyperLink1.NavigateUrl = "../ExcelOutput/" + DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + Request.QueryString["filename"];
             }
         }
         protected void Button1_Click(object sender, EventArgs e)

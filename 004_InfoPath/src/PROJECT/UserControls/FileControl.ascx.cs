@@ -136,7 +136,7 @@ namespace PROJECT.UserControls
                 {
 
 			        string extFile=System.DateTime.Now.GetHashCode()+fileName;
-                    txtFile.PostedFile.SaveAs(Server.MapPath(folder + "\\" + extFile));
+                    txtFile.PostedFile.SaveAs(Server.MapPath(folder + "/" + extFile));
                     txtMessage.Text="文件上传成功: " + txtFile.PostedFile.FileName + "<br>";
 
                   string url = Request.QueryString["url"];

@@ -1,10 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using InfoPath.Entity;
 
 namespace ReportChart.Model
 {
     /// <summary>
-    /// 图表定义，Report_Chart 中以 ID 为键的一行（只读）。
+    /// 图表定义，Report_Chart 中以 ID 为键的一行；Excel 导入时由表头同名列填入各属性，Add 写入新行。
     /// </summary>
     public class Report_Chart
     {
@@ -23,56 +25,91 @@ namespace ReportChart.Model
             }
         }
 
+        /// <summary>
+        /// Excel 导入用：空行，各属性由表头同名列填入。
+        /// </summary>
+        public Report_Chart()
+        {
+            row = ParamSql.Query("select * from [Report_Chart] where 1=0").NewRow();
+        }
+
         private string Field(string name)
         {
             return row == null ? null : row[name].ToString();
         }
 
+        private void Set(string name, string value)
+        {
+            row[name] = value;
+        }
+
+        /// <summary>
+        /// 作为新图表写入（ID 自动编号，CreateDate 为当前时间）；返回写入的行数。
+        /// </summary>
+        public int Add()
+        {
+            List<string> names = new List<string>();
+            List<object> values = new List<object>();
+            foreach (DataColumn col in row.Table.Columns)
+            {
+                if (col.ColumnName == "ID" || col.ColumnName == "CreateDate")
+                {
+                    continue;
+                }
+                names.Add("[" + col.ColumnName + "]");
+                values.Add(row[col]);
+            }
+            names.Add("[CreateDate]");
+            values.Add(DateTime.Now);
+            return ParamSql.Execute("insert into [Report_Chart] (" + string.Join(",", names.ToArray()) + ") values ("
+                + string.Join(",", names.ConvertAll(n => "?").ToArray()) + ")", values.ToArray());
+        }
+
         public string ID { get; private set; }
 
         // 图表名称、标题和类型
-        public string ChartName { get { return Field("ChartName"); } }
-        public string ChartTitle { get { return Field("ChartTitle"); } }
-        public string ChartType { get { return Field("ChartType"); } }
+        public string ChartName { get { return Field("ChartName"); } set { Set("ChartName", value); } }
+        public string ChartTitle { get { return Field("ChartTitle"); } set { Set("ChartTitle", value); } }
+        public string ChartType { get { return Field("ChartType"); } set { Set("ChartType", value); } }
 
         // 页面类型："Single"、"MultiSeries"、"CrossTable"
-        public string PageType { get { return Field("PageType"); } }
+        public string PageType { get { return Field("PageType"); } set { Set("PageType", value); } }
 
         // 数据来源："Excel" 或 "XML" 时 SQL1 是数据文件的路径（见 GenChart.Data.cs）
-        public string DataType { get { return Field("DataType"); } }
+        public string DataType { get { return Field("DataType"); } set { Set("DataType", value); } }
 
         // 外观
-        public string Palette { get { return Field("Palette"); } }
-        public string BackGradient { get { return Field("BackGradient"); } }
-        public string BackHatch { get { return Field("BackHatch"); } }
-        public string BorderlineDash { get { return Field("BorderlineDash"); } }
-        public string BackColor { get { return Field("BackColor"); } }
-        public string BackImage { get { return Field("BackImage"); } }
-        public string Width { get { return Field("Width"); } }
-        public string Height { get { return Field("Height"); } }
+        public string Palette { get { return Field("Palette"); } set { Set("Palette", value); } }
+        public string BackGradient { get { return Field("BackGradient"); } set { Set("BackGradient", value); } }
+        public string BackHatch { get { return Field("BackHatch"); } set { Set("BackHatch", value); } }
+        public string BorderlineDash { get { return Field("BorderlineDash"); } set { Set("BorderlineDash", value); } }
+        public string BackColor { get { return Field("BackColor"); } set { Set("BackColor", value); } }
+        public string BackImage { get { return Field("BackImage"); } set { Set("BackImage", value); } }
+        public string Width { get { return Field("Width"); } set { Set("Width", value); } }
+        public string Height { get { return Field("Height"); } set { Set("Height", value); } }
 
         // 取数的 SQL 语句（存在表中，原样执行）
-        public string SQL1 { get { return Field("SQL1"); } }
-        public string SQL2 { get { return Field("SQL2"); } }
-        public string SQL3 { get { return Field("SQL3"); } }
-        public string DetailSQL1 { get { return Field("DetailSQL1"); } }
+        public string SQL1 { get { return Field("SQL1"); } set { Set("SQL1", value); } }
+        public string SQL2 { get { return Field("SQL2"); } set { Set("SQL2", value); } }
+        public string SQL3 { get { return Field("SQL3"); } set { Set("SQL3", value); } }
+        public string DetailSQL1 { get { return Field("DetailSQL1"); } set { Set("DetailSQL1", value); } }
 
         // 系列 1-3 的图例文字、图形类型、X 列和 Y 列
-        public string Series1 { get { return Field("Series1"); } }
-        public string Series2 { get { return Field("Series2"); } }
-        public string Series3 { get { return Field("Series3"); } }
-        public string SeriesType1 { get { return Field("SeriesType1"); } }
-        public string SeriesType2 { get { return Field("SeriesType2"); } }
-        public string SeriesType3 { get { return Field("SeriesType3"); } }
-        public string xField1 { get { return Field("xField1"); } }
-        public string xField2 { get { return Field("xField2"); } }
-        public string xField3 { get { return Field("xField3"); } }
-        public string yFields1 { get { return Field("yFields1"); } }
-        public string yFields2 { get { return Field("yFields2"); } }
-        public string yFields3 { get { return Field("yFields3"); } }
+        public string Series1 { get { return Field("Series1"); } set { Set("Series1", value); } }
+        public string Series2 { get { return Field("Series2"); } set { Set("Series2", value); } }
+        public string Series3 { get { return Field("Series3"); } set { Set("Series3", value); } }
+        public string SeriesType1 { get { return Field("SeriesType1"); } set { Set("SeriesType1", value); } }
+        public string SeriesType2 { get { return Field("SeriesType2"); } set { Set("SeriesType2", value); } }
+        public string SeriesType3 { get { return Field("SeriesType3"); } set { Set("SeriesType3", value); } }
+        public string xField1 { get { return Field("xField1"); } set { Set("xField1", value); } }
+        public string xField2 { get { return Field("xField2"); } set { Set("xField2", value); } }
+        public string xField3 { get { return Field("xField3"); } set { Set("xField3", value); } }
+        public string yFields1 { get { return Field("yFields1"); } set { Set("yFields1", value); } }
+        public string yFields2 { get { return Field("yFields2"); } set { Set("yFields2", value); } }
+        public string yFields3 { get { return Field("yFields3"); } set { Set("yFields3", value); } }
 
         // 交叉表的系列分组列、明细图的字段
-        public string seriesGroupByField1 { get { return Field("seriesGroupByField1"); } }
-        public string otherFields1 { get { return Field("otherFields1"); } }
+        public string seriesGroupByField1 { get { return Field("seriesGroupByField1"); } set { Set("seriesGroupByField1", value); } }
+        public string otherFields1 { get { return Field("otherFields1"); } set { Set("otherFields1", value); } }
     }
 }

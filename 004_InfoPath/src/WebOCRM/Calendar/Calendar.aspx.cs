@@ -71,7 +71,7 @@ namespace WebOCRM.Calendar
                 this.MonthSelect.Items.Add(li);
                 dt = dt.AddMonths(1);
             }
-            for (int j = 1900; j <= 2020; j++)
+            for (int j = 1900; j <= DateTime.Today.Year + 10; j++)
             {
                 this.YearSelect.Items.Add(j.ToString());
             }

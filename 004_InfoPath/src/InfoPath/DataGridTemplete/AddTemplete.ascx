@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="AddTemplete.ascx.cs" Inherits="InfoPath.DataGridTemplete.AddTemplete" %>

@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="LinkTable.ascx.cs" Inherits="InfoPath.DataGridTemplete.LinkTable" %>
