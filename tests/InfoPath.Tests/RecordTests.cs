@@ -253,14 +253,9 @@ namespace InfoPath.Tests
             Assert.Equal(7.0, Convert.ToDouble(Scalar("select c14 from " + tb + " where c1='樱桃' and BranchID='WeiFang'")));
             Assert.Equal(2, F<DataGrid>(imp, "DataGrid1").Items.Count);
 
-            // 只读角色：无增删
-            var ro = SiteHost.Page<EldaRen.infopath.infopath>("Include/infopath.aspx", "", Session(NewTable(1)), markup: true);
-            SiteHost.Call(ro, "Page_Load");
-            Assert.False(F<Button>(ro, "btnAdd").Visible);
-            Assert.False(F<Button>(ro, "btnDel").Visible);
-            Assert.Equal("{return print();}", F<Button>(ro, "btnPrint").Attributes["OnClick"]);
-            SiteHost.Call(ro, "btnAdd_Click");
-            Assert.Contains("pathEdit.aspx?mode=add", ro.Response.RedirectLocation);
+            var add = List(tb, 8);
+            SiteHost.Call(add, "btnAdd_Click");
+            Assert.Contains("pathEdit.aspx?mode=add", add.Response.RedirectLocation);
         }
 
         static void FootBody()

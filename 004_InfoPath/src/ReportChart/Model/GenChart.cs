@@ -18,37 +18,45 @@ namespace ReportChart.Model
             try
             {
                 OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, strSQL.ToString());
-                Chart1.DataBindTable(dr, cht.xField1);
-                Chart1.Height = Convert.ToInt32(cht.Height);
-                Chart1.Width = Convert.ToInt32(cht.Width);
-                Chart1.BackColor = System.Drawing.ColorTranslator.FromHtml(cht.BackColor);
-                Chart1.AlternateText = cht.ChartName;
-                Chart1.BackImage = cht.BackImage;
-                Chart1.Titles[0].Text = cht.ChartName;
-                Chart1.Titles[1].Text = cht.ChartTitle;
-                ChartType(Chart1, cht);
-                ChartPalette(Chart1, cht);
-                ChartBackGradient(Chart1, cht);
-                ChartBackHatch(Chart1, cht);
-                ChartBorderlineDash(Chart1, cht);
-                for (int i = 0; i < Chart1.Series.Count; i++)
-                {
-                    Chart1.Series[i].ToolTip = Chart1.Series[i].Name + "  #AXISLABEL : #VAL : #PERCENT ";
-                    Chart1.Series[i].IsValueShownAsLabel = true;
-                    Chart1.Series[i].IsVisibleInLegend = true;
-                    Chart1.Series[i].IsXValueIndexed = true;
-                }
-                LegendInfo(Chart1);
-                Chart1.ChartAreas[0].AxisY.IsLogarithmic = true;
-                Chart1.ChartAreas[0].AxisY.ScaleBreakStyle.Enabled = true;
-                Chart1.ChartAreas[0].AxisY.IsInterlaced = true;
-                Chart1.ChartAreas[0].AxisX.IsLabelAutoFit = true;
-                dr.Close();
+                GenReaderChart(Chart1, cht, dr);
             }
             catch (System.Exception e)
             {
                 throw e;
             }
+        }
+
+        /// <summary>
+        /// 按读取器的数据生成单系列图表（数据库、Excel、XML 数据源共用）
+        /// </summary>
+        internal static void GenReaderChart(Chart Chart1, Report_Chart cht, System.Data.Common.DbDataReader dr)
+        {
+            Chart1.DataBindTable(dr, cht.xField1);
+            Chart1.Height = Convert.ToInt32(cht.Height);
+            Chart1.Width = Convert.ToInt32(cht.Width);
+            Chart1.BackColor = System.Drawing.ColorTranslator.FromHtml(cht.BackColor);
+            Chart1.AlternateText = cht.ChartName;
+            Chart1.BackImage = cht.BackImage;
+            Chart1.Titles[0].Text = cht.ChartName;
+            Chart1.Titles[1].Text = cht.ChartTitle;
+            ChartType(Chart1, cht);
+            ChartPalette(Chart1, cht);
+            ChartBackGradient(Chart1, cht);
+            ChartBackHatch(Chart1, cht);
+            ChartBorderlineDash(Chart1, cht);
+            for (int i = 0; i < Chart1.Series.Count; i++)
+            {
+                Chart1.Series[i].ToolTip = Chart1.Series[i].Name + "  #AXISLABEL : #VAL : #PERCENT ";
+                Chart1.Series[i].IsValueShownAsLabel = true;
+                Chart1.Series[i].IsVisibleInLegend = true;
+                Chart1.Series[i].IsXValueIndexed = true;
+            }
+            LegendInfo(Chart1);
+            Chart1.ChartAreas[0].AxisY.IsLogarithmic = true;
+            Chart1.ChartAreas[0].AxisY.ScaleBreakStyle.Enabled = true;
+            Chart1.ChartAreas[0].AxisY.IsInterlaced = true;
+            Chart1.ChartAreas[0].AxisX.IsLabelAutoFit = true;
+            dr.Close();
         }
 
         /// <summary>
