@@ -144,12 +144,16 @@ namespace InfoPath.Tests
                 Assert.Equal(0, Count("select count(*) from " + t.Item3 + "='" + t.Item2 + "'"));
             }
 
-            // the attendance page asks UserSelect for the employee
+            // the attendance page lists the picked employee's check cards of a month
+            Sql("insert into TalbeTra_Check (ctype,name,checktime) values ('上班(on duty)','admin','2010-03-02 08:00'),('上班(on duty)','admin','2010-04-02 08:00'),('下班(off duty)','bob','2010-03-02 17:00')");
             var cards = Open<EldaRen.infopath.CheckCards>("Include/CheckCards.aspx");
             SiteHost.Call(cards, "Page_Load");
             Get<InfoPath.Include.UserSelect>(cards, "UserSelect1").UserName = "admin";
+            Text(cards, "TextBox2", "2010");
+            Text(cards, "TextBox3", "3");
             SiteHost.Call(cards, "Button1_Click");
-            Assert.Equal("共有0条记录", Get<Label>(cards, "Lgrid1").Text);
+            Assert.Equal("共有1条记录", Get<Label>(cards, "Lgrid1").Text);
+            Assert.Equal("共有0条记录", Get<Label>(cards, "Lgrid2").Text);
 
             // rules the pages rest on
             Assert.Null(new InfoPath.Entity.Corporation("nope").CorporationName);
