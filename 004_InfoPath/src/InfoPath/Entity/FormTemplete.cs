@@ -218,14 +218,14 @@ namespace InfoPath.Entity
                     return 0;
                 }
                 // 类型和长度不能作参数，先检查再拼入；不合法时抛出异常，什么也不写。
-                string type = TypeToken(ColumnType);
+                string type = GridTable.TypeToken(ColumnType);
                 if (type != "ntext" && type != "int" && type != "datetime" && type != "float")
                 {
-                    type = type + "(" + TypeToken(ColumnSize) + ")";
+                    type = type + "(" + GridTable.TypeToken(ColumnSize) + ")";
                 }
                 int result = ParamSql.Execute("insert into [FormTemplete_Controls] (FormID,Tname,ControlName,LableMessage,ColumnSize,ColumnType,ControlType,ItemConfigType,IsNull,IsHide,Color,DefaultValue,Expression,ControlOpacity,CanvasTop,CanvasLeft,Width,Height,MsgHeight,FontSize) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)",
                     FormID, Tname, ControlName, LableMessage, ColumnSize, ColumnType, ControlType, ItemConfigType, IsNull, IsHide, Color, DefaultValue, Expression, ControlOpacity, CanvasTop, CanvasLeft, Width, Height, MsgHeight, FontSize);
-                ParamSql.Execute("Alter Table [" + Identifier(Tname) + "] ADD [" + Identifier(ControlName) + "] " + type);
+                ParamSql.Execute("Alter Table [" + GridTable.Identifier(Tname) + "] ADD [" + GridTable.Identifier(ControlName) + "] " + type);
                 return result;
             }
             catch (Exception ex)
@@ -250,28 +250,6 @@ namespace InfoPath.Entity
                 LogDB.WriteDBLog(ex.ToString(), "Exception", this.GetType().ToString(), "");
                 return 0;
             }
-        }
-
-        private static string Identifier(string value)
-        {
-            // 把 ] 写成 ]]，名字留在 [ ] 之内。
-            return value == null ? "" : value.Replace("]", "]]");
-        }
-
-        /// <summary>
-        /// 只放行字母、数字、下划线、逗号和空格（如 "18,2"），其他字符抛出 ArgumentException。
-        /// </summary>
-        private static string TypeToken(string value)
-        {
-            if (value == null) return "";
-            foreach (char c in value)
-            {
-                if (!char.IsLetterOrDigit(c) && c != '_' && c != ',' && c != ' ')
-                {
-                    throw new ArgumentException("Invalid column type or size: " + value);
-                }
-            }
-            return value;
         }
     }
 }

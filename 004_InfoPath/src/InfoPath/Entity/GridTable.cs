@@ -87,7 +87,7 @@ namespace InfoPath.Entity
 			return value == null ? "" : value.Replace("'", "''");
 		}
 
-		private static string Identifier(string value)
+		internal static string Identifier(string value)
 		{
 			// Doubles closing brackets so the name stays inside [ ], e.g. a]b becomes [a]]b].
 			return value == null ? "" : value.Replace("]", "]]");
@@ -97,7 +97,7 @@ namespace InfoPath.Entity
 		/// Lets through letters, digits, underscore, comma and space, so sizes such as "18,2" pass.
 		/// Any other character throws ArgumentException, which Add logs and reports as 0.
 		/// </summary>
-		private static string TypeToken(string value)
+		internal static string TypeToken(string value)
 		{
 			if (value == null) return "";
 			foreach (char c in value)
