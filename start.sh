@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 ROOT="$PWD"; RUN="$ROOT/.run/web"; PORT="${PORT:-8080}"; FCGI_PORT="${FCGI_PORT:-9091}"
 export MONO_IOMAP=all DB_PORT="${DB_PORT:-33061}"
 stop() {
-  for p in nginx fastcgi; do [ -f "$RUN/$p.pid" ] && kill "$(cat "$RUN/$p.pid")" 2>/dev/null; rm -f "$RUN/$p.pid"; done
+  for p in nginx fastcgi; do [ -f "$RUN/$p.pid" ] && kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; done
   scripts/db.sh stop
 }
 if [ "$1" = stop ]; then stop; exit 0; fi
@@ -34,6 +34,7 @@ http {
       fastcgi_index Default.aspx;
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
       fastcgi_param PATH_INFO "";
+      fastcgi_read_timeout 600s;   # the first request to a folder compiles its pages
       fastcgi_pass 127.0.0.1:$FCGI_PORT;
     }
   }

@@ -396,7 +396,7 @@ namespace CrmWinSLLib
             for (int i = 0; i < lb.Items.Count; i++)
             {
                 //判断标签
-                if ((lb.Items[i] as CBItem).CBID == "Y位置")
+                if ((lb.Items[i] as CBItem).CBID == "垂直位置")
                 {
                     (FindName(ControlName) as IControl).setTop(Convert.ToDouble((lb.Items[i] as CBItem).CBName));
                 }

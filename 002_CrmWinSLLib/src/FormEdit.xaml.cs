@@ -46,13 +46,13 @@ namespace CrmWinSLLib
             Service1SoapClient sls = new  Service1SoapClient();
              sls.GetFormContentAsync(ContentID, FormID);
              sls.GetFormContentCompleted += new EventHandler<GetFormContentCompletedEventArgs>(sls_GetFormContentCompleted);
-            sls.GetFormTempleteAsync(FormID); 
             sls.GetFormTempleteCompleted += new EventHandler<GetFormTempleteCompletedEventArgs>(sls_GetFormTempleteCompleted);
         }
 
         void sls_GetFormContentCompleted(object sender, GetFormContentCompletedEventArgs e)
         {
             FormContent = e.Result.ToList();
+            (sender as Service1SoapClient).GetFormTempleteAsync(HtmlPage.Document.QueryString["FormID"]);   // 模板在内容到达后再取，模板的处理要读 FormContent
         }
 
         void sls_GetFormTempleteCompleted(object sender, GetFormTempleteCompletedEventArgs e)

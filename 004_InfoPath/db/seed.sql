@@ -24,7 +24,7 @@ INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck,
 (3, '公司', '', 3, 0, 1, '../Admin/Corporation.aspx', '', 'Y', 'N'),
 (4, '分公司', '', 4, 0, 1, '../Admin/Branch.aspx', '', 'Y', 'N'),
 (5, '部门', '', 5, 0, 1, '../Admin/Dept.aspx', '', 'Y', 'N'),
-(6, '用户', '', 6, 0, 1, '../Admin/UserMng.aspx', '', 'Y', 'N'),
+(6, '用户', '', 6, 0, 1, '../Admin/User.aspx', '', 'Y', 'N'),
 (7, '应用程序', '', 7, 0, 1, '../Admin/Application.aspx', '', 'Y', 'N'),
 (8, '菜单项', '', 8, 0, 1, '../Inside/TreeItem.aspx', '', 'Y', 'N'),
 (9, '多语言', '', 9, 0, 1, '../Language/Language.aspx', '', 'Y', 'N'),
@@ -324,7 +324,7 @@ INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
 INSERT INTO TalbeTra_money (mtype) VALUES ('￥');
 INSERT INTO TalbeTra_SMTP (name, pass) VALUES ('', '');
 -- 系统配置 (Include/EsystemConfig.aspx) 打开时选中第一个选项类别，至少要有一个
-INSERT INTO Melvovex_TalbeTra_ConfigType (Melvovex_TalbeTra_Ctype) VALUES ('客户类别');
+INSERT INTO Melvovex_TalbeTra_ConfigType (Melvovex_TalbeTra_Id, Melvovex_TalbeTra_Ctype) VALUES (2, '客户类别');   -- pathedit 的 showlist 跳过 id < 2
 
 -- 表格 (DataGridTemplete)：示例表格 GridDemo 的菜单项、管理员角色的访问级别 8 (全部) 和它的四列；金额 = 数量 * 单价
 INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow) VALUES (60, '示例表格', 'GridDemo', 25, 21, 40, '', '', 'Y', 'Y');
@@ -368,7 +368,7 @@ INSERT INTO FormTemplete_Controls (FormID, Tname, ControlName, LableMessage, Col
 -- 请假单的数据表，与 SLService/Service1.asmx 的 SaveFormTemplete 按控件所建的相同
 CREATE TABLE LeaveForm (ID nvarchar(50) NOT NULL PRIMARY KEY, AppID nvarchar(50), CorpID nvarchar(50), BranchID nvarchar(50), DeptID nvarchar(50), UserID nvarchar(50), CreateDate datetime,
   reason nvarchar(50), days int);
-INSERT INTO Aj_Form (FormID, FormName, Tablename, FormScript) VALUES ('AJ01', '报销单', '', '');
+INSERT INTO Aj_Form (FormID, FormName, Tablename, FormScript) VALUES ('AJ01', '报销单', 'Expense', '');
 
 -- 资料表 (CreateTable.DataFormatA1 的表结构)：示例客户表 Customer、它的版式、菜单项 (ctype 1) 和管理员角色的访问级别 8
 CREATE TABLE Customer (
@@ -461,9 +461,34 @@ CREATE TABLE Customer (
   邮箱 nvarchar(50) Null ,
   图片 longblob Null ,
   备注 longtext Null );
-INSERT INTO TalbeTra_Tabname (tname, c1, c2, c3, c14, c22, w1, i1, w2, i2, w3, i3, w4, i4, w5, i5, w6, i6, w7, i7, w8, i8, w9, i9, w10, i10, w11, i11, w12, i12, w13, i13, w14, i14, w15, i15, w16, i16, w17, i17, w18, i18, w19, i19, w20, i20, w21, i21, w22, i22, w23, i23, w24, i24, w25, i25, w26, i26, w27, i27, w28, i28, w29, i29, w30, i30, w31, i31, w32, i32, w33, i33, w34, i34, w35, i35, w36, i36, w37, i37, w38, i38, w39, i39, w40, i40, icb1, icb2, icb3, icb4, icb5, ilu1, ilu2, ilu3, ilu4, ilu5, ilu6, ilu7, ilu8, ilu9, ilu10) VALUES ('Customer', '客户名称', '联系人', '电话', '金额', '日期', '80', '0', '80', '0', '80', '0', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '0', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '0', '80', '1', '80', '1', '80', '1', '80', '0', '80', '0', '80', '0', '80', '0', '80', '0', '80', '1', '80', '1', '80', '1', '80', '1', '80', '0', '80', '0', '80', '0', '80', '0', '80', '0', '80', '0', '0', '0', '0', '0', '0', '1', '1', '1', '1', '1', '1', '1', '1', '1', '1');
+INSERT INTO TalbeTra_Tabname (tname, c1, c2, c3, c14, c22, w1, i1, w2, i2, w3, i3, w4, i4, w5, i5, w6, i6, w7, i7, w8, i8, w9, i9, w10, i10, w11, i11, w12, i12, w13, i13, w14, i14, w15, i15, w16, i16, w17, i17, w18, i18, w19, i19, w20, i20, w21, i21, w22, i22, w23, i23, w24, i24, w25, i25, w26, i26, w27, i27, w28, i28, w29, i29, w30, i30, w31, i31, w32, i32, w33, i33, w34, i34, w35, i35, w36, i36, w37, i37, w38, i38, w39, i39, w40, i40, icb1, icb2, icb3, icb4, icb5, ilu1, ilu2, ilu3, ilu4, ilu5, ilu6, ilu7, ilu8, ilu9, ilu10, wlu1, wlu2, wlu3, wlu4, wlu5, wlu6, wlu7, wlu8, wlu9, wlu10, sw1, sw2, sw3, sw4) VALUES ('Customer', '客户名称', '联系人', '电话', '金额', '日期', '80', '0', '80', '0', '80', '0', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '0', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '1', '80', '0', '80', '1', '80', '1', '80', '1', '80', '0', '80', '0', '80', '0', '80', '0', '80', '0', '80', '1', '80', '1', '80', '1', '80', '1', '80', '0', '80', '0', '80', '0', '80', '0', '80', '0', '80', '0', '0', '0', '0', '0', '0', '1', '1', '1', '1', '1', '1', '1', '1', '1', '1', '80', '80', '80', '80', '80', '80', '80', '80', '80', '80', '80', '80', '80', '80');
 INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow) VALUES (70, '客户资料', 'Customer', 26, 1, 40, '', '', 'Y', 'N');
 INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (70, 'Sys');
 INSERT INTO AD_RoleLists (RoleID, TableID, AccessLevel) VALUES ('Management', 70, 8);
 INSERT INTO Customer (ID, c1, c2, c3, c14, c22, ApplicationID, CorporationID, BranchID, UserName, DepName, Lastdate) VALUES
 ('C0001', '示例客户', '张三', '0536-1234567', 100, '2010-01-01', 'Sys', 'HQ', 'WeiFang', 'admin', 'WeiMan', '2010-1-1');
+
+-- 首页快速导航的 文件 / 图片 / 通知 (quickdirect.ascx.cs 转到 WelRedi.aspx?Tname=DontDelete_...)：与 Customer 相同的资料表结构、版式、菜单项 (ctype 2/3/6) 和访问级别
+CREATE TABLE DontDelete_Files LIKE Customer;
+CREATE TABLE DontDelete_Pics LIKE Customer;
+CREATE TABLE DontDelete_Notes LIKE Customer;
+CREATE TEMPORARY TABLE tabname AS SELECT * FROM TalbeTra_Tabname WHERE tname='Customer';
+UPDATE tabname SET id=0, tname='DontDelete_Files', c1='标题', c2='作者', c3='说明', c14='数量';
+INSERT INTO TalbeTra_Tabname SELECT * FROM tabname;
+UPDATE tabname SET tname='DontDelete_Pics';
+INSERT INTO TalbeTra_Tabname SELECT * FROM tabname;
+UPDATE tabname SET tname='DontDelete_Notes';
+INSERT INTO TalbeTra_Tabname SELECT * FROM tabname;
+INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow) VALUES
+(71, '文件中心', 'DontDelete_Files', 30, 2, 40, '', '', 'Y', 'N'),
+(72, '图片中心', 'DontDelete_Pics', 31, 3, 40, '', '', 'Y', 'N'),
+(73, '公告通知', 'DontDelete_Notes', 32, 6, 40, '', '', 'Y', 'N');
+INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (71, 'Sys'), (72, 'Sys'), (73, 'Sys');
+INSERT INTO AD_RoleLists (RoleID, TableID, AccessLevel) VALUES ('Management', 71, 8), ('Management', 72, 8), ('Management', 73, 8);
+
+-- 城市查询 (Include/citysearch.aspx，pathedit 的城市选择) 的省份与城市
+INSERT INTO Melvovex_TalbeTra_Province (ID, Province) VALUES (1, '山东'), (2, '北京'), (3, '广东');
+INSERT INTO Melvovex_TalbeTra_City (ProvinceID, AreaCoding, ZIP, City) VALUES
+(1, '0531', '250000', '济南'), (1, '0536', '261000', '潍坊'), (1, '0532', '266000', '青岛'),
+(2, '010', '100000', '北京'),
+(3, '020', '510000', '广州'), (3, '0755', '518000', '深圳');

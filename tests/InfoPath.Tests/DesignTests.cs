@@ -138,6 +138,10 @@ namespace InfoPath.Tests
             Assert.Equal("已成功保存记录。", F<Label>(page, "Msg").Text);
             Assert.Equal("客户's 编号|0|150|名称", Scalar("select concat(c2,'|',i2,'|',w2,'|',c1) from TalbeTra_Tabname where tname='" + tb + "'"));
 
+            var seeded = Open<InfoPath.Inside.MDitemEDIT>("Inside/MDitemEDIT.aspx", "ename=Customer");   // the seeded layout loads whole
+            Call(seeded, "Page_Load");
+            Assert.True(F<CheckBox>(seeded, "ilu10").Checked);
+
             var temp = Open<InfoPath.Inside.HtmTemp>("Inside/HtmTemp.aspx", "ename=" + tb);
             F<FredCK.FCKeditorV2.FCKeditor>(temp, "Wsdn_TalbeTra_Info").Value = "<p>{c1}: '{c14}'</p>";
             Call(temp, "Button1_Click");

@@ -40,6 +40,15 @@ namespace InfoPath.Tests
         [Fact] public void LoginRefused() { SiteHost.Instance.Run(typeof(StartTests), nameof(LoginRefusedBody)); }
         [Fact] public void CaptchaStoresItsCode() { SiteHost.Instance.Run(typeof(StartTests), nameof(CaptchaBody)); }
         [Fact] public void LeftTreeListsTheApplicationMenu() { SiteHost.Instance.Run(typeof(StartTests), nameof(LeftTreeBody)); }
+        [Fact] public void QuickLinksOpenTheirTargets() { SiteHost.Instance.Run(typeof(StartTests), nameof(QuickLinksBody)); }
+
+        [Fact]
+        public void LinksInAnotherCaseFindTheirFiles()
+        {
+            Assert.StartsWith("200", SiteHost.Instance.Request("error/e403.aspx", ""));
+            Assert.StartsWith("200", SiteHost.Instance.Request("inside/css/default.css", ""));
+            Assert.StartsWith("404", SiteHost.Instance.Request("inside/none.aspx", ""));
+        }
 
         static _Default LoginPage(string name, string password, string typedCode)
         {
@@ -101,6 +110,25 @@ namespace InfoPath.Tests
             Assert.NotEmpty(tree.Nodes);
             var names = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.ChildNodes.Cast<TreeNode>()).Select(n => n.NavigateUrl).ToList();
             Assert.Contains(names, u => u.EndsWith("Admin.aspx", StringComparison.OrdinalIgnoreCase));
+        }
+
+        static void QuickLinksBody()
+        {
+            foreach (var link in new[] { Tuple.Create("短消息", "/Message/BoxFrame.htm"), Tuple.Create("日程", "/Reminder/ReminderAdd.aspx"), Tuple.Create("文件", "/Include/WelRedi.aspx?Tname=DontDelete_Files") })
+            {
+                var home = SiteHost.Page<System.Web.UI.Page>("Inside/Home.aspx", "", SiteHost.AdminSession());
+                var quick = (InfoPath.Inside.quickdirect)home.LoadControl("~/Inside/quickdirect.ascx");
+                home.Controls.Add(quick);
+                SiteHost.Call(quick, "Page_Load");
+                var list = SiteHost.Field<DropDownList>(quick, "ddlQuickDirect");
+                list.Items.Cast<ListItem>().Single(i => i.Text == link.Item1).Selected = true;
+                SiteHost.Call(quick, "ddlQuickDirect_SelectedIndexChanged");
+                Assert.StartsWith(link.Item2, home.Response.RedirectLocation);
+            }
+            // the quick link's classic table is seeded with its menu row and access: WelRedi goes on to the list
+            var redi = SiteHost.Page<InfoPath.Include.WelRedi>("Include/WelRedi.aspx", "Tname=DontDelete_Files&ctype=2&name=x", SiteHost.AdminSession());
+            SiteHost.Call(redi, "Page_Load");
+            Assert.Equal("/Include/infopath.aspx", redi.Response.RedirectLocation);
         }
     }
 }
