@@ -319,6 +319,15 @@ INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
 ('AccessLevel6', '部门管理', '部门管理', '部门管理', 'Dept Admin', 'Dept Admin', 'Dept Admin', 'Dept Admin'),
 ('AccessLevel7', '分公司管理', '分公司管理', '分公司管理', 'Branch Admin', 'Branch Admin', 'Branch Admin', 'Branch Admin'),
 ('AccessLevel8', '全部', '全部', '全部', 'All', 'All', 'All', 'All');
+-- 表格字段 (DataGridTemplete/GridTableAdd.aspx) 的标签
+INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
+('IsNull', '可为空', '可为空', '可为空', 'Nullable', 'Nullable', 'Nullable', 'Nullable'),
+('Validate', '验证规则', '验证规则', '验证规则', 'Validation Rule', 'Validation Rule', 'Validation Rule', 'Validation Rule'),
+('ValiValue', '验证值', '验证值', '验证值', 'Validation Value', 'Validation Value', 'Validation Value', 'Validation Value'),
+('BindTable', '数据表', '数据表', '数据表', 'Lookup Table', 'Lookup Table', 'Lookup Table', 'Lookup Table'),
+('TextColumn', '显示列', '显示列', '显示列', 'Text Column', 'Text Column', 'Text Column', 'Text Column'),
+('ValueColumn', '取值列', '取值列', '取值列', 'Value Column', 'Value Column', 'Value Column', 'Value Column'),
+('IsLookup', '查询输入', '查询输入', '查询输入', 'Lookup Input', 'Lookup Input', 'Lookup Input', 'Lookup Input');
 
 -- 高级配置 (Include/ADVConfig.aspx) 修改的货币符号与 SMTP 账号各一行
 INSERT INTO TalbeTra_money (mtype) VALUES ('￥');

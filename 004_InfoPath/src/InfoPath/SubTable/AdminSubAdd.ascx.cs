@@ -59,7 +59,7 @@ namespace InfoPath.SubTable
 				{
 					this.AddSUB(this.tbxSubDescrip.Text,tbxSubDetail.Text,tname);
 				}
-				Response.Redirect("GridTableList.aspx?Tname="+Request.QueryString["Tname"]); 
+				Response.Redirect("../DataGridTemplete/GridTableList.aspx?Tname="+Request.QueryString["Tname"]); 
 			}
 		}
 		private void AddSUB(string subDescrip,string detailTB,string tname)

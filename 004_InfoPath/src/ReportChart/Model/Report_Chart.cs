@@ -65,6 +65,26 @@ namespace ReportChart.Model
                 + string.Join(",", names.ConvertAll(n => "?").ToArray()) + ")", values.ToArray());
         }
 
+        /// <summary>
+        /// 按 ID 改写这一行的各字段（CreateDate 不变）；返回改写的行数。
+        /// </summary>
+        public int Edit()
+        {
+            List<string> names = new List<string>();
+            List<object> values = new List<object>();
+            foreach (DataColumn col in row.Table.Columns)
+            {
+                if (col.ColumnName == "ID" || col.ColumnName == "CreateDate")
+                {
+                    continue;
+                }
+                names.Add("[" + col.ColumnName + "]=?");
+                values.Add(row[col]);
+            }
+            values.Add(ID);
+            return ParamSql.Execute("update [Report_Chart] set " + string.Join(",", names.ToArray()) + " where ID=?", values.ToArray());
+        }
+
         public string ID { get; private set; }
 
         // 图表名称、标题和类型
