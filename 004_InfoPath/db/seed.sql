@@ -342,6 +342,8 @@ INSERT INTO WorkFlowDetail (WorkFlowID, Position, Auditor, AuditorType, NodeName
 ('WF01', 1, '', '部门经理', '部门审批'),
 ('WF01', 2, 'admin', '指定人', '复核');
 INSERT INTO RoleWFLists (RoleID, WorkFlowID) VALUES ('Management', 'WF01');
+-- 首页 (Inside/Home.aspx) 等待审批的工作流实例列表
+INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES ('NodeName', '审批节点', '审批节点', '審批節點', 'Step', 'Step', 'Step', 'Step'), ('WFApprove', '审批', '审批', '審批', 'Approve', 'Approve', 'Approve', 'Approve');
 
 -- 服务器图表 (Chart/SingleChart.aspx 默认 ID 1，Chart/CrossTabChart.aspx 默认 ID 2) 及其菜单项 (ctype 301，ename 为图表 ID，fvalue 为页面类型)
 INSERT INTO Report_Chart (ID, ChartName, ChartTitle, ChartType, PageType, Palette, BackGradient, BackHatch, BorderlineDash, BackColor, BackImage, Width, Height, SQL1, xField1, CreateDate) VALUES

@@ -6,7 +6,7 @@
 <%@ Register Src="../WorkFlow/Approve.ascx" TagName="Approve" TagPrefix="uc1" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>表格记录</title></head>
+<head runat="server"><title>表格记录</title><script src="../WebTools/suggest.js"></script></head>
 <body>
 <form id="form1" runat="server">
 <uc1:Css ID="Css1" runat="server" />
