@@ -319,6 +319,12 @@ INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
 ('AccessLevel6', '部门管理', '部门管理', '部门管理', 'Dept Admin', 'Dept Admin', 'Dept Admin', 'Dept Admin'),
 ('AccessLevel7', '分公司管理', '分公司管理', '分公司管理', 'Branch Admin', 'Branch Admin', 'Branch Admin', 'Branch Admin'),
 ('AccessLevel8', '全部', '全部', '全部', 'All', 'All', 'All', 'All');
+-- 写短消息 (Message/addmsg.aspx)
+INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
+('msgTo', '收件人', '收件人', '收件人', 'To', 'To', 'To', 'To'),
+('msgEncrypt', '加密', '加密', '加密', 'Encrypt', 'Encrypt', 'Encrypt', 'Encrypt'),
+('msgIV', '向量', '向量', '向量', 'IV', 'IV', 'IV', 'IV'),
+('msgKeyLength', '密码和向量须为8位数字或字母', '密码和向量须为8位数字或字母', '密碼和向量須為8位數字或字母', 'Password and IV must be 8 letters or digits', 'Password and IV must be 8 letters or digits', 'Password and IV must be 8 letters or digits', 'Password and IV must be 8 letters or digits');
 
 -- 高级配置 (Include/ADVConfig.aspx) 修改的货币符号与 SMTP 账号各一行
 INSERT INTO TalbeTra_money (mtype) VALUES ('￥');
@@ -354,6 +360,18 @@ INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck,
 (121, '菜单项统计', '1', 26, 301, 40, '', '', 'Y', 'N', 'Single'),
 (122, '菜单项类型', '2', 27, 301, 40, '', '', 'Y', 'N', 'CrossTable');
 INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (121, 'Sys'), (122, 'Sys');
+-- 多系列图表 (Chart/MultiSeriesChart.aspx) 和钻取图表 (Chart/ClickChart.aspx，点击一组看其按类型的明细) 及其菜单项
+INSERT INTO Report_Chart (ID, ChartName, ChartTitle, ChartType, PageType, Palette, BackGradient, BackHatch, BorderlineDash, BackColor, BackImage, Width, Height, SQL1, SQL2, SQL3, DetailSQL1, Series1, Series2, SeriesType1, SeriesType2, xField1, xField2, yFields1, yFields2, otherFields1, CreateDate) VALUES
+(3, '菜单项与类型', '各菜单组的菜单项数和类型数', 'Column', 'MultiSeries', 'BrightPastel', 'TopBottom', 'None', 'Solid', '#FFFFFF', '', '600', '400',
+ 'select f.name as grp, count(*) as items from AD_TreeItem t join AD_TreeItem f on t.fid=f.id group by f.name', 'select f.name as grp, count(distinct t.ctype) as types from AD_TreeItem t join AD_TreeItem f on t.fid=f.id group by f.name', '', '',
+ '菜单项数', '类型数', 'Column', 'Line', 'grp', 'grp', 'items', 'types', '', '2010-01-01'),
+(4, '菜单项钻取', '点击菜单组看其各类型的菜单项数', 'Column', 'Click', 'BrightPastel', 'TopBottom', 'None', 'Solid', '#FFFFFF', '', '600', '400',
+ 'select f.name as grp, count(*) as items from AD_TreeItem t join AD_TreeItem f on t.fid=f.id group by f.name', '', '', 'select * from (select f.name as grp, t.ctype as ctype, count(*) as items from AD_TreeItem t join AD_TreeItem f on t.fid=f.id group by f.name, t.ctype) d',
+ '', '', 'Pie', '', 'grp', '', 'items', '', 'ctype', '2010-01-01');
+INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow, fvalue) VALUES
+(123, '菜单项与类型', '3', 27, 301, 40, '', '', 'Y', 'N', 'MultiSeries'),
+(124, '菜单项钻取', '4', 27, 301, 40, '', '', 'Y', 'N', 'Click');
+INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (123, 'Sys'), (124, 'Sys');
 
 -- 表单：Silverlight 表单 请假单 (ctype 11，ename 为数据表名 LeaveForm) 和 Ajax 表单 报销单 (ctype 41，name 即 Aj_Form.FormName)，管理员角色访问级别 8 (全部)
 INSERT INTO AD_TreeItem (id, name, ename, odr, ctype, fid, url, ImgUrl, isCheck, isWorkflow) VALUES

@@ -16,7 +16,7 @@ namespace System.Web.UI.DataVisualization.Charting
     [ParseChildren(true)]
     [PersistChildren(false)]
     [ToolboxData("<{0}:Chart runat=\"server\"></{0}:Chart>")]
-    public class Chart : WebControl
+    public class Chart : WebControl, IPostBackEventHandler
     {
         private readonly SeriesCollection series = new SeriesCollection();
         private readonly ChartAreaCollection chartAreas = new ChartAreaCollection();
@@ -53,6 +53,14 @@ namespace System.Web.UI.DataVisualization.Charting
 
         [Browsable(false)]
         public DataManipulator DataManipulator { get; private set; }
+
+        /// <summary>有处理程序时，点击 PostBackValue 已设的系列的一项即回发，PostBackValue 中的 #AXISLABEL 换作该项的 X。</summary>
+        public event ImageMapEventHandler Click;
+
+        public void RaisePostBackEvent(string eventArgument)
+        {
+            if (Click != null) Click(this, new ImageMapEventArgs(eventArgument));
+        }
 
         /// <summary>每个数值列一个系列（以列名为名），X 取 xField 列。</summary>
         public void DataBindTable(IEnumerable dataSource, string xField)
@@ -116,7 +124,9 @@ namespace System.Web.UI.DataVisualization.Charting
                     + HttpUtility.HtmlEncode(string.IsNullOrEmpty(s.LegendText) ? s.Name : s.LegendText) + "</caption>");
                 writer.Write("<tr><th>" + HttpUtility.HtmlEncode(s.XValueMember) + "</th><th>" + HttpUtility.HtmlEncode(s.YValueMembers) + "</th></tr>");
                 foreach (DataPoint p in s.Points)
-                    writer.Write("<tr><td>" + HttpUtility.HtmlEncode(Convert.ToString(p.XValue)) + "</td><td>"
+                    writer.Write("<tr><td>" + (Click == null || string.IsNullOrEmpty(s.PostBackValue) ? HttpUtility.HtmlEncode(Convert.ToString(p.XValue)) : "<a href=\""
+                        + HttpUtility.HtmlAttributeEncode(Page.ClientScript.GetPostBackClientHyperlink(this, s.PostBackValue.Replace("#AXISLABEL", Convert.ToString(p.XValue))))
+                        + "\">" + HttpUtility.HtmlEncode(Convert.ToString(p.XValue)) + "</a>") + "</td><td>"
                         + string.Join(", ", p.YValues.Select(y => y.ToString())) + "</td></tr>");
                 writer.Write("</table>");
             }

@@ -12,7 +12,7 @@
 <asp:ImageButton ID="Button3" runat="server" AlternateText="垃圾箱" OnClick="Button3_Click" />
 <asp:ImageButton ID="ImageButton1" runat="server" AlternateText="清空垃圾箱" OnClick="ImageButton1_Click" />
 <asp:Button ID="ButtonDelAll" runat="server" Text="删除" OnClick="ButtonDelAll_Click" />
-<asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="false" AllowPaging="true">
+<asp:DataGrid ID="DataGrid1" runat="server" AutoGenerateColumns="false" AllowPaging="true" DataKeyField="Melvovex_TalbeTra_Id" OnPageIndexChanged="DataGrid1_PageIndexChanged">
 <Columns>
 <asp:BoundColumn DataField="Melvovex_TalbeTra_Id" HeaderText="编号" />
 <asp:HyperLinkColumn DataTextField="Melvovex_TalbeTra_Title" DataNavigateUrlField="Melvovex_TalbeTra_Id" DataNavigateUrlFormatString="Info.aspx?id={0}" HeaderText="标题" />
@@ -22,6 +22,7 @@
 <asp:BoundColumn DataField="Melvovex_TalbeTra_Time" HeaderText="时间" />
 <asp:BoundColumn DataField="Melvovex_TalbeTra_Readtime" HeaderText="阅读时间" />
 <asp:BoundColumn DataField="Melvovex_TalbeTra_IsChecked" HeaderText="已读" />
+<asp:TemplateColumn><ItemTemplate><asp:CheckBox ID="CKB" runat="server" /></ItemTemplate></asp:TemplateColumn>
 </Columns>
 </asp:DataGrid>
 </form>

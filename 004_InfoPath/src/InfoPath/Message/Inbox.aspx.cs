@@ -77,9 +77,18 @@ namespace InfoPath.Message
 		#endregion
 
 		#region 删除事件
+		/// <summary>
+		/// Moves the ticked messages addressed to the current user to the trash (status del).
+		/// </summary>
 		protected void ButtonDelAll_Click(object sender, System.EventArgs e)
 		{
-			
+			foreach(DataGridItem item in DataGrid1.Items)
+			{
+				if(((CheckBox)item.FindControl("CKB")).Checked)
+					InfoPath.Entity.ParamSql.Execute("update Melvovex_TalbeTra_Message set Melvovex_TalbeTra_Status='del' where Melvovex_TalbeTra_Id=? and Melvovex_TalbeTra_To=?",
+						DataGrid1.DataKeys[item.ItemIndex],Session["Name"].ToString());
+			}
+			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());
 		}
 
 		protected void Button2_Click(object sender, System.Web.UI.ImageClickEventArgs e)
@@ -103,7 +112,7 @@ namespace InfoPath.Message
 		#endregion
 
 		#region 分页事件
-		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
+		protected void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			DataGrid1.CurrentPageIndex = e.NewPageIndex;
 			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());
