@@ -467,3 +467,7 @@ INSERT INTO AD_TreeInApplication (TreeID, ApplicationID) VALUES (70, 'Sys');
 INSERT INTO AD_RoleLists (RoleID, TableID, AccessLevel) VALUES ('Management', 70, 8);
 INSERT INTO Customer (ID, c1, c2, c3, c14, c22, ApplicationID, CorporationID, BranchID, UserName, DepName, Lastdate) VALUES
 ('C0001', '示例客户', '张三', '0536-1234567', 100, '2010-01-01', 'Sys', 'HQ', 'WeiFang', 'admin', 'WeiMan', '2010-1-1');
+-- 记录的历史 (TalbeTra/UserLog.aspx) 的标题和操作列
+INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
+('History', '历史记录', '历史记录', '历史记录', 'History', 'History', 'History', 'History'),
+('Action', '操作', '操作', '操作', 'Action', 'Action', 'Action', 'Action');

@@ -305,15 +305,21 @@ namespace EldaRen.infopath
         private void Button1_Click(object sender, System.EventArgs e)
         {
             DataTable dTable = new DataTable();
-            for (int i = 0; i < DataGrid1.Columns.Count - 1; i++)
+            // 列由查询结果自动生成，不在 DataGrid1.Columns 中：列名取自表头行
+            DataGridItem header = null;
+            foreach (DataGridItem item in DataGrid1.Controls[0].Controls)
             {
-                dTable.Columns.Add(new System.Data.DataColumn(DataGrid1.Columns[i].HeaderText, typeof(string)));
+                if (item.ItemType == ListItemType.Header) header = item;
+            }
+            for (int i = 0; i < header.Cells.Count; i++)
+            {
+                dTable.Columns.Add(new System.Data.DataColumn(header.Cells[i].Text, typeof(string)));
             }
             for (int i = 0; i < this.DataGrid1.Items.Count; i++)
             {
 
                 DataRow dRow = dTable.NewRow();
-                for (int j = 0; j < DataGrid1.Columns.Count - 1; j++)
+                for (int j = 0; j < dTable.Columns.Count; j++)
                 {
                     dRow[j] = DataGrid1.Items[i].Cells[j].Text;
                 }

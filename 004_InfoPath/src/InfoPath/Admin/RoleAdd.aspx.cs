@@ -293,9 +293,17 @@ namespace InfoPath.Admin
         {
             Response.Redirect("Role.aspx");
         }
+        /// <summary>
+        /// 删除正在编辑的角色 (id) 及其三个列表，返回角色列表
+        /// </summary>
         protected void btnDelete_Click(object sender, EventArgs e)
         {
-
+            string id = Page.Request.QueryString["id"];
+            ParamSql.Execute("delete from [AD_RoleLists] where RoleID=?", id);
+            ParamSql.Execute("delete from [RoleWFLists] where RoleID=?", id);
+            ParamSql.Execute("delete from [AD_UsersInRoles] where RoleID=?", id);
+            ParamSql.Execute("delete from [AD_Role] where RoleID=?", id);
+            Response.Redirect("Role.aspx");
         }
         /// <summary>
         /// 全选与不全选切换
