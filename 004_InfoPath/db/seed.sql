@@ -521,3 +521,8 @@ INSERT INTO Melvovex_TalbeTra_City (ProvinceID, AreaCoding, ZIP, City) VALUES
 (1, '0531', '250000', '济南'), (1, '0536', '261000', '潍坊'), (1, '0532', '266000', '青岛'),
 (2, '010', '100000', '北京'),
 (3, '020', '510000', '广州'), (3, '0755', '518000', '深圳');
+
+-- 记录的历史 (TalbeTra/UserLog.aspx) 的标题和操作列
+INSERT INTO Util_Lang (keyname, Vdf, Vcn, Vtw, Ven, Vfn, Vja, Vot) VALUES
+('History', '历史记录', '历史记录', '历史记录', 'History', 'History', 'History', 'History'),
+('Action', '操作', '操作', '操作', 'Action', 'Action', 'Action', 'Action');
