@@ -12,7 +12,7 @@ namespace Doddle.Importing
 {
     public interface IImportSource
     {
-        /// <summary>表头（第一行）</summary>
+        /// <summary>表头（第一个非空行）</summary>
         IList<string> Fields { get; }
         /// <summary>数据行：表头名 → 单元格值</summary>
         IEnumerable<IDictionary<string, object>> Rows { get; }
@@ -24,7 +24,7 @@ namespace Doddle.Importing
     }
 
     /// <summary>
-    /// 工作簿的第一个工作表，第一行为表头。读 .xls/.xlsx（ExcelDataReader），
+    /// 工作簿的第一个工作表，第一个非空行为表头（ExcelExp 的可导入文件第一行空着）。读 .xls/.xlsx（ExcelDataReader），
     /// 也读本系统 ExcelExp 导出的 SpreadsheetML（XML）文件。
     /// 有 "used" 列时，该列为 N 的行（导出时的中文标题行）不导入。
     /// </summary>
@@ -40,10 +40,11 @@ namespace Doddle.Importing
             stream.CopyTo(ms);
             ms.Position = 0;
             List<object[]> table = IsXml(ms) ? ReadSpreadsheetML(ms) : ReadWorkbook(ms);
-            if (table.Count == 0) return;
-            foreach (object o in table[0]) fields.Add(Convert.ToString(o, CultureInfo.InvariantCulture).Trim());
+            int header = table.FindIndex(cells => cells.Any(c => c != null && Convert.ToString(c).Trim() != ""));
+            if (header < 0) return;
+            foreach (object o in table[header]) fields.Add(Convert.ToString(o, CultureInfo.InvariantCulture).Trim());
             int used = fields.FindIndex(f => string.Equals(f, "used", StringComparison.OrdinalIgnoreCase));
-            for (int r = 1; r < table.Count; r++)
+            for (int r = header + 1; r < table.Count; r++)
             {
                 object[] cells = table[r];
                 if (cells.All(c => c == null || Convert.ToString(c).Trim() == "")) continue;
@@ -135,7 +136,7 @@ namespace Doddle.Importing
             if (text == "") return type.IsValueType && Nullable.GetUnderlyingType(type) == null ? Activator.CreateInstance(type) : null;
             if (t.IsEnum) return Enum.Parse(t, text, true);
             if (t == typeof(Guid)) return new Guid(text);
-            if (t == typeof(bool) && (text == "1" || text == "0")) return text == "1";
+            if (t == typeof(bool) && (text == "1" || text == "0" || text == "Y" || text == "N")) return text == "1" || text == "Y";
             if (t == typeof(DateTime) && value is double) return DateTime.FromOADate((double)value);
             return Convert.ChangeType(text, t, CultureInfo.InvariantCulture);
         }

@@ -161,7 +161,7 @@ namespace InfoPath.Tests
             InfoPath.Entity.Employee employee = new InfoPath.Entity.Employee();
             employee.Login("admin", "admin123", "Sys");
             return new Hashtable {
-                { "Langs", CrmWinWebLib.Constants.Langs.GetLang("1") }, { "App", "Sys$系统管理" }, { "UserCode", employee.UserCode },
+                { "Langs", CrmWinWebLib.Constants.Langs.GetLang("1") }, { "App", "Sys$系统管理" }, { "UserCode", employee.UserCode }, { "EmployeeCode", employee.EmployeeCode },
                 { "Name", employee.Name }, { "CorpID", employee.CorpID }, { "BranchID", employee.BranchID }, { "DeptID", employee.DeptID },
                 { "Css", employee.GetEmployeeCss() }, { "PageSize", employee.PageSize }, { "PagerButtons", employee.PageButtons }, { "Employee", employee } };
         }

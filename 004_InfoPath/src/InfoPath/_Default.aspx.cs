@@ -149,6 +149,7 @@ namespace InfoPath
                 if (strReturn.Length > 0)
                 {
                     Session["UserCode"] = employee.UserCode;
+                    Session["EmployeeCode"] = employee.EmployeeCode;
                     Session["Name"] = employee.Name;
                     Session["CorpID"] = employee.CorpID;
                     Session["BranchID"] = employee.BranchID;

@@ -88,6 +88,7 @@ namespace EldaRen.Include
 			this.DataGrid1.DeleteCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_DeleteCommand);
 			this.Button1.Click += new System.EventHandler(this.Button1_Click);
       this.Button2.Click += new System.EventHandler(Button1_Click);
+			this.btHelp.Click += new System.Web.UI.ImageClickEventHandler(this.btHelp_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion

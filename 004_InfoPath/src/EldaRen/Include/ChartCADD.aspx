@@ -11,7 +11,7 @@
 <table>
 <tr><td><asp:Label ID="Label3" runat="server" /></td><td><asp:TextBox ID="name" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="name" ErrorMessage="*" /></td></tr>
 <tr><td><asp:Label ID="Label4" runat="server" /></td><td><asp:Label ID="Label5" runat="server" /> <asp:TextBox ID="odr" runat="server" Text="0" /><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="odr" ErrorMessage="*" /><asp:RangeValidator ID="RangeValidator1" runat="server" ControlToValidate="odr" Type="Integer" MinimumValue="0" MaximumValue="9999" ErrorMessage="0-9999" /></td></tr>
-<tr><td><asp:Label ID="Label6" runat="server" /></td><td><asp:DropDownList ID="tname" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlTable_SelectedIndexChanged" /></td></tr>
+<tr><td><asp:Label ID="Label6" runat="server" /></td><td><asp:DropDownList ID="tname" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlTable_SelectedIndexChanged" OnDataBound="ddlTable_SelectedIndexChanged" /></td></tr>
 <tr><td><asp:Label ID="Label7" runat="server" /></td><td><asp:DropDownList ID="flabel" runat="server" /></td></tr>
 <tr><td><asp:Label ID="Label8" runat="server" /></td><td><asp:DropDownList ID="fvalue" runat="server" /></td></tr>
 <tr><td><asp:Label ID="Label9" runat="server" /></td><td><asp:DropDownList ID="DropDownList1" runat="server" /><asp:CheckBox ID="CheckBox1" runat="server" Text="根目录" AutoPostBack="true" /></td></tr>

@@ -15,8 +15,8 @@
 <tr><td><asp:Label ID="lblDeptName" runat="server" /></td><td><asp:TextBox ID="DeptName" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="DeptName" ErrorMessage="*" /></td></tr>
 <tr><td><asp:Label ID="lblDescription" runat="server" /></td><td><asp:TextBox ID="Description" runat="server" TextMode="MultiLine" /></td></tr>
 <tr><td><asp:Label ID="lblCreateDate" runat="server" /></td><td><asp:TextBox ID="CreateDate" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="CreateDate" ErrorMessage="*" /></td></tr>
-<tr><td><asp:Label ID="lblCorpID" runat="server" /></td><td><asp:DropDownList ID="ddlCorpID" runat="server" AutoPostBack="true" OnTextChanged="ddlCorpID_TextChanged" /></td></tr>
-<tr><td><asp:Label ID="lblBranchID" runat="server" /></td><td><asp:DropDownList ID="ddlBranchID" runat="server" AutoPostBack="true" OnTextChanged="ddlBranchID_TextChanged" /><asp:ImageButton ID="imbBranchID" runat="server" AlternateText="刷新" OnClick="imbBranchID_Click" CausesValidation="false" /></td></tr>
+<tr><td><asp:Label ID="lblCorpID" runat="server" /></td><td><asp:DropDownList ID="ddlCorpID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCorpID_TextChanged" /></td></tr>
+<tr><td><asp:Label ID="lblBranchID" runat="server" /></td><td><asp:DropDownList ID="ddlBranchID" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlBranchID_TextChanged" /><asp:ImageButton ID="imbBranchID" runat="server" AlternateText="刷新" OnClick="imbBranchID_Click" CausesValidation="false" /></td></tr>
 <tr><td><asp:Label ID="lblDeptFatherID" runat="server" /></td><td><asp:DropDownList ID="ddlDeptFatherID" runat="server" /></td></tr>
 <tr><td><asp:Label ID="lblManager" runat="server" /></td><td><uc1:UserSelect ID="UserSelect1" runat="server" /></td></tr>
 </table>

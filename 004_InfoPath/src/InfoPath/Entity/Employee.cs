@@ -107,6 +107,7 @@ namespace InfoPath.Entity
 
         private void Fill(DataRow dr)
         {
+            EmployeeCode = Convert.ToInt32(dr["id"]);
             UserCode = dr["UserCode"].ToString();
             Name = dr["UserName"].ToString();
             Password = dr["Password"].ToString();
@@ -162,6 +163,11 @@ namespace InfoPath.Entity
         }
 
         #region 属性
+        /// <summary>
+        /// 用户编号（AD_User.id）：登录时存入 Session["EmployeeCode"]，getstring/getinclude 按它查。
+        /// </summary>
+        public int EmployeeCode { get; set; }
+
         public string UserCode
         {
             get { return _UserCode; }

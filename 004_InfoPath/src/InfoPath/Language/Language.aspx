@@ -26,7 +26,8 @@
 <asp:TextBox ID="Vja" runat="server" Text='<%# Bind("Vja") %>' /></EditItemTemplate></asp:TemplateField>
 <asp:TemplateField><ItemTemplate><%# Eval("Vot") %></ItemTemplate><EditItemTemplate>
 <asp:TextBox ID="Vot" runat="server" Text='<%# Bind("Vot") %>' /></EditItemTemplate></asp:TemplateField>
-<asp:BoundField DataField="Vdf" ReadOnly="true" />
+<asp:TemplateField><ItemTemplate><%# Eval("Vdf") %></ItemTemplate><EditItemTemplate>
+<asp:TextBox ID="Vdf" runat="server" Text='<%# Bind("Vdf") %>' /></EditItemTemplate></asp:TemplateField>
 <asp:CommandField ShowEditButton="true" ShowDeleteButton="true" EditText="编辑" DeleteText="删除" UpdateText="更新" CancelText="取消" />
 </Columns>
 </asp:GridView>

@@ -74,7 +74,7 @@ namespace InfoPath.Language
             string str3 = ((TextBox)this.GridView1.Rows[e.RowIndex].Cells[3].Controls[1]).Text;
             string str4 = ((TextBox)this.GridView1.Rows[e.RowIndex].Cells[4].Controls[1]).Text;
             string str5 = ((TextBox)this.GridView1.Rows[e.RowIndex].Cells[5].Controls[1]).Text;
-            string str6 = ((TextBox)this.GridView1.Rows[e.RowIndex].Cells[6].Controls[1]).Text;
+            string str6 = ((TextBox)this.GridView1.Rows[e.RowIndex].Cells[7].Controls[1]).Text;
             string str7 = ((TextBox)this.GridView1.Rows[e.RowIndex].Cells[6].Controls[1]).Text;
             string str8 = "update [Util_Lang]  set ";
             string str9 = str8 + "Vcn='" + str.Replace("'", "''") + "',";

@@ -269,8 +269,8 @@ namespace InfoPath.Reports
             ExcelExportLib.ExcelDocument doc = new ExcelExportLib.ExcelDocument();
             ExcelExportLib.ExcelTable table1 = doc.AddTable("Sheet1");
 
-            // The first row takes dt's column captions. The grid supplies the header text and cell
-            // values below.
+            // The first row takes dt's column captions. The grid supplies the header text, dt (all
+            // rows, not the grid's page) the cell values below.
             ExcelExportLib.ExcelRow row1 = table1.AddRow();
 
             //----列数
@@ -319,9 +319,9 @@ namespace InfoPath.Reports
                 for (int j = 0; j < cols; j++)
                 {
                     if (i % 2 == 0)
-                        row1.AddCell(GridView1.Rows[i].Cells[j].Text).cellStyle = "style_Row";
+                        row1.AddCell(dt.Rows[i][j].ToString()).cellStyle = "style_Row";
                     else
-                        row1.AddCell(GridView1.Rows[i].Cells[j].Text).cellStyle = "style_Row1";
+                        row1.AddCell(dt.Rows[i][j].ToString()).cellStyle = "style_Row1";
                 }
                 row1.AddCell("Y");
             }

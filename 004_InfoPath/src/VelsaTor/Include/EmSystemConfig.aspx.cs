@@ -113,6 +113,7 @@ namespace VelsaTor.Include
             this.DataGrid1.SelectedIndexChanged += new System.EventHandler(this.DataGrid1_SelectedIndexChanged);
             this.ImBtAdd.Click += new System.EventHandler(this.ImBtAdd_Click);
             this.BtnDelete.Click += new System.EventHandler(this.BtnDelete_Click);
+            this.btHelp.Click += new System.Web.UI.ImageClickEventHandler(this.btHelp_Click);
             this.Load += new System.EventHandler(this.Page_Load);
 
         }
