@@ -1,6 +1,7 @@
 using System.IO;
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 
 namespace CrmWinWebLib.Utils
 {
@@ -15,7 +16,10 @@ namespace CrmWinWebLib.Utils
         public static void PrintWebControl(Control ctrl)
         {
             StringWriter sw = new StringWriter();
-            ctrl.RenderControl(new HtmlTextWriter(sw));
+            HtmlForm form = new HtmlForm();
+            ctrl.Page.Controls.Add(form);
+            form.Controls.Add(ctrl);
+            form.RenderControl(new HtmlTextWriter(sw));
             HttpResponse response = HttpContext.Current.Response;
             response.Clear();
             response.Write("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /></head><body onload=\"window.print();\">");

@@ -1,7 +1,12 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ChartTools.aspx.cs" Inherits="InfoPath.Chart.ChartTools" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title>
+<script type="text/javascript">
+// 图表 XML 由 Silverlight 图表显示；这里给出 XML 文件的链接
+function Finder(xml, width, height) { document.getElementById('chart').innerHTML = '<a href="' + xml + '">' + xml + '</a>'; }
+</script>
+</head>
 <body>
 <form id="form1" runat="server">
 <h3><asp:Label ID="Label1" runat="server" /></h3>
@@ -28,6 +33,7 @@
 <tr><td><asp:Label ID="Label37" runat="server" /></td><td><asp:TextBox ID="TextBox33" runat="server" /></td><td><asp:Label ID="Label38" runat="server" /></td><td><asp:TextBox ID="TextBox34" runat="server" /></td></tr>
 <tr><td colspan="4"><asp:Button ID="Button1" runat="server" OnClick="Button1_Click" /><asp:Button ID="Button2" runat="server" OnClick="Button2_Click" /><asp:Button ID="Button3" runat="server" OnClick="Button3_Click" /></td></tr>
 </table>
+<div id="chart"></div>
 </form>
 </body>
 </html>

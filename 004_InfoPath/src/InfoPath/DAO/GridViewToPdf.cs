@@ -122,7 +122,8 @@ namespace InfoPath.DAO
             if (icols != 0 && irows != 0)
             {
                 Document doc = new Document(PageSize.A4, 0f, 0f, 0f, 0f);
-                PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(HttpContext.Current.Server.MapPath(fn), FileMode.Create));
+                FileStream fs = new FileStream(HttpContext.Current.Server.MapPath(fn), FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(doc, fs);
                 try
                 {
                     //设定字体
@@ -162,6 +163,7 @@ namespace InfoPath.DAO
                 {
                     doc.Close();
                     writer.Close();
+                    fs.Close();
                 }
                 try
                 {

@@ -64,11 +64,11 @@ namespace InfoPath.DataGridTemplete
             }
         }
 
-        //锁定时选中自己的一项，再重新绑定下一级
+        //锁定时选中自己的一项，再重新绑定下一级（已选中时不动，保留下级回发的选择）
         private void Lock(DropDownList ddl, bool locked, object own)
         {
             EnsureBound();
-            if (locked && own != null && ddl.Items.FindByValue(own.ToString()) != null)
+            if (locked && own != null && ddl.Items.FindByValue(own.ToString()) != null && ddl.SelectedValue != own.ToString())
             {
                 ddl.ClearSelection();
                 ddl.Items.FindByValue(own.ToString()).Selected = true;

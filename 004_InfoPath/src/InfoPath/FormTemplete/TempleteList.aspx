@@ -17,7 +17,7 @@
 <Columns>
 <asp:BoundField DataField="name" />
 <asp:BoundField DataField="FormName" />
-<asp:HyperLinkField Text="设计" DataNavigateUrlFields="FormName,FormID" DataNavigateUrlFormatString="CrmWinSLLib.aspx?FormName={0}&amp;FormID={1}" />
+<asp:HyperLinkField Text="设计" DataNavigateUrlFields="FormName,FormID" DataNavigateUrlFormatString="CrmWinSLLib.aspx?Type=temp&amp;FormName={0}&amp;FormID={1}" />
 <asp:HyperLinkField Text="编辑" DataNavigateUrlFields="FormName,FormID" DataNavigateUrlFormatString="TempleteEdit.aspx?FormName={0}&amp;FormID={1}" />
 <asp:HyperLinkField Text="数据" DataNavigateUrlFields="FormName,FormID" DataNavigateUrlFormatString="ContentList.aspx?FormName={0}&amp;FormID={1}" />
 <asp:TemplateField><ItemTemplate><asp:CheckBox ID="CKB" runat="server" /></ItemTemplate></asp:TemplateField>
