@@ -26,6 +26,7 @@
 <asp:BoundField DataField="ChartType" HeaderText="ChartType" HtmlEncode="false" NullDisplayText=" " />
 <asp:BoundField DataField="CreateDate" HeaderText="CreateDate" HtmlEncode="false" NullDisplayText=" " />
 <asp:HyperLinkField DataTextField="ID" DataNavigateUrlFields="ID" DataNavigateUrlFormatString="SQLChartAdd.aspx?mode=edit&amp;ID={0}" />
+<asp:CommandField ShowDeleteButton="true" DeleteText="删除" />
 <asp:BoundField DataField="DataType" HeaderText="DataType" HtmlEncode="false" NullDisplayText=" " />
 <asp:BoundField DataField="ChartTitle" HeaderText="ChartTitle" HtmlEncode="false" NullDisplayText=" " />
 <asp:BoundField DataField="Palette" HeaderText="Palette" HtmlEncode="false" NullDisplayText=" " />
@@ -54,7 +55,6 @@
 <asp:BoundField DataField="yFields3" HeaderText="yFields3" HtmlEncode="false" NullDisplayText=" " />
 <asp:BoundField DataField="seriesGroupByField1" HeaderText="seriesGroupByField1" HtmlEncode="false" NullDisplayText=" " />
 <asp:BoundField DataField="otherFields1" HeaderText="otherFields1" HtmlEncode="false" NullDisplayText=" " />
-<asp:CommandField ShowDeleteButton="true" DeleteText="删除" />
 </Columns>
 </asp:GridView>
 <asp:DropDownList ID="Tbpage" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Tbpage_SelectedIndexChanged" /><asp:Label ID="Lgrid" runat="server" />
