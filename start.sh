@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 ROOT="$PWD"; RUN="$ROOT/.run/web"; PORT="${PORT:-8080}"; FCGI_PORT="${FCGI_PORT:-9091}"
-export MONO_IOMAP=all DB_PORT="${DB_PORT:-33061}"
+export DB_PORT="${DB_PORT:-33061}"
 stop() {
   for p in nginx fastcgi; do [ -f "$RUN/$p.pid" ] && kill "$(cat "$RUN/$p.pid")" 2>/dev/null || true; rm -f "$RUN/$p.pid"; done
   scripts/db.sh stop
