@@ -40,14 +40,14 @@ namespace Doddle.Importing
             stream.CopyTo(ms);
             ms.Position = 0;
             List<object[]> table = IsXml(ms) ? ReadSpreadsheetML(ms) : ReadWorkbook(ms);
-            int header = table.FindIndex(cells => cells.Any(c => c != null && Convert.ToString(c).Trim() != ""));
+            int header = table.FindIndex(cells => !Blank(cells));
             if (header < 0) return;
             foreach (object o in table[header]) fields.Add(Convert.ToString(o, CultureInfo.InvariantCulture).Trim());
             int used = fields.FindIndex(f => string.Equals(f, "used", StringComparison.OrdinalIgnoreCase));
             for (int r = header + 1; r < table.Count; r++)
             {
                 object[] cells = table[r];
-                if (cells.All(c => c == null || Convert.ToString(c).Trim() == "")) continue;
+                if (Blank(cells)) continue;
                 if (used >= 0 && used < cells.Length && string.Equals(Convert.ToString(cells[used]).Trim(), "N", StringComparison.OrdinalIgnoreCase)) continue;
                 Dictionary<string, object> row = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 for (int c = 0; c < fields.Count; c++)
@@ -58,6 +58,11 @@ namespace Doddle.Importing
 
         public IList<string> Fields { get { return fields; } }
         public IEnumerable<IDictionary<string, object>> Rows { get { return rows; } }
+
+        private static bool Blank(object[] cells)
+        {
+            return cells.All(c => c == null || Convert.ToString(c).Trim() == "");
+        }
 
         private static bool IsXml(MemoryStream ms)
         {

@@ -298,11 +298,7 @@ namespace InfoPath.Admin
         /// </summary>
         protected void btnDelete_Click(object sender, EventArgs e)
         {
-            string id = Page.Request.QueryString["id"];
-            ParamSql.Execute("delete from [AD_RoleLists] where RoleID=?", id);
-            ParamSql.Execute("delete from [RoleWFLists] where RoleID=?", id);
-            ParamSql.Execute("delete from [AD_UsersInRoles] where RoleID=?", id);
-            ParamSql.Execute("delete from [AD_Role] where RoleID=?", id);
+            Role.Delete(Page.Request.QueryString["id"]);
             Response.Redirect("Role.aspx");
         }
         /// <summary>

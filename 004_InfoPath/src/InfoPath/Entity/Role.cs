@@ -197,9 +197,7 @@ namespace InfoPath.Entity
                 }
                 int result = ParamSql.Execute("update [AD_Role] set RoleName=?,RoleLevel=?,Description=? where RoleID=?",
                     RoleName, RoleLevel, Description, RoleID);
-                ParamSql.Execute("delete from [AD_RoleLists] where RoleID=?", RoleID);
-                ParamSql.Execute("delete from [RoleWFLists] where RoleID=?", RoleID);
-                ParamSql.Execute("delete from [AD_UsersInRoles] where RoleID=?", RoleID);
+                DeleteLists(RoleID);
                 SaveLists();
                 return result;
             }
@@ -208,6 +206,22 @@ namespace InfoPath.Entity
                 LogDB.WriteDBLog(ex.ToString(), "Exception", this.GetType().ToString(), "");
                 return 0;
             }
+        }
+
+        /// <summary>
+        /// 删除角色 roleID 和它的三个列表。
+        /// </summary>
+        public static void Delete(string roleID)
+        {
+            DeleteLists(roleID);
+            ParamSql.Execute("delete from [AD_Role] where RoleID=?", roleID);
+        }
+
+        private static void DeleteLists(string roleID)
+        {
+            ParamSql.Execute("delete from [AD_RoleLists] where RoleID=?", roleID);
+            ParamSql.Execute("delete from [RoleWFLists] where RoleID=?", roleID);
+            ParamSql.Execute("delete from [AD_UsersInRoles] where RoleID=?", roleID);
         }
 
         private void SaveLists()
