@@ -95,6 +95,7 @@ namespace InfoPath.Message
 		{
 			// Column 7 is shown only for the received folder, set by Button1.
 			DataGrid1.Columns[7].Visible  = false;
+			DataGrid1.CurrentPageIndex=0;
 			Session["Status"]="act";
 			Session["direct"]="from";
 			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());
@@ -104,6 +105,7 @@ namespace InfoPath.Message
 		protected void Button3_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			DataGrid1.Columns[7].Visible  = false;
+			DataGrid1.CurrentPageIndex=0;
 			Session["Status"]="del";
 			Session["direct"]="to";
 			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());
@@ -123,6 +125,7 @@ namespace InfoPath.Message
 		protected void Button1_Click(object sender, System.Web.UI.ImageClickEventArgs e)
 		{
 			DataGrid1.Columns[7].Visible  = true;
+			DataGrid1.CurrentPageIndex=0;
 			Session["Status"]="act";
 			Session["direct"]="to";
 			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());
