@@ -23,13 +23,15 @@ namespace CrmWinSLLib
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
-            // QueryString throws KeyNotFoundException when "Type" is missing. Any value other than
+            // A missing "Type" is read as null. Any value other than
             // "edit" opens the builder.
-            if (HtmlPage.Document.QueryString["Type"] == "temp")
+            string type;
+            HtmlPage.Document.QueryString.TryGetValue("Type", out type);
+            if (type == "temp")
             {
                 this.RootVisual = new FormBuilder();
             }
-            else if(HtmlPage.Document.QueryString["Type"] == "edit")
+            else if(type == "edit")
             {
                 this.RootVisual = new FormEdit();
             }
