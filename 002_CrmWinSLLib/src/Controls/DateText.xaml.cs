@@ -120,11 +120,8 @@ namespace CrmWinSLLib.Controls
              this.sourceTop = top;
              this.sourceLeft = left;
              this.ControlOpacity = opacity;
-             // addOpacity adds to the panel's current opacity instead of assigning it. With the
-             // default 1 and opacity 0.5 the panel gets 1.5, and ControlOpacity is overwritten
-             // with that. If the sum is 0.03 or less nothing changes, and ControlOpacity keeps the
-             // raw argument.
-             this.addOpacity(opacity);
+             // The panel takes the given opacity directly, so it matches ControlOpacity.
+             this.MainPanel.Opacity = opacity;
              this.setColor(colr);
              this.FontSizer(fontsize);
 
@@ -422,14 +419,14 @@ namespace CrmWinSLLib.Controls
         {
             // Reads public properties of DateText, inherited ones included, by exact
             // case-sensitive name. An unknown or null name returns an empty string. A matching
-            // property whose value is null throws NullReferenceException, as ColumnType does
+            // property whose value is null also returns an empty string, as ColumnType does
             // before it is set.
             Type objectType = typeof(DateText);
 
             String result = "";
             foreach (System.Reflection.PropertyInfo pi in objectType.GetProperties())
             {
-                if (value == pi.Name) result = pi.GetValue(this, null).ToString();
+                if (value == pi.Name) result = Convert.ToString(pi.GetValue(this, null));
             }
 
             return result;
