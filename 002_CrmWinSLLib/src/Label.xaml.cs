@@ -128,8 +128,6 @@ namespace CrmWinSLLib
             this.Name = name;
             this.setControlType(controlType);
             this.setMessage(message);
-            // setTop and setLeft add to the current position, which is 0 on a new control, so here
-            // they act as plain assignment.
             this.setTop(top);
             this.setLeft(left);
             this.MyWidth = width;
@@ -137,9 +135,9 @@ namespace CrmWinSLLib
 
             this.sourceTop = top;
             this.sourceLeft = left;
-            // Only ControlOpacity takes the argument. MainPanel.Opacity keeps its default until
-            // setOpacity or addOpacity is called.
+            // Both ControlOpacity and MainPanel.Opacity take the argument.
             this.ControlOpacity = opacity;
+            this.MainPanel.Opacity = opacity;
             this.setColor(colr);
             this.FontSizer(fontsize);
         }
@@ -195,9 +193,8 @@ namespace CrmWinSLLib
         public void setWidth(double value)
         {
 
-            // Adds rather than assigns, the same as addWidth: at width 100, setWidth(100) gives
-            // 200. An unset width is NaN and stays NaN.
-            this.MyWidth += value;
+            // Assigns the width; addWidth adds to it.
+            this.MyWidth = value;
         }
         public double getWidth()
         {
@@ -207,8 +204,8 @@ namespace CrmWinSLLib
         public void setHeight(double value)
         {
 
-            // Adds rather than assigns, the same as addHeight.
-            this.MyHeight += value;
+            // Assigns the height; addHeight adds to it.
+            this.MyHeight = value;
         }
 
         public double getHeight()
@@ -238,9 +235,8 @@ namespace CrmWinSLLib
         public void setTop(double value)
         {
 
-            // This is a relative move: at top 40, setTop(10) gives 50. A following drag recomputes
-            // CanvasTop from the constructor's top, which drops this shift.
-            this.CanvasTop += value;
+            // Assigns the top; addTop adds to it.
+            this.CanvasTop = value;
         }
         public double getTop()
         {
@@ -250,8 +246,8 @@ namespace CrmWinSLLib
         public void setLeft(double value)
         {
 
-            // This is a relative move, as in setTop.
-            this.CanvasLeft += value;
+            // Assigns the left; addLeft adds to it.
+            this.CanvasLeft = value;
         }
 
         public double getLeft()
