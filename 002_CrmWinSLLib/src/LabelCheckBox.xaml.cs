@@ -156,11 +156,9 @@ namespace CrmWinSLLib
             this.setLeft(left);
             this.MyWidth = width;
             this.MyHeight = height;
-            // The panel starts at opacity 1, so addOpacity adds to that; any positive opacity
-            // makes the sum exceed 0.03 and ControlOpacity is then overwritten with the panel
-            // value.
+            // The panel takes the stored opacity directly, matching ControlOpacity.
             this.ControlOpacity = opacity;
-            this.addOpacity(opacity);
+            this.MainPanel.Opacity = opacity;
             this.sourceTop = top;
             this.sourceLeft = left;
             this.setColor(colr);
@@ -179,12 +177,11 @@ namespace CrmWinSLLib
 
         #region IResize 成员
         /// <summary>
-        /// Despite the name this adds to the current width rather than replacing it, as addWidth
-        /// does.
+        /// Replaces the current width; addWidth adds to it.
         /// </summary>
         public void setWidth(double value)
         {
-            MyWidth += value;
+            MyWidth = value;
         }
 
         public double getWidth()
@@ -194,7 +191,7 @@ namespace CrmWinSLLib
 
         public void setHeight(double value)
         {
-            MyHeight += value;
+            MyHeight = value;
         }
 
         public double getHeight()
@@ -321,11 +318,11 @@ namespace CrmWinSLLib
         }
 
         /// <summary>
-        /// Adds to the current top instead of setting it; use CanvasTop for an absolute position.
+        /// Sets the top; addTop adds to it.
         /// </summary>
         public void setTop(double value)
         {
-            this.CanvasTop = this.CanvasTop + value;
+            this.CanvasTop = value;
         }
         public double getTop()
         {
@@ -333,7 +330,7 @@ namespace CrmWinSLLib
         }
         public void setLeft(double value)
         {
-            this.CanvasLeft = this.CanvasLeft + value;
+            this.CanvasLeft = value;
         }
         public double getLeft()
         {
