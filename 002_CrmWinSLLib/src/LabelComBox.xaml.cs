@@ -124,7 +124,7 @@ namespace CrmWinSLLib
         }
         public void setTop(double value)
         {
-            this.CanvasTop += value;
+            this.CanvasTop = value;
         }
         public double getTop()
         {
@@ -132,7 +132,7 @@ namespace CrmWinSLLib
         }
         public void setLeft(double value)
         {
-            this.CanvasLeft += value;
+            this.CanvasLeft = value;
         }
         public double getLeft()
         {
@@ -299,10 +299,11 @@ namespace CrmWinSLLib
         {
             get
             {
-                return (CBCollection)this.MainControl.DataContext;
+                return this._cbc;
             }
             set
             {
+                this._cbc = value;
                 this.MainControl.DataContext = value.AllCBList;
             }
         }
