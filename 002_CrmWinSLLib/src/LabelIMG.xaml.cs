@@ -35,6 +35,7 @@ namespace CrmWinSLLib
             this.setLeft(left);
             this.ControlType = "LabelIMG";
             this.ImgSource = img;
+            this.MainPanel.Opacity = opacity;
             this.ControlOpacity = opacity;
             this.sourceTop = top;
             this.sourceLeft = left;
@@ -74,7 +75,7 @@ namespace CrmWinSLLib
         }
         public void setTop(double value)
         {
-            this.CanvasTop += value;
+            this.CanvasTop = value;
         }
         public double getTop()
         {
@@ -82,7 +83,7 @@ namespace CrmWinSLLib
         }
         public void setLeft(double value)
         {
-            this.CanvasLeft += value;
+            this.CanvasLeft = value;
         }
         public double getLeft()
         {
