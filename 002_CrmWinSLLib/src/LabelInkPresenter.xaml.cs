@@ -31,6 +31,7 @@ namespace CrmWinSLLib
             this.InitializeComponent();
 
             SetBoundary();
+            MainControl.SizeChanged += (s, ev) => SetBoundary();
 
         }
         /// <summary>
@@ -41,13 +42,13 @@ namespace CrmWinSLLib
         {
             this.InitializeComponent();
             SetBoundary();
+            MainControl.SizeChanged += (s, ev) => SetBoundary();
 
             setControlID(controlID);
             setControlName(controlName);
             setControlType(controlType);
             setMessage(message);
-            // These calls add to the position; the result equals the arguments only because a new
-            // canvas starts at 0.
+            // These calls set the canvas position.
             setTop(top);
             setLeft(left);
             MyWidth = width;
@@ -104,7 +105,7 @@ namespace CrmWinSLLib
 
         public void setWidth(double value)
         {
-            MyWidth += value;
+            MyWidth = value;
         }
         public double getWidth()
         {
@@ -112,7 +113,7 @@ namespace CrmWinSLLib
         }
         public void setHeight(double value)
         {
-            MyHeight += value;
+            MyHeight = value;
         }
         public double getHeight()
         {
@@ -136,7 +137,7 @@ namespace CrmWinSLLib
         }
         public void setTop(double value)
         {
-            CanvasTop += value;
+            CanvasTop = value;
         }
         public double getTop()
         {
@@ -145,7 +146,7 @@ namespace CrmWinSLLib
 
         public void setLeft(double value)
         {
-            CanvasLeft += value;
+            CanvasLeft = value;
         }
         public double getLeft()
         {
@@ -235,8 +236,8 @@ namespace CrmWinSLLib
             return traceMsg;
         }
         /// <summary>
-        /// Mouse-down inside the InkPresenter bubbles up to this panel, so starting an ink stroke
-        /// also starts a drag of the panel.
+        /// Mouse-down inside the InkPresenter is handled there and does not reach this panel, so
+        /// starting an ink stroke does not start a drag of the panel.
         /// </summary>
         private void panel_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
@@ -294,6 +295,7 @@ namespace CrmWinSLLib
             sys.Add(e.StylusDevice.GetStylusPoints(MainControl));
             this.NewStroke = new Stroke(sys);
             MainControl.Strokes.Add(NewStroke);
+            e.Handled = true;
         }
 
         /// <summary>
@@ -314,9 +316,8 @@ namespace CrmWinSLLib
         private void SetBoundary()
         {
             RectangleGeometry geometry = new RectangleGeometry();
-            // Rect takes x, y, width and height, but here height is passed as width and width as
-            // height.
-            geometry.Rect = new Rect(0, 0, MainControl.ActualHeight, MainControl.ActualWidth);
+            // Rect takes x, y, width and height.
+            geometry.Rect = new Rect(0, 0, MainControl.ActualWidth, MainControl.ActualHeight);
             MainControl.Clip = geometry;
         }
 
