@@ -82,7 +82,6 @@ namespace CrmWinSLLib
             this.sourceTop = top;
             this.sourceLeft = left;
             this.ControlOpacity = opacity;
-            this.addOpacity(opacity);
             this.setColor(colr);
             this.FontSizer(fontsize);
         }
@@ -629,24 +628,23 @@ namespace CrmWinSLLib
 
         private void MainCanvas_KeyDown(object sender, KeyEventArgs e)
         {
-            // Arrow keys move the field by 2 px each press. Only CanvasTop and CanvasLeft change
-            // here, not MainPanel's offset.
+            // Arrow keys move the field by 2 px each press. CanvasTop and CanvasLeft change
+            // together with MainPanel's offset, as addTop and addLeft keep them.
             if (e.Key == Key.Up)
             {
-                MessageBox.Show("fsdf");
-                this.CanvasTop -= 2;
+                this.addTop(-2);
             }
             if (e.Key == Key.Down)
             {
-                this.CanvasTop += 2;
+                this.addTop(2);
             }
             if (e.Key == Key.Right)
             {
-                this.CanvasLeft += 2;
+                this.addLeft(2);
             }
             if (e.Key == Key.Left)
             {
-                this.CanvasLeft -= 2;
+                this.addLeft(-2);
             }
         }
 
