@@ -114,7 +114,7 @@ namespace CrmWinSLLib.Utils
                                 ebene = 0;
                             }
                             break;
-                        case "-": if (klammer == 0 && ebene > 1)
+                        case "-": if (klammer == 0 && ebene > 1 && e > 0)
                             {
                                 pos = e;
                                 ebene = 1;
@@ -290,11 +290,13 @@ namespace CrmWinSLLib.Utils
                 if (datumsTyp == "now")
                 {
                     stringResultBuilder.Append(DateTime.Now.ToString());
+                    datumsTyp = "";
                 }
 
                 if (datumsTyp == "today")
                 {
                     stringResultBuilder.Append(DateTime.Now.ToShortDateString().ToString());
+                    datumsTyp = "";
                 }
 
                 if (exp[i] == '[')
