@@ -39,6 +39,7 @@ namespace CrmWinSLLib.Utils
                 if (res[i].ControlName == name)
                 {
                     res.RemoveAt(i);
+                    i--;
                 }
             }
             return res;
@@ -59,6 +60,7 @@ namespace CrmWinSLLib.Utils
                 if (res[i].ControlName == name)
                 {
                     res.RemoveAt(i);
+                    i--;
                 }
             }
             return res;
@@ -79,6 +81,7 @@ namespace CrmWinSLLib.Utils
                 if (res[i].ControlName == name)
                 {
                     res.RemoveAt(i);
+                    i--;
                 }
             }
             return res;
