@@ -482,9 +482,9 @@ namespace CrmWinSLLib
         {
 
             bool flag;
-            // Accepts 11 digits that start with 13x or with 15 followed by 0, 3, 6, 8, 9 or a
-            // literal '|'. The '|' inside the brackets is a character, not an alternation.
-            string str = @"^(13[0-9]|15[0|3|6|8|9])\d{8}$";
+            // Accepts 11 digits that start with 13x, 17x, 18x or with 15 followed by 0, 1, 2,
+            // 3, 6, 8 or 9.
+            string str = @"^(1[378][0-9]|15[0-3689])\d{8}$";
             flag = Regex.IsMatch(parmString, str);
             return flag;
 
@@ -554,8 +554,8 @@ namespace CrmWinSLLib
         //检查身份证
         private static bool CheckIDCard(string IDCard)
         {
-            // Wi[sum % 11] gives the expected 18th character. The check character is lowercase
-            // 'x', so an ID ending in uppercase 'X' fails the final comparison.
+            // Wi[sum % 11] gives the expected 18th character. The final comparison ignores case,
+            // so an ID may end in 'x' or 'X'.
             string[] Wi = "1,0,x,9,8,7,6,5,4,3,2".Split(',');   //校验码
             // Weights for positions 0 to 16, applied to the first 17 digits in the loop below.
             string[] Checker = "7,9,10,5,8,4,2,1,6,3,7,9,10,5,8,4,2".Split(',');  //加权因子
@@ -582,7 +582,7 @@ namespace CrmWinSLLib
                 //取身份证前17的数字
                 if (n == 18) { IDCard17 = IDCard.Substring(0, 17); }
                 //检查是不是数字
-                if (!IsNumeric(IDCard17)) return false;
+                if (!IDCard17.All(c => c >= '0' && c <= '9')) return false;
                 else
                 {
                     // Positions 6 to 13 of the first 17 characters hold the birth date as
@@ -630,7 +630,7 @@ namespace CrmWinSLLib
                     //组建
                     IDCard17 = IDCard17 + x;
                     //检查身份证是否改动
-                    if (n == 18 && IDCard != IDCard17)
+                    if (n == 18 && !string.Equals(IDCard, IDCard17, StringComparison.OrdinalIgnoreCase))
                     {
                         return false;
                     }
