@@ -55,20 +55,23 @@ namespace CrmWinWebLib.DAO
                 }
                 // A connection that was already open is shared with the caller and left open; only
                 // one opened here is closed again.
-                bool wasClosed = conn.State != ConnectionState.Open;
-                if (wasClosed)
+                lock (conn)
                 {
-                    conn.Open();
-                }
-                try
-                {
-                    cmd.ExecuteNonQuery();
-                }
-                finally
-                {
+                    bool wasClosed = conn.State != ConnectionState.Open;
                     if (wasClosed)
                     {
-                        conn.Close();
+                        conn.Open();
+                    }
+                    try
+                    {
+                        cmd.ExecuteNonQuery();
+                    }
+                    finally
+                    {
+                        if (wasClosed)
+                        {
+                            conn.Close();
+                        }
                     }
                 }
             }
