@@ -30,6 +30,7 @@ namespace CrmWinWebLib.DAO
                 //转换为字符串为了接收null
                 listTemp.Add(dr[column].ToString());
             }
+            dr.Close();
 
             return listTemp;
         }
@@ -43,6 +44,7 @@ namespace CrmWinWebLib.DAO
                 //转换为字符串为了接收null
                 listTemp.Add(new DataColumn(dr[column].ToString()));
             }
+            dr.Close();
 
             return listTemp;
         }
@@ -202,6 +204,7 @@ namespace CrmWinWebLib.DAO
                     PageDBUtil.BuildNoRecords(GridView1, dr, "没有符合条件的内容，请重新查询。");
 
                 }
+                dr.Close();
             }
             catch (Exception ex)
             {
@@ -226,6 +229,7 @@ namespace CrmWinWebLib.DAO
                     PageDBUtil.BuildNoRecords(GridView1, dr, "没有符合条件的内容，请重新查询。");
 
                 }
+                dr.Close();
             }
             catch (Exception ex)
             {
@@ -366,6 +370,7 @@ namespace CrmWinWebLib.DAO
             
 
                 }
+                dr.Close();
             }
             catch (Exception ex)
             {
@@ -725,7 +730,7 @@ namespace CrmWinWebLib.DAO
                     {
                         // 取得当前行当前列内容  
                         cellTxt = GetCellText(gvr.Cells[i]);
-                        if (!string.IsNullOrEmpty(cellTxt))
+                        if (index == 0 || !string.IsNullOrEmpty(cellTxt))
                         {
 
                             if (index == 0)
@@ -736,7 +741,7 @@ namespace CrmWinWebLib.DAO
                                 {
                                     text = gv.Columns[i].HeaderText;
                                     if (string.IsNullOrEmpty(text))
-                                        continue;
+                                        text = dc.ColumnName;
                                 }
                                 
                                 dc.DataType = typeof(string);//获取类型
