@@ -236,7 +236,8 @@ namespace CrmWinWebLib.Utils
             BindList.BindDropDownList("UserName", "select UserName,UserCode from [AD_User] where CorpID='" + SqlText(CorpID) + "'", DropList);
             System.Web.UI.WebControls.ListItem objListItem = new System.Web.UI.WebControls.ListItem("---None---", "---None---");
             DropList.Items.Add(objListItem);
-            DropList.Items.FindByValue(username).Selected = true;
+            System.Web.UI.WebControls.ListItem selItem = DropList.Items.FindByValue(username);
+            if (selItem != null) selItem.Selected = true;
             ListView1.Controls.Add(DropList);
             return DropList;
         }
@@ -310,7 +311,8 @@ namespace CrmWinWebLib.Utils
             BindList.BindDropDownList("DeptID", "DeptName", "select DeptName,DeptID from [AD_Dept] where CorpID='" + SqlText(CorpID) + "'", DropList);
             System.Web.UI.WebControls.ListItem objListItem = new System.Web.UI.WebControls.ListItem("---None---", "---None---");
             DropList.Items.Add(objListItem);
-            DropList.Items.FindByValue(DEPID).Selected = true;
+            System.Web.UI.WebControls.ListItem selItem = DropList.Items.FindByValue(DEPID);
+            if (selItem != null) selItem.Selected = true;
             ListView1.Controls.Add(DropList);
             return DropList;
         }
