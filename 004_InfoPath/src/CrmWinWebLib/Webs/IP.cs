@@ -15,7 +15,7 @@ namespace CrmWinWebLib.Webs
                 string clientIP;
 
                 HttpRequest Request = HttpContext.Current.Request;
-                if (Request.ServerVariables["HTTP_X_FORWARDED_FOR"] != "")
+                if (string.IsNullOrEmpty(Request.ServerVariables["HTTP_X_FORWARDED_FOR"]))
                     clientIP = Request.ServerVariables["REMOTE_ADDR"];
                 else
                     clientIP = Request.ServerVariables["HTTP_X_FORWARDED_FOR"];
