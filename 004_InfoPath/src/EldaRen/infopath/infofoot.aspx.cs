@@ -316,9 +316,9 @@ namespace EldaRen.infopath
 			string strsql;
 			// The table name is matched exactly against tname, with quotes doubled.
 			strsql="select * from TalbeTra_Tabname where tname='"+tabname.Replace("'","''")+"'";
+			System.Data.OleDb.OleDbDataReader read=null;
 			try
 			{
-				System.Data.OleDb.OleDbDataReader read;
 				read=CrmWinLib.DataBases.OleDbHelper.ExecuteReader(CrmWinWebLib.DAO.Db.Conn, strsql);
 				Trace.Write(strsql);
 				// Every matching settings row is applied in turn, so with duplicate tname rows the
@@ -1472,6 +1472,7 @@ namespace EldaRen.infopath
 				// the remaining settings for this grid and shows the exception text in Msg.
 				// Settings applied before the failure stay in place, and BindDbGrid still goes on
 				// to bind the grid.
+				if (read!=null) read.Close();
 				Msg.Text=err.Message.ToString();
 			}
 			
