@@ -155,6 +155,11 @@ namespace EldaRen.infopath
 					voidLimit();
 				}
 			}
+			else
+			{
+				string tabname=PageDBUtil.GetNameByID(Session["id"].ToString(),"ename","id","AD_TreeItem").ToString();
+				this.RoleID=Role.GetRole(Session["Name"].ToString(),tabname);
+			}
 			btnExport.Visible=false;
 			btnImport.Visible=false;
 		}
@@ -438,6 +443,8 @@ namespace EldaRen.infopath
 		try
 		{
 			OleDbDataReader dr=OleDbHelper.ExecuteReader(Db.Conn,tem);
+			string selDLS1=DLS1.SelectedValue;
+			string selDDL3=DropDownList3.SelectedValue;
 			DLS1.Items.Clear();
 			DropDownList3.Items.Clear();
 			while(dr.Read())
@@ -820,6 +827,8 @@ namespace EldaRen.infopath
 
 			}
 			dr.Close(); 
+			DLS1.SelectedIndex=DLS1.Items.IndexOf(DLS1.Items.FindByValue(selDLS1));
+			DropDownList3.SelectedIndex=DropDownList3.Items.IndexOf(DropDownList3.Items.FindByValue(selDDL3));
 			}
 		catch(Exception ex)
 			{
