@@ -18,7 +18,7 @@ namespace InfoPath.Admin
             if (!IsPostBack)
             {
                 InfoPath.Entity.Employee workflow1 = Session["Employee"] as InfoPath.Entity.Employee;
-                if (!workflow1.IsAdmin)
+                if (workflow1 == null || !workflow1.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }
