@@ -62,7 +62,7 @@ namespace InfoPath.Admin
             {              
                 #region UserLogin and Right checking
                 Employee emp = Session["Employee"] as Employee;
-                if (! emp.IsAdmin)
+                if (emp == null || ! emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }
@@ -161,7 +161,12 @@ namespace InfoPath.Admin
             d.DeptName = DeptName.Text;
             d.Description = Description.Text;
             d.Manager = this.UserSelect1.UserName;
-            d.CreateDate = Convert.ToDateTime(CreateDate.Text);
+            DateTime createDate;
+            if (!DateTime.TryParse(CreateDate.Text, out createDate))
+            {
+                return 0;
+            }
+            d.CreateDate = createDate;
             if (this.Page.Request.QueryString["mode"] == "add")//添加信息
             {
                 LogDB.WriteDBLog(d.DeptID, "CrmWin$Add Data", this.GetType().ToString(), Session["Name"].ToString());
