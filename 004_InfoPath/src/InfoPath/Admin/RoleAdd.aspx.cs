@@ -180,7 +180,7 @@ namespace InfoPath.Admin
             Role roleEntity = new Role(RoleID.Text, RoleName.Text);
             roleEntity.Description = Description.Text;
 
-            roleEntity.RoleLevel = Convert.ToInt32(cblRoleList.SelectedValue);
+            roleEntity.RoleLevel = cblRoleList.SelectedIndex < 0 ? 0 : Convert.ToInt32(cblRoleList.SelectedValue);
             //添加表
             for (int i = 0; i < ckbTable.Items.Count; i++)
             {
