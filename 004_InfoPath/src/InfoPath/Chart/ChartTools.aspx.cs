@@ -90,7 +90,7 @@ namespace InfoPath.Chart
             {
                 if (((TextBox)this.Page.FindControl("TextBox" + i.ToString())).Text != "" && PageValidate.IsNumber(((TextBox)this.Page.FindControl("TextBox" + (i + 1).ToString())).Text))
                 {
-                    values.Add(((TextBox)this.Page.FindControl("TextBox" + i.ToString())).Text, Convert.ToDouble(((TextBox)this.Page.FindControl("TextBox" + (i + 1).ToString())).Text));
+                    values[((TextBox)this.Page.FindControl("TextBox" + i.ToString())).Text] = Convert.ToDouble(((TextBox)this.Page.FindControl("TextBox" + (i + 1).ToString())).Text);
 
                 }
             }
