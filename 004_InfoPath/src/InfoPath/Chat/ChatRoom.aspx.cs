@@ -27,7 +27,7 @@ namespace InfoPath.Chat
             string DeptPLO = DeptPublic.Checked ? "Y" : "N";
             string BranchPLO = BranchPublic.Checked ? "Y" : "N";
 
-            string sql = "insert into TalbeTra_Chat([UserName],[Dept],[Branch],[DeptPublic],[BranchPublic],[msg]) values ('" + Session["Name"].ToString() + "','" + Session["DeptID"].ToString() + "','" + Session["BranchID"].ToString() + "','" + DeptPLO + "','" + BranchPLO + "','" + msglist + "')";
+            string sql = "insert into TalbeTra_Chat([UserName],[Dept],[Branch],[DeptPublic],[BranchPublic],[msg]) values ('" + Session["Name"].ToString().Replace("'", "''") + "','" + Session["DeptID"].ToString().Replace("'", "''") + "','" + Session["BranchID"].ToString().Replace("'", "''") + "','" + DeptPLO + "','" + BranchPLO + "','" + msglist + "')";
             OleDbHelper.ExecuteNonQuery(Db.Conn, sql);
 
         }
