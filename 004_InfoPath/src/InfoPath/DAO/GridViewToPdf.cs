@@ -85,7 +85,7 @@ namespace InfoPath.DAO
                     HttpContext.Current.Response.ClearHeaders();
                     HttpContext.Current.Response.Buffer = false;
                     HttpContext.Current.Response.ContentType = "application/octet-stream";
-                    HttpContext.Current.Response.AppendHeader("Content-Disposition", "attachment;filename=" + System.Web.HttpUtility.UrlEncode(fileInfo.FullName, System.Text.Encoding.UTF8));
+                    HttpContext.Current.Response.AppendHeader("Content-Disposition", "attachment;filename=" + System.Web.HttpUtility.UrlEncode(fileInfo.Name, System.Text.Encoding.UTF8));
                     HttpContext.Current.Response.AppendHeader("Content-Length", fileInfo.Length.ToString());
                     HttpContext.Current.Response.WriteFile(fileInfo.FullName);
                 }
@@ -117,6 +117,7 @@ namespace InfoPath.DAO
         {
            string fn = PDFFileName + ".pdf";
             pobjGrdv.AllowPaging = false;
+            pobjGrdv.DataBind();
             int icols = pobjGrdv.Columns.Count;
             int irows = pobjGrdv.Rows.Count;
             if (icols != 0 && irows != 0)
@@ -150,7 +151,7 @@ namespace InfoPath.DAO
                         j = 0;
                         for (; j < icols; j++)
                         {
-                            table.AddCell(new Phrase(pobjGrdv.Rows[i].Cells[j].Text, font));
+                            table.AddCell(new Phrase(System.Web.HttpUtility.HtmlDecode(pobjGrdv.Rows[i].Cells[j].Text), font));
                         }
                     }                   
                     doc.Add(table);
@@ -173,7 +174,7 @@ namespace InfoPath.DAO
                     HttpContext.Current.Response.ClearHeaders();
                     HttpContext.Current.Response.Buffer = false;
                     HttpContext.Current.Response.ContentType = "application/octet-stream";
-                    HttpContext.Current.Response.AppendHeader("Content-Disposition", "attachment;filename=" + System.Web.HttpUtility.UrlEncode(fileInfo.FullName, System.Text.Encoding.UTF8));
+                    HttpContext.Current.Response.AppendHeader("Content-Disposition", "attachment;filename=" + System.Web.HttpUtility.UrlEncode(fileInfo.Name, System.Text.Encoding.UTF8));
                     HttpContext.Current.Response.AppendHeader("Content-Length", fileInfo.Length.ToString());
                     HttpContext.Current.Response.WriteFile(fileInfo.FullName);
                 }

@@ -441,6 +441,8 @@ namespace InfoPath.FormTemplete
 			{
 				try
 				{
+					if( this.GridView1.DataSource == null )
+						ShowGrid();
 					this.GridView1.AllowPaging = false;
 					this.GridView1.AllowSorting = false;
 					GridViewToPdf.ConvertGrdiViewToPdf(this.GridView1, "tempFile", System.Configuration.ConfigurationManager.AppSettings["PdfFont"], 9);
