@@ -173,6 +173,7 @@ namespace InfoPath.DataGridTemplete
             {
                 this.btnSubmit.Enabled = true;
             }
+            btnDel.Enabled = btnDel.Enabled && btnSubmit.Enabled;
            
 
         }
@@ -197,6 +198,11 @@ namespace InfoPath.DataGridTemplete
         private static string SqlName(string s)
         {
             return s == null ? null : s.Replace("]", "]]");
+        }
+
+        private static string UrlPart(string s)
+        {
+            return s == null ? null : HttpUtility.UrlEncode(s).Replace("'", "%27");
         }
 
         private static string SqlNumber(string s)
@@ -238,6 +244,7 @@ namespace InfoPath.DataGridTemplete
                     ddlDay.Items.FindByValue(odr["sDay"].ToString()).Selected = true;
                 }
             }
+            odr.Close();
         }
 
         private void BindEdit(string id)
@@ -284,6 +291,7 @@ namespace InfoPath.DataGridTemplete
                 if (odr["IsPublic"].ToString() == "Y")
                     IsPublic.Checked = true;
             }
+            odr.Close();
         }
         //语言
         private void InitLang()
@@ -390,7 +398,7 @@ namespace InfoPath.DataGridTemplete
                             if (Page.Request.QueryString["mode"] == "edit" && Page.Request.QueryString["id"] != "" && Page.Request.QueryString["id"] != string.Empty)
                             {
                                 //点击字段名称，跳转到上传页面
-                                ControlGen.GenLabel(ListView1, "<a HREF=GridContentFile.aspx?Tname=" + Request.QueryString["Tname"] + "&id=" + ContentID + "&ColumnName=" + odrControlLabel["ColumnName"].ToString() + ">");
+                                ControlGen.GenLabel(ListView1, "<a HREF=GridContentFile.aspx?Tname=" + UrlPart(Request.QueryString["Tname"]) + "&id=" + ContentID + "&ColumnName=" + odrControlLabel["ColumnName"].ToString() + ">");
                                 //在text的右边加一个“已有附件的”图片
                                 ControlGen.GenStaticIMG(ListView1, "../Icon/drafts.gif", odrControlLabel["ColumnName"].ToString());
                                 ControlGen.GenLabel(ListView1, "</A>");
@@ -458,6 +466,7 @@ namespace InfoPath.DataGridTemplete
                 i++;
 
             }
+            odrControlLabel.Close();
             ControlGen.GenLabel(ListView1, "</table>");
         }
 
@@ -493,7 +502,7 @@ namespace InfoPath.DataGridTemplete
                     if (Page.Request.QueryString["mode"] == "edit" && Page.Request.QueryString["id"] != "" && Page.Request.QueryString["id"] != string.Empty)
                     {
                         //点击字段名称，跳转到上传页面
-                        ControlGen.GenLabel(ListView1, "<a HREF=GridContentFile.aspx?Tname=" + Request.QueryString["Tname"] + "&id=" + ContentID + "&ColumnName=" + odrControlLabel["ColumnName"].ToString() + ">");
+                        ControlGen.GenLabel(ListView1, "<a HREF=GridContentFile.aspx?Tname=" + UrlPart(Request.QueryString["Tname"]) + "&id=" + ContentID + "&ColumnName=" + odrControlLabel["ColumnName"].ToString() + ">");
                         //在text的右边加一个“已有附件的”图片
                         ControlGen.GenStaticIMG(ListView1, "../Icon/drafts.gif", odrControlLabel["ColumnName"].ToString());
                         ControlGen.GenLabel(ListView1, "</A>");
@@ -554,6 +563,7 @@ namespace InfoPath.DataGridTemplete
                 i++;
 
             }
+            odrControlLabel.Close();
             ControlGen.GenLabel(ListView1, "</table>");
         }
 
@@ -587,7 +597,7 @@ namespace InfoPath.DataGridTemplete
                     if (Page.Request.QueryString["mode"] == "edit" && Page.Request.QueryString["id"] != "" && Page.Request.QueryString["id"] != string.Empty)
                     {
                         //点击字段名称，跳转到上传页面
-                        ControlGen.GenLabel(ListView1, "<a HREF=GridContentFile.aspx?Tname=" + Request.QueryString["Tname"] + "&id=" + ContentID + "&ColumnName=" + odrControlLabel["ColumnName"].ToString() + ">");
+                        ControlGen.GenLabel(ListView1, "<a HREF=GridContentFile.aspx?Tname=" + UrlPart(Request.QueryString["Tname"]) + "&id=" + ContentID + "&ColumnName=" + odrControlLabel["ColumnName"].ToString() + ">");
                         //在text的右边加一个“已有附件的”图片
                         ControlGen.GenStaticIMG(ListView1, "../Icon/drafts.gif", odrControlLabel["ColumnName"].ToString());
                         ControlGen.GenLabel(ListView1, "</A>");
@@ -648,6 +658,7 @@ namespace InfoPath.DataGridTemplete
                 i++;
 
             }
+            odrControlLabel.Close();
             ControlGen.GenLabel(ListView1, "</table>");
         }
 
@@ -871,7 +882,7 @@ namespace InfoPath.DataGridTemplete
                     LogDB.SqlLog(Request.QueryString["id"], sql, "修改", Request.QueryString["Tname"], Session["Name"].ToString());
                     Script.Show(Langs.GetLang("OK", dict) + Langs.GetLang("Edit", dict));
                     Script.RefreshOpener();
-                    Script.JavaScriptLocationHref("GridContentAdd.aspx?mode=edit&Tname=" + Request.QueryString["Tname"] + "&id=" + ContentID);
+                    Script.JavaScriptLocationHref("GridContentAdd.aspx?mode=edit&Tname=" + UrlPart(Request.QueryString["Tname"]) + "&id=" + ContentID);
                 }
             }
             else
@@ -1062,7 +1073,7 @@ namespace InfoPath.DataGridTemplete
                     wf.NewWFInstance(Page.Request.QueryString["wfid"], ContentID, Session["Name"].ToString());
                 }
                 Script.RefreshOpener();
-                Script.JavaScriptLocationHref("GridContentAdd.aspx?mode=edit&Tname=" + Request.QueryString["Tname"] + "&id=" + ContentID);
+                Script.JavaScriptLocationHref("GridContentAdd.aspx?mode=edit&Tname=" + UrlPart(Request.QueryString["Tname"]) + "&id=" + ContentID);
 
             }
         }
@@ -1209,6 +1220,8 @@ namespace InfoPath.DataGridTemplete
 
         protected void btnDel_Click(object sender, EventArgs e)
         {
+            if (!btnDel.Enabled)
+                return;
             string sql = "delete from [" + SqlName(Request.QueryString["Tname"]) + "] where id='" + SqlValue(ContentID) + "'";
             OleDbHelper.ExecuteNonQuery(Db.Conn, sql);
             Script.Show("已成功删除。");
