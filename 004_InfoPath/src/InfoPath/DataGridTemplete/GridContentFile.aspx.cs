@@ -74,6 +74,10 @@ namespace InfoPath.DataGridTemplete
 		{
 			if(!string.IsNullOrEmpty(Request.QueryString["id"]))
 			{
+				if(!FileUpload1.HasFile || IsBlockedFile(FileUpload1.FileName))
+				{
+					return;
+				}
 				FileUpload1.SaveAs(Server.MapPath(".")+"/DataGridUpLoad/"+FileUpload1.FileName);	
 
 				//下面会去设置sql语句
@@ -99,6 +103,21 @@ namespace InfoPath.DataGridTemplete
 			string rel = OleDbHelper.ExecuteScalar(Db.Conn,fileName).ToString();
 			HyperLink1.Text = rel;
 			HyperLink1.NavigateUrl = HttpContext.Current.Request.FilePath.Replace(HttpContext.Current.Request.FilePath,"")+"DataGridUpLoad/"+rel;
+		}
+
+		/// <summary>
+		/// 判断文件是否为服务器可执行的类型
+		/// </summary>
+		private static bool IsBlockedFile(string fileName)
+		{
+			string name = fileName.TrimEnd('.', ' ');
+			if(name.IndexOf(':') >= 0)
+			{
+				return true;
+			}
+			string ext = System.IO.Path.GetExtension(name).ToLowerInvariant();
+			string[] blocked = { ".aspx", ".asp", ".ascx", ".ashx", ".asmx", ".asa", ".asax", ".axd", ".cer", ".cdx", ".config", ".cs", ".vb", ".master", ".svc", ".soap", ".rem", ".shtml", ".shtm", ".stm", ".cshtml", ".vbhtml", ".php", ".xamlx", ".htr", ".idc", ".resx", ".browser", ".skin", ".sitemap" };
+			return Array.IndexOf(blocked, ext) >= 0;
 		}
 
 		/// <summary>
