@@ -43,6 +43,8 @@ namespace InfoPath.Entity
 		   ID=id;
            
 		  System.Data.OleDb.OleDbDataReader dr=this.BindEdit(id);
+		  try
+		  {
 		  // Every matching row overwrites the fields, so the last one wins. With no row, the
 		  // fields keep their defaults and Width and OrderNum stay 0.
 		  while(dr.Read())
@@ -67,6 +69,11 @@ namespace InfoPath.Entity
 			  // it.
 			  Width=System.Convert.ToInt32(dr["Width"].ToString());
 			  OrderNum=System.Convert.ToInt32(dr["OrderNum"].ToString());
+		  }
+		  }
+		  finally
+		  {
+			  dr.Close();
 		  }
 		
 		}
