@@ -73,8 +73,6 @@ namespace InfoPath.FormTemplete
 			{
 				titContent.Text = CrmWinWebLib.DAO.PageDBUtil.GetNameByID(Request.QueryString["FormName"] , "ename" , "name" , "AD_TreeItem").ToString();
 				InitLang();
-				ShowGrid();
-				ShowSearchList();
 
 				string fName = CrmWinWebLib.DAO.PageDBUtil.GetNameByID(Request.QueryString["FormName"] , "ename" , "id" , "AD_TreeItem").ToString();
 				int Role = InfoPath.Entity.Role.GetRole(Session["Name"].ToString() , fName);
@@ -83,7 +81,11 @@ namespace InfoPath.FormTemplete
 				{
 					CrmWinWebLib.JS.Script.Show("您在添加项目后，必须配置应用程序权限、用户的角色权限、数据权限，方能使用项目！");
 					CrmWinWebLib.JS.Script.JavaScriptLocationHref("../Inside/Home.aspx");
+					return;
 				}
+
+				ShowGrid();
+				ShowSearchList();
 
 				if( Role == 1 )//只读
 				{
@@ -202,6 +204,7 @@ namespace InfoPath.FormTemplete
 				cb.HeaderText = sdr["LableMessage"].ToString();
 				GridView1.Columns.Add(cb);
 			}
+			sdr.Close();
 
 		}
 
@@ -362,6 +365,7 @@ namespace InfoPath.FormTemplete
 						Dsrh.Items.Add(new ListItem(Reader["LableMessage"].ToString() ,Reader["ControlName"].ToString()));
 					}
 				}
+				Reader.Close();
 			}
 			catch(Exception ex)
 			{
