@@ -75,6 +75,7 @@ namespace InfoPath.FormTemplete
             this.Expression.Text = templete.Expression;
             if (this.ItemConfigType.Items.FindByValue(templete.ItemConfigType) != null)
             {
+                this.ItemConfigType.ClearSelection();
                 this.ItemConfigType.Items.FindByValue(templete.ItemConfigType).Selected = true;
             }
             if (this.ControlType.Items.FindByValue(templete.ControlType) != null)
@@ -148,7 +149,7 @@ namespace InfoPath.FormTemplete
             if (!this.IsPostBack)
             {
                 InfoPath.Entity.Employee Info = this.Session["Employee"] as InfoPath.Entity.Employee;
-                if (!Info.IsAdmin)
+                if (Info == null || !Info.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }
