@@ -81,13 +81,15 @@ namespace InfoPath.Include
 
             try
             {
-                OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, sql);
-                while (dr.Read())
+                using (OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, sql))
                 {
-                    if (dr["value"].ToString() != "")
+                    while (dr.Read())
                     {
-                        this.ddlColumn.Items.Add(new ListItem(dr["name"].ToString(), dr["value"].ToString()));
+                        if (dr["value"].ToString() != "")
+                        {
+                            this.ddlColumn.Items.Add(new ListItem(dr["name"].ToString(), dr["value"].ToString()));
 
+                        }
                     }
                 }
             }
@@ -107,13 +109,15 @@ namespace InfoPath.Include
             string sql = "select ColumnName value,LabelMSG name from dbo.GridTable where Tname='" + EscapeSql(tabname) + "' ";
             try
             {
-                OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, sql);
-                while (dr.Read())
+                using (OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, sql))
                 {
-                    if (dr["value"].ToString() != "")
+                    while (dr.Read())
                     {
-                        this.ddlColumn.Items.Add(new ListItem(dr["name"].ToString(), dr["value"].ToString()));
+                        if (dr["value"].ToString() != "")
+                        {
+                            this.ddlColumn.Items.Add(new ListItem(dr["name"].ToString(), dr["value"].ToString()));
 
+                        }
                     }
                 }
             }
@@ -326,7 +330,12 @@ namespace InfoPath.Include
                 {
                     // FindByValue gives null for a value not in the list. The resulting exception
                     // is logged and dropped, and the selection is left as it was.
-                    this.ddlTable.Items.FindByValue(value).Selected = true;
+                    ListItem item = this.ddlTable.Items.FindByValue(value);
+                    if (item != null)
+                    {
+                        this.ddlTable.ClearSelection();
+                    }
+                    item.Selected = true;
                 }
                 catch (Exception ex)
                 {
@@ -346,7 +355,12 @@ namespace InfoPath.Include
             {
                 try
                 {
-                    this.ddlColumn.Items.FindByValue(value).Selected = true;
+                    ListItem item = this.ddlColumn.Items.FindByValue(value);
+                    if (item != null)
+                    {
+                        this.ddlColumn.ClearSelection();
+                    }
+                    item.Selected = true;
                 }
                 catch (Exception ex)
                 {
