@@ -28,8 +28,8 @@ namespace InfoPath.Include
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            Label34.Text = Request.QueryString["name"];
-            this.Page.Title = Request.QueryString["name"];
+            Label34.Text = HttpUtility.HtmlEncode(Request.QueryString["name"]);
+            this.Page.Title = HttpUtility.HtmlEncode(Request.QueryString["name"]);
         }
 
         protected void Button1_Click(object sender, EventArgs e)
@@ -49,11 +49,19 @@ namespace InfoPath.Include
             string valueColumn = fv == "*" ? fv : QuoteName(fv);
             string labelColumn = QuoteName(Request.QueryString["fl"]);
             string sql = "select " + idn + "(" + valueColumn + ") as value," + labelColumn + " as Text from " + QuoteName(tablename) + " group by " + labelColumn;
-            dr = OleDbHelper.ExecuteReader(Db.Conn, sql);
-            while (dr.Read())
+            try
             {
-                if (dr["Text"].ToString() != ""&&dr["Text"].ToString()!=string.Empty )
-                    dic.Add(dr["Text"].ToString(), Convert.ToDouble(dr["value"]));
+                dr = OleDbHelper.ExecuteReader(Db.Conn, sql);
+                while (dr.Read())
+                {
+                    if (dr["Text"].ToString() != ""&&dr["Text"].ToString()!=string.Empty )
+                        dic.Add(dr["Text"].ToString(), Convert.ToDouble(dr["value"]));
+                }
+            }
+            finally
+            {
+                if (dr != null)
+                    dr.Close();
             }
             int width = Convert.ToInt32(tbxwidth.Text);
             int height = Convert.ToInt32(tbxheight.Text);
