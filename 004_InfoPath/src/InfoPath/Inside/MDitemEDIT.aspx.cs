@@ -414,7 +414,7 @@ namespace InfoPath.Inside
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["ename"]))
                 {
-                    Label40.Text = "当前编辑：" + Request.QueryString["ename"];
+                    Label40.Text = "当前编辑：" + HttpUtility.HtmlEncode(Request.QueryString["ename"]);
                     // Must run before ReadData. ReadData selects the stored entries of i26..i30,
                     // i35..i40 and icb1..icb5 with FindByValue, and those lists are empty until
                     // showlist fills them. If a lookup finds no item, it throws. The catch in
@@ -1401,6 +1401,7 @@ namespace InfoPath.Inside
                     {
                         Di26.Checked = false;
                     }
+                    Dw26.Items.FindByValue(objReader["Dw26"].ToString()).Selected = true;
                     D27.Text = objReader["D27"].ToString();
                     if (objReader["Di27"].ToString() != "0")
                     {
