@@ -103,6 +103,8 @@ namespace InfoPath.Inside
 		
 			string S = "select * from AD_TreeItem where id='" + SqlText(id) + "'";
 			OleDbDataReader dr=OleDbHelper.ExecuteReader(CrmWinWebLib.DAO.Db.Conn,S); 
+			try
+			{
 			while(dr.Read())
 			{
 			name.Text = dr["name"].ToString();
@@ -128,6 +130,11 @@ namespace InfoPath.Inside
 			}
 
 
+			}
+			finally
+			{
+				dr.Close();
+			}
 		}
 
 		protected void ddlImgUrl_SelectedIndexChanged(object sender, System.EventArgs e)
