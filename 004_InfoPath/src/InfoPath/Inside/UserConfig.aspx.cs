@@ -92,6 +92,7 @@ namespace InfoPath.Inside
 
 		protected void btnPageDefault_Click(object sender, System.EventArgs e)
 		{
+			this.ddlPage1.ClearSelection();
 			this.ddlPage1.Items.FindByValue("18").Selected	= true;
 			Session["PageSize"]	= 18;
 		}
