@@ -70,7 +70,7 @@ namespace InfoPath.Message
 			
 			strSql="select * from Melvovex_TalbeTra_Message where Melvovex_TalbeTra_Id="+id;
 			OleDbDataReader objReader=OleDbHelper.ExecuteReader(Db.Conn,strSql);
-			if(objReader.Read())
+			if(objReader.Read() && (objReader["Melvovex_TalbeTra_From"].ToString() == Session["Name"].ToString() || objReader["Melvovex_TalbeTra_To"].ToString() == Session["Name"].ToString()))
 			{
 				Melvovex_TalbeTra_From.Text=objReader["Melvovex_TalbeTra_From"].ToString();
 				Melvovex_TalbeTra_To.Text = objReader["Melvovex_TalbeTra_To"].ToString(); 
@@ -83,8 +83,8 @@ namespace InfoPath.Message
 					strSqlUpdate="update Melvovex_TalbeTra_Message set Melvovex_TalbeTra_IsChecked='Y',Melvovex_TalbeTra_Readtime='"+DateTime.Now.ToString()+"' where Melvovex_TalbeTra_Id="+id;
 					OleDbHelper.ExecuteNonQuery(Db.Conn,strSqlUpdate);
 				}
-				objReader.Close();
 			}
+			objReader.Close();
 		}
         public int GetLast(string to,string Status,string direct)
         {
@@ -96,10 +96,13 @@ namespace InfoPath.Message
             OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn,strSql);
             if(dr.Read())
             {
-                return Convert.ToInt32(dr["Melvovex_TalbeTra_Id"].ToString());
+                int lastId = Convert.ToInt32(dr["Melvovex_TalbeTra_Id"].ToString());
+                dr.Close();
+                return lastId;
             }
             else
             {
+                dr.Close();
                 return 0;
             }
         }
