@@ -15,13 +15,19 @@ namespace InfoPath.Reports
 
             if (!IsPostBack)
             {
-                this.HyperLink1.Text = Request.QueryString["displayName"];
+                this.HyperLink1.Text = HttpUtility.HtmlEncode(Request.QueryString["displayName"]);
                 this.HyperLink1.NavigateUrl = "../ExcelOutput/" + DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + Request.QueryString["filename"];
             }
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
-            Response.Redirect(Request.QueryString["url"]);
+            Uri target;
+            if (Uri.TryCreate(Request.Url, Request.QueryString["url"], out target)
+                && (target.Scheme == Uri.UriSchemeHttp || target.Scheme == Uri.UriSchemeHttps)
+                && string.Equals(target.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase))
+            {
+                Response.Redirect(Request.QueryString["url"]);
+            }
         }
     }
 }
