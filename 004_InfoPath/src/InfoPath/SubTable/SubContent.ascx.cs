@@ -159,6 +159,7 @@ namespace InfoPath.SubTable
             {
                 tablenames.Add(dr["ename"].ToString());
             }
+            dr.Close();
             return tablenames;
         }
 
@@ -169,7 +170,7 @@ namespace InfoPath.SubTable
             OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, sql);
             int i = 0;
             ControlGen.GenLabel(ListView1, "<hr>");
-            ControlGen.GenLabel(ListView1, "<TABLE width=100%><TR  class=WsdnOrgInfo><TD width=50%>[" + PageDBUtil.GetNameByID(tname, "ename", "name", "AD_TreeItem") + "]</TD><TD align=right><A onclick=\"window.open('GridContentAdd.aspx?mode=add&isSubTable=Y&MasterID=" + Request.QueryString["id"] + "&Tname=" + tname + "','','height=0,width=0,top=0,left=0,location=no,menubar=no,resizable=yes,scrollbars=yes,status=yes,titlebar=no,toolbar=no,directories=no');\" href=\"#\">添加明细</A></TD></TR></TABLE>");
+            ControlGen.GenLabel(ListView1, "<TABLE width=100%><TR  class=WsdnOrgInfo><TD width=50%>[" + PageDBUtil.GetNameByID(tname, "ename", "name", "AD_TreeItem") + "]</TD><TD align=right><A onclick=\"window.open('GridContentAdd.aspx?mode=add&isSubTable=Y&MasterID=" + HttpUtility.UrlEncode(Request.QueryString["id"]) + "&Tname=" + tname + "','','height=0,width=0,top=0,left=0,location=no,menubar=no,resizable=yes,scrollbars=yes,status=yes,titlebar=no,toolbar=no,directories=no');\" href=\"#\">添加明细</A></TD></TR></TABLE>");
             ControlGen.GenLabel(ListView1, "<table  width=100%><tr class=WsdnOrgTitle1>");
             ControlGen.GenLabel(ListView1, "<th>" + Langs.GetLang("IndexSHT", (Dictionary<string, string>)Session["Langs"]) + "</th>");
             widthList.Clear();
@@ -183,6 +184,7 @@ namespace InfoPath.SubTable
                 widthList.Add(dr["ColumnName"].ToString(), Convert.ToInt32(dr["width"].ToString()));
                 ++i;
             }
+            dr.Close();
             ControlGen.GenLabel(ListView1, "<td>");
             ControlGen.GenLabel(ListView1, Langs.GetLang("UserSHT", (Dictionary<string, string>)Session["Langs"]));
             ControlGen.GenLabel(ListView1, "</td>");
@@ -302,7 +304,8 @@ namespace InfoPath.SubTable
                         sql += " Order by [" + EscName(Request.QueryString["OrderBy"]) + "]";
                     }
                 }
-                OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, sql);
+                using (OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, sql))
+                {
                 int i = 1;
                 while (dr.Read())
                 {
@@ -363,7 +366,7 @@ namespace InfoPath.SubTable
 
                                 ControlGen.GenLabel(ListView1, "<td>");
                                 Label l = new Label();
-                                l.Text = dr[n].ToString();
+                                l.Text = HttpUtility.HtmlEncode(dr[n].ToString());
                                 l.ToolTip = dr.GetName(n);
                                 l.SkinID = id;
                                 foreach (string key in widthList.Keys)
@@ -389,6 +392,7 @@ namespace InfoPath.SubTable
                     ++i;
                 }
                 ControlGen.GenLabel(ListView1, "</table>");
+                }
 
             }
             catch (Exception ex)
