@@ -41,11 +41,11 @@ namespace InfoPath.Utils
             try
             {
                 string strConn = "";
-                if (strFilePath.EndsWith("xls"))
+                if (strFilePath.EndsWith("xls", StringComparison.OrdinalIgnoreCase))
                 {
                     strConn = " Provider = Microsoft.Jet.OLEDB.4.0 ;Data Source = " + strFilePath + ";Extended Properties='Excel 8.0;HDR=YES;IMEX=1';";
                 }
-                else if (strFilePath.EndsWith("xlsx"))
+                else if (strFilePath.EndsWith("xlsx", StringComparison.OrdinalIgnoreCase))
                 {
                     strConn = " Provider = Microsoft.ACE.OLEDB.12.0 ;Data Source = " + strFilePath + ";Extended Properties=\"Excel 12.0;HDR=YES;\"";
                 }
