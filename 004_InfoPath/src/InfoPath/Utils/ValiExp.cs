@@ -491,7 +491,7 @@ namespace InfoPath.Utils
         public static bool IsMobile(string parmString)
         {
             bool theReturn = false;
-            string theExpression = @"^(13[0-9]|15[0|3|6|8|9])\d{8}$";
+            string theExpression = @"^(1[378][0-9]|15[0-3689])\d{8}$";
             theReturn = Regex.IsMatch(parmString, theExpression);
             return theReturn;
         }
@@ -503,7 +503,7 @@ namespace InfoPath.Utils
         public static bool IsPostNum(string parmString)
         {
             bool theReturn = false;
-            string theExpression = @"\d{6}";
+            string theExpression = @"^\d{6}$";
             theReturn = Regex.IsMatch(parmString, theExpression);
             return theReturn;
         }
@@ -532,6 +532,10 @@ namespace InfoPath.Utils
                 return true;
             }
             catch (FormatException)
+            {
+                return false;
+            }
+            catch (OverflowException)
             {
                 return false;
             }
@@ -584,7 +588,7 @@ namespace InfoPath.Utils
                 IDCard1 = IDCard;               //get all 0-14
                 IDCard1 = IDCard1.Substring(0, 6) + "19" + IDCard1.Substring(6, 9);     //change 15char to 18char
             }
-            if (!IsNumeric(IDCard1))
+            if (!Regex.IsMatch(IDCard1, @"^[0-9]{17}$"))
                 return false;
             iPmonth = Convert.ToInt32(IDCard1.Substring(6, 4));
             iPday = Convert.ToInt32(IDCard1.Substring(10, 2));
@@ -616,7 +620,7 @@ namespace InfoPath.Utils
             Y = S % 11;
             Wix = Wi[Y].ToString();
             IDCard1 = IDCard1 + Wix;
-            if (Len == 18 && IDCard != IDCard1)
+            if (Len == 18 && !string.Equals(IDCard, IDCard1, StringComparison.OrdinalIgnoreCase))
             {
                 return false;
             }
