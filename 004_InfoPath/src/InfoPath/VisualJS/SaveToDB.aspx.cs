@@ -27,7 +27,7 @@ namespace InfoPath.VisualJS
                         Script.Show("已修改成功。");
                     
                 }
-                Response.Redirect("../include/InfoAj.aspx?FormName=" + Session["AjFormName"].ToString() + "&FormID=" + Session["AjFID"].ToString());
+                Response.Redirect("../include/InfoAj.aspx?FormName=" + Convert.ToString(Session["AjFormName"]) + "&FormID=" + Convert.ToString(Session["AjFID"]));
             }
         }
         protected int Add()
