@@ -58,6 +58,8 @@ namespace InfoPath.WorkFlow
                     //删除自己，NextMan-X
                     DeleteMe(wfinsid);
 
+                    AddPassNum(wfinsid);
+
                     ChangeState(wfinsid, "审批中");
                 }
                 else
@@ -230,6 +232,11 @@ namespace InfoPath.WorkFlow
                 {
                     if (!peoples.Contains(Entity.WF.GetBMNG(Session["Name"].ToString()))) //去掉相同的
                     peoples.Add(Entity.WF.GetBMNG(Session["Name"].ToString()));
+                }
+                if (dr["AuditorType"].ToString() == "指定人")
+                {
+                    if (!peoples.Contains(dr["Auditor"].ToString())) //去掉相同的
+                    peoples.Add(dr["Auditor"].ToString());
                 }
                 
             }
