@@ -105,6 +105,7 @@ namespace VelsaTor.Admin
         {
             DataGrid1.CurrentPageIndex = 0;
             this.BindDbGrid();
+            Tbpagelist();
         }
 
         private void Btpage_Click(object sender, System.EventArgs e)
