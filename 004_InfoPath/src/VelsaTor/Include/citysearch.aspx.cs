@@ -60,6 +60,7 @@ namespace VelsaTor.Include
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			this.DataGrid1.CurrentPageIndex =0;
+			this.Lprovince.ClearSelection();
 			BindGrid(this.AreaCoding.Text ,this.ZIP.Text,this.City.Text);
 		}
 		private void BindGrid(string AreaCoding,string ZIP,string City)
