@@ -128,11 +128,11 @@ namespace CrmWinSLLib
                 MainMessage.Text = value;
         }
         /// <summary>
-        /// Despite its name this adds value to the width; passing 0 leaves it unchanged.
+        /// Replaces the width; addWidth adds to it.
         /// </summary>
         public void setWidth(double value)
         {
-            MyWidth += value;
+            MyWidth = value;
         }
         public double getWidth()
         {
@@ -140,7 +140,7 @@ namespace CrmWinSLLib
         }
         public void setHeight(double value)
         {
-            MyHeight += value;
+            MyHeight = value;
         }
         public double getHeight()
         {
@@ -156,11 +156,11 @@ namespace CrmWinSLLib
             MyHeight += value;
         }
         /// <summary>
-        /// Adds to CanvasTop but does not shift MainPanel the way addTop does.
+        /// Sets CanvasTop but does not shift MainPanel the way addTop does.
         /// </summary>
         public void setTop(double value)
         {
-            CanvasTop += value;
+            CanvasTop = value;
         }
         public double getTop()
         {
@@ -169,7 +169,7 @@ namespace CrmWinSLLib
 
         public void setLeft(double value)
         {
-            CanvasLeft += value;
+            CanvasLeft = value;
         }
         public double getLeft()
         {
