@@ -22,7 +22,7 @@ namespace InfoPath.Admin
             {
                 //权限控制
                 Entity.Employee emp = Session["Employee"] as Entity.Employee;
-                if (!emp.IsAdmin)
+                if (emp == null || !emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

@@ -42,7 +42,7 @@ namespace InfoPath.Admin
             {
                 #region authority
                 InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
-                if (!emp.IsAdmin)
+                if (emp == null || !emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

@@ -17,7 +17,7 @@ namespace InfoPath.Admin
             if (!IsPostBack)
             {
                 InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
-                if (!emp.IsAdmin)
+                if (emp == null || !emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

@@ -28,7 +28,7 @@ namespace InfoPath.Admin
             if (!IsPostBack)
             {
                 InfoPath.Entity.Employee eMP = Session["Employee"] as InfoPath.Entity.Employee;
-                if (!eMP.IsAdmin)
+                if (eMP == null || !eMP.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
 

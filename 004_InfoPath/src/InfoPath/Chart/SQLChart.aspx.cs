@@ -49,7 +49,7 @@ namespace InfoPath.Chart
             {
                 Employee Emp = Session["Employee"] as Employee;
                 //是否是系统管理员 --如果不是返回首页
-                if (!Emp.IsAdmin)
+                if (Emp == null || !Emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }  

@@ -26,7 +26,7 @@ namespace InfoPath.Chart
             if (!IsPostBack)
             {
                 Employee Emp = Session["Employee"] as Employee;
-                if (!Emp.IsAdmin)
+                if (Emp == null || !Emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

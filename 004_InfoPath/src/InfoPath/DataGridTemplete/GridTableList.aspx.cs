@@ -29,7 +29,7 @@ namespace InfoPath.DataGridTemplete
             if (!IsPostBack)
             {
                 Employee emp =Session["Employee"] as Employee ;
-                if (!emp.IsAdmin)
+                if (emp == null || !emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

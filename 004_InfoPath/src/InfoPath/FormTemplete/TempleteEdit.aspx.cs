@@ -23,7 +23,7 @@ namespace InfoPath.FormTemplete
                 Script.ShowConfirm(btnDelAll, "确认删除？");//在按钮上加确认删除对话框
 
                 Employee m_e = Session["Employee"] as Employee;
-                if (!m_e.IsAdmin)
+                if (m_e == null || !m_e.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

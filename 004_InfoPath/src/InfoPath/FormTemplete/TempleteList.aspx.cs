@@ -37,7 +37,7 @@ namespace InfoPath.FormTemplete
                 Response.Redirect("../Inside/Home.aspx");
                 Employee employee = Session["Employee"] as Employee;
 
-                if (!employee.IsAdmin)
+                if (employee == null || !employee.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

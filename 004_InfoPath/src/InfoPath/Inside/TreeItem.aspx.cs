@@ -165,7 +165,7 @@ namespace InfoPath.Inside
             if (!base.IsPostBack)
             {
                 Employee employee = base.Session["Employee"] as Employee;
-                if (!employee.IsAdmin)
+                if (employee == null || !employee.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }

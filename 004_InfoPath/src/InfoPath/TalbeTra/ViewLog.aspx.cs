@@ -42,7 +42,7 @@ namespace InfoPath.TalbeTra
                 JS.Script.Show("示例公司提示：该版本没有此功能。");
                 Response.Redirect("../Inside/Home.aspx");
                 Employee employee = base.Session["Employee"] as Employee;
-                if (!employee.IsAdmin)
+                if (employee == null || !employee.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }
