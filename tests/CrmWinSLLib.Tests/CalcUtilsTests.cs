@@ -10,6 +10,7 @@ namespace CrmWinSLLib.Tests
         [Theory]
         [InlineData("2+3*4^2", 50)]      // 优先级：^ 高于 *，* 高于 +
         [InlineData("8-3-2", 3)]         // 左结合
+        [InlineData("-5*3", -15)]        // 开头的负号不是减法
         [InlineData("(1+2)*3", 9)]       // 括号
         [InlineData("(1)+(2)", 3)]
         [InlineData("7%4", -1)]          // IEEE 余数

@@ -300,6 +300,8 @@ namespace InfoPath.Tests
             Submit("mode=add&Tname=" + tb, "title", "乙", "qty", "1", "price", "y");    // decimal column
             Assert.Equal(0, Count("select count(*) from [" + tb + "]"));
             Assert.Equal("昕友验证错误提示:标题不能为空", InfoPath.Utils.ValiExp.DoValidate(InfoPath.Utils.ValiDateType.NotEmpty, "", "", "昕友验证错误提示:标题不能为空"));
+            Assert.Equal("错", InfoPath.Utils.ValiExp.DoValidate(InfoPath.Utils.ValiDateType.IsPostNum, "1000801", "", "错"));
+            Assert.Equal("", InfoPath.Utils.ValiExp.DoValidate(InfoPath.Utils.ValiDateType.CheckIDCard, "11010519491231002X", "", "错"));
             Assert.Equal("7.5", InfoPath.Utils.CalcExp.ExeCalc("[a]*[b]+sqr(0)", MarkupWith("a", "3", "b", "2.5")));
             Assert.Equal("", InfoPath.Utils.CalcExp.ExeCalc("[a]*", MarkupWith("a", "3")));
         }
@@ -396,6 +398,17 @@ namespace InfoPath.Tests
             Approve(other, ins2, 1, false);
             Assert.Equal("审批中|1|admin", State(ins2));
             Assert.Equal("N", Scalar("select IsPass from WorkFlowApprove where WFInstanceID='" + ins2 + "'"));
+
+            // with two auditors at step 2 the first approval waits for the second
+            OleDbHelper.ExecuteNonQuery(Db.Conn, "insert into WorkFlowDetail (WorkFlowID, Position, Auditor, AuditorType, NodeName) values ('WF01', 2, 'zhang', '指定人', '复核')");
+            string third = Submit("mode=add&Tname=GridDemo&wfid=WF01", "title", "申请三", "qty", "1", "price", "1");
+            string ins3 = Instance(third);
+            Approve(third, ins3, 1, true);
+            Approve(third, ins3, 2, true);
+            Assert.StartsWith("审批中|2|", State(ins3));
+            Approve(third, ins3, 2, true);
+            Assert.Equal("存档", State(ins3).Split('|')[0]);
+            OleDbHelper.ExecuteNonQuery(Db.Conn, "delete from WorkFlowDetail where WorkFlowID='WF01' and Auditor='zhang'");
 
             // the workflow designer list keeps its edition gate
             Page designer = Markup("WorkFlow/WorkFlowList.aspx", "");
