@@ -52,7 +52,7 @@ namespace InfoPath.Admin
             {
                 Employee Emp = Session["Employee"] as Employee;
                 //是否是系统管理员 --如果不是返回首页
-                if (!Emp.IsAdmin)
+                if (Emp == null || !Emp.IsAdmin)
                 {
                     Response.Redirect("../Inside/Home.aspx");
                 }
@@ -180,7 +180,7 @@ namespace InfoPath.Admin
             Role roleEntity = new Role(RoleID.Text, RoleName.Text);
             roleEntity.Description = Description.Text;
 
-            roleEntity.RoleLevel = Convert.ToInt32(cblRoleList.SelectedValue);
+            roleEntity.RoleLevel = cblRoleList.SelectedIndex < 0 ? 0 : Convert.ToInt32(cblRoleList.SelectedValue);
             //添加表
             for (int i = 0; i < ckbTable.Items.Count; i++)
             {
