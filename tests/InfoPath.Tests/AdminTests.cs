@@ -66,8 +66,6 @@ namespace InfoPath.Tests
             return page.Server.MapPath("~/ExcelOutput/" + DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + file);
         }
 
-        // ---- issue 5 ----
-
         static void OrganisationBody()
         {
             var admin = Open<InfoPath.Admin.Admin>("Admin/Admin.aspx");
@@ -196,8 +194,6 @@ namespace InfoPath.Tests
             Assert.Equal(id, Scalar("select CorpID from AD_Dept where DeptID='" + id + "'"));
             Sql("delete from AD_Corporation where CorporationID='" + id + "'; delete from AD_Dept where DeptID='" + id + "'");
         }
-
-        // ---- issue 6 ----
 
         static void UsersBody()
         {

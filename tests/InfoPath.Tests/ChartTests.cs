@@ -13,7 +13,7 @@ using Xunit;
 
 namespace InfoPath.Tests
 {
-    /// <summary>Server charts, SQL charts, static charts, messages and chat (issue 12).</summary>
+    /// <summary>Server charts, SQL charts, static charts, messages and chat.</summary>
     public class ChartTests
     {
         [Fact]

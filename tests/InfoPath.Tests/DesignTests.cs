@@ -18,7 +18,7 @@ using Xunit;
 namespace InfoPath.Tests
 {
     /// <summary>
-    /// Issue 7: menu items, classic table layout and rules, SQL reports, pie charts, option lists and help,
+    /// Menu items, classic table layout and rules, SQL reports, pie charts, option lists and help,
     /// each through its page class as the markup builds it (the licence checks stay in the way of real requests).
     /// </summary>
     public class DesignTests

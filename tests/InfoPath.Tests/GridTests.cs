@@ -111,8 +111,6 @@ namespace InfoPath.Tests
             return c.Add();
         }
 
-        // ---- issue 9 ----
-
         static void DefineGridTableBody()
         {
             string master = NewName();
@@ -220,8 +218,6 @@ namespace InfoPath.Tests
             Assert.Equal("合计", Scalar("select rowKey from GridTable_Templete_RowKeys where Temp_ID='" + temp + "'"));
         }
     
-
-        // ---- issue 10 ----
 
         /// <summary>A grid table with a role level, columns title (not empty), qty, price, total = [qty]*[price], corp (lookup).</summary>
         static string RecordTable(int level)

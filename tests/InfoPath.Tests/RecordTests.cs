@@ -15,7 +15,7 @@ using Xunit;
 namespace InfoPath.Tests
 {
     /// <summary>
-    /// Classic records (issue 8): welRedi, infopath (list), pathedit (add/edit/copy), infofoot, FileUp/FileControl,
+    /// Classic records: welRedi, infopath (list), pathedit (add/edit/copy), infofoot, FileUp/FileControl,
     /// Calendar and citysearch, on a record table made by CreateTable with its TalbeTra_Tabname layout.
     /// </summary>
     public class RecordTests

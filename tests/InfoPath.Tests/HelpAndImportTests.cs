@@ -12,11 +12,11 @@ using Xunit;
 
 namespace InfoPath.Tests
 {
-    /// <summary>Issue 19 (points 1-7): the jobs that had no test: the help buttons, and an importable export read back.</summary>
-    public class Issue19aTests
+    /// <summary>The help buttons, and an importable export read back.</summary>
+    public class HelpAndImportTests
     {
-        [Fact] public void HelpButtonsOpenTheirHelp() { SiteHost.Instance.Run(typeof(Issue19aTests), nameof(HelpBody)); }
-        [Fact] public void ImportableExportImportsBack() { SiteHost.Instance.Run(typeof(Issue19aTests), nameof(ImportableBody)); }
+        [Fact] public void HelpButtonsOpenTheirHelp() { SiteHost.Instance.Run(typeof(HelpAndImportTests), nameof(HelpBody)); }
+        [Fact] public void ImportableExportImportsBack() { SiteHost.Instance.Run(typeof(HelpAndImportTests), nameof(ImportableBody)); }
 
         /// <summary>Initialises the page or control as a request does (its OnInit attaches the handlers), clicks its 帮助 button and returns what it wrote.</summary>
         static string ClickHelp(Page page, Control owner)

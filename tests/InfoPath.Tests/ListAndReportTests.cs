@@ -13,8 +13,8 @@ using Xunit;
 
 namespace InfoPath.Tests
 {
-    /// <summary>Issue 17: the roles list and role delete, ReportCADD, Isok, PrintInfoWord and a record's history (UserLog).</summary>
-    public class Issue17Tests
+    /// <summary>The roles list and role delete, ReportCADD, Isok, PrintInfoWord and a record's history (UserLog).</summary>
+    public class ListAndReportTests
     {
         [Fact] public void RolesListedAddedDeleted() { Run(nameof(RolesBody)); }
         [Fact] public void ReportAddedListedAndRun() { Run(nameof(ReportBody)); }
@@ -22,7 +22,7 @@ namespace InfoPath.Tests
         [Fact] public void PrintSendsListedRowsAsWord() { Run(nameof(PrintBody)); }
         [Fact] public void GridRecordHistoryListsItsRows() { Run(nameof(HistoryBody)); }
 
-        static void Run(string body) { SiteHost.Instance.Run(typeof(Issue17Tests), body); }
+        static void Run(string body) { SiteHost.Instance.Run(typeof(ListAndReportTests), body); }
         static T Open<T>(string path, string query = "", IDictionary session = null) where T : Page, new() { return SiteHost.Page<T>(path, query, session ?? SiteHost.AdminSession(), true); }
         static T F<T>(object page, string name) { return SiteHost.Field<T>(page, name); }
         /// <summary>As in a request, the page's form registers itself (GridContentAdd sets a control's focus).</summary>

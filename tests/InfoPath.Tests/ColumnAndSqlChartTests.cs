@@ -8,11 +8,11 @@ using Xunit;
 
 namespace InfoPath.Tests
 {
-    /// <summary>Grid table columns (GridTableAdd, the sub-table redirect) and the SQL chart form (issue 18, points 1 and 2).</summary>
-    public class Issue18aTests
+    /// <summary>Grid table columns (GridTableAdd, the sub-table redirect) and the SQL chart form.</summary>
+    public class ColumnAndSqlChartTests
     {
-        [Fact] public void GridColumnAddedEditedAndShownInTheRecordForm() { SiteHost.Instance.Run(typeof(Issue18aTests), nameof(GridColumnBody)); }
-        [Fact] public void SqlChartAddedEditedAndDrawn() { SiteHost.Instance.Run(typeof(Issue18aTests), nameof(SqlChartBody)); }
+        [Fact] public void GridColumnAddedEditedAndShownInTheRecordForm() { SiteHost.Instance.Run(typeof(ColumnAndSqlChartTests), nameof(GridColumnBody)); }
+        [Fact] public void SqlChartAddedEditedAndDrawn() { SiteHost.Instance.Run(typeof(ColumnAndSqlChartTests), nameof(SqlChartBody)); }
 
         static T Markup<T>(string path, string query) where T : Page, new() { return SiteHost.Page<T>(path, query, SiteHost.AdminSession(), true); }
         static T F<T>(object owner, string name) { return SiteHost.Field<T>(owner, name); }

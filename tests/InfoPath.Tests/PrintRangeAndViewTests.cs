@@ -11,8 +11,8 @@ using Xunit;
 
 namespace InfoPath.Tests
 {
-    /// <summary>Issue 19, points 9 and 11-14: chart view script, printing, the data-range lists, the designer link, forms by name.</summary>
-    public class Issue19bTests
+    /// <summary>Chart view script, printing, the data-range lists, the designer link, forms by name.</summary>
+    public class PrintRangeAndViewTests
     {
         [Fact]
         public void StaticChartViewDefinesFinder()
@@ -32,7 +32,7 @@ namespace InfoPath.Tests
             Run(nameof(FormNameBody));
         }
 
-        static void Run(string body) { SiteHost.Instance.Run(typeof(Issue19bTests), body); }
+        static void Run(string body) { SiteHost.Instance.Run(typeof(PrintRangeAndViewTests), body); }
         static T F<T>(object owner, string name) { return SiteHost.Field<T>(owner, name); }
         static Page Markup(string path, string query) { return SiteHost.Page<Page>(path, query, SiteHost.AdminSession(), true); }
 

@@ -11,8 +11,8 @@ using Xunit;
 
 namespace InfoPath.Tests
 {
-    /// <summary>Multi-series and drill-down charts, sending messages, the inbox's pages and trash (issue 18, points 3-5).</summary>
-    public class Issue18bTests
+    /// <summary>Multi-series and drill-down charts, sending messages, the inbox's pages and trash.</summary>
+    public class ChartDrillAndMessageTests
     {
         [Fact]
         public void MultiSeriesChartDrawsEachSeriesSql()
@@ -42,7 +42,7 @@ namespace InfoPath.Tests
         [Fact] public void MessageIsSentAsReplyAndReadDecrypted() { Run(nameof(SendBody)); }
         [Fact] public void InboxPagesAndMovesTickedMessagesToTrash() { Run(nameof(InboxBody)); }
 
-        static void Run(string body) { SiteHost.Instance.Run(typeof(Issue18bTests), body); }
+        static void Run(string body) { SiteHost.Instance.Run(typeof(ChartDrillAndMessageTests), body); }
         static string NewName() { return "M" + Guid.NewGuid().ToString("N").Substring(0, 10); }
         static object Scalar(string sql) { return OleDbHelper.ExecuteScalar(Db.Conn, sql); }
         static T F<T>(object owner, string name) { return SiteHost.Field<T>(owner, name); }

@@ -12,14 +12,14 @@ using Xunit;
 namespace InfoPath.Tests
 {
     /// <summary>
-    /// Issue 20: Home offers the workflows to start and lists the instances waiting for the user; the record form's lookup box
+    /// Home offers the workflows to start and lists the instances waiting for the user; the record form's lookup box
     /// loads the suggest script, which asks SFDataSource. Pages are built from their markup; handlers are called directly.
     /// </summary>
-    public class Issue20Tests
+    public class HomeAndLookupTests
     {
-        [Fact] public void HomeStartsTheSeededWorkflow() { SiteHost.Instance.Run(typeof(Issue20Tests), nameof(StartBody)); }
-        [Fact] public void HomeListsWaitingInstanceThroughTwoApprovals() { SiteHost.Instance.Run(typeof(Issue20Tests), nameof(ApproveBody)); }
-        [Fact] public void LookupBoxLoadsSuggestAndSFDataSourceAnswers() { SiteHost.Instance.Run(typeof(Issue20Tests), nameof(LookupBody)); }
+        [Fact] public void HomeStartsTheSeededWorkflow() { SiteHost.Instance.Run(typeof(HomeAndLookupTests), nameof(StartBody)); }
+        [Fact] public void HomeListsWaitingInstanceThroughTwoApprovals() { SiteHost.Instance.Run(typeof(HomeAndLookupTests), nameof(ApproveBody)); }
+        [Fact] public void LookupBoxLoadsSuggestAndSFDataSourceAnswers() { SiteHost.Instance.Run(typeof(HomeAndLookupTests), nameof(LookupBody)); }
 
         static Page Open(string path, string query) { return SiteHost.Page<Page>(path, query, SiteHost.AdminSession(), true); }
         static string Query(string url) { return url.Substring(url.IndexOf('?') + 1); }
