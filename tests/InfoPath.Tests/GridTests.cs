@@ -354,9 +354,9 @@ namespace InfoPath.Tests
         static string Instance(string id) { return Scalar("select WFInstanceID from WorkFlowInstance where ContentID='" + id + "'").ToString(); }
         static string State(string ins) { return string.Join("|", OleDbHelper.ExecuteDataset(Db.Conn, "select State,Position,NextMan1 from WorkFlowInstance where WFInstanceID='" + ins + "'").Tables[0].Rows[0].ItemArray); }
 
-        static void Approve(string id, string ins, int position, bool pass)
+        static void Approve(string id, string ins, int position, bool pass, string wfid = "WF01")
         {
-            Page page = Markup("DataGridTemplete/GridContentAdd.aspx", "mode=edit&Tname=GridDemo&id=" + id + "&wfid=WF01&wfinsid=" + ins + "&position=" + position);
+            Page page = Markup("DataGridTemplete/GridContentAdd.aspx", "mode=edit&Tname=GridDemo&id=" + id + "&wfid=" + wfid + "&wfinsid=" + ins + "&position=" + position);
             var approve = F<Approve>(page, "Approve1");
             SiteHost.Call(approve, "Page_Load");
             F<RadioButtonList>(approve, "IsPass").SelectedIndex = pass ? 0 : 1;
@@ -395,16 +395,15 @@ namespace InfoPath.Tests
             Assert.Equal("审批中|1|admin", State(ins2));
             Assert.Equal("N", Scalar("select IsPass from WorkFlowApprove where WFInstanceID='" + ins2 + "'"));
 
-            // with two auditors at step 2 the first approval waits for the second
-            OleDbHelper.ExecuteNonQuery(Db.Conn, "insert into WorkFlowDetail (WorkFlowID, Position, Auditor, AuditorType, NodeName) values ('WF01', 2, 'zhang', '指定人', '复核')");
-            string third = Submit("mode=add&Tname=GridDemo&wfid=WF01", "title", "申请三", "qty", "1", "price", "1");
+            // with two auditors at one step the first approval waits for the second
+            string wf = NewName();
+            OleDbHelper.ExecuteNonQuery(Db.Conn, "insert into WorkFlowDetail (WorkFlowID, Position, Auditor, AuditorType, NodeName) values ('" + wf + "', 1, 'admin', '指定人', '复核'), ('" + wf + "', 1, 'zhang', '指定人', '复核')");
+            string third = Submit("mode=add&Tname=GridDemo&wfid=" + wf, "title", "申请三", "qty", "1", "price", "1");
             string ins3 = Instance(third);
-            Approve(third, ins3, 1, true);
-            Approve(third, ins3, 2, true);
-            Assert.StartsWith("审批中|2|", State(ins3));
-            Approve(third, ins3, 2, true);
+            Approve(third, ins3, 1, true, wf);
+            Assert.StartsWith("审批中|1|", State(ins3));
+            Approve(third, ins3, 1, true, wf);
             Assert.Equal("存档", State(ins3).Split('|')[0]);
-            OleDbHelper.ExecuteNonQuery(Db.Conn, "delete from WorkFlowDetail where WorkFlowID='WF01' and Auditor='zhang'");
 
             // the workflow designer list keeps its edition gate
             Page designer = Markup("WorkFlow/WorkFlowList.aspx", "");
