@@ -213,6 +213,10 @@ namespace EldaRen.Include
             string mysql = "delete  from TalbeTra_code where id=" + id;
 
             CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
+            if(DataGridcode.Items.Count==1&&DataGridcode.CurrentPageIndex>0)
+            {
+                DataGridcode.CurrentPageIndex--;
+            }
             BindDbGridcode();
         }
 
@@ -277,6 +281,10 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_RepCHK where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
+			if(Datagrid2.Items.Count==1&&Datagrid2.CurrentPageIndex>0)
+			{
+				Datagrid2.CurrentPageIndex--;
+			}
 			BindDbGrid2();
 		}
 
@@ -458,6 +466,10 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_Default where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
+			if(DataGridDefault.Items.Count==1&&DataGridDefault.CurrentPageIndex>0)
+			{
+				DataGridDefault.CurrentPageIndex--;
+			}
 			BindDbGridDefault();
 		}
 
@@ -522,6 +534,10 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_LimitTime where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
+			if(DataGridLimitTime.Items.Count==1&&DataGridLimitTime.CurrentPageIndex>0)
+			{
+				DataGridLimitTime.CurrentPageIndex--;
+			}
 			BindDbGridLimitTime();
 		}
 
@@ -576,6 +592,10 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_sel where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
+			if(DataGridPlus.Items.Count==1&&DataGridPlus.CurrentPageIndex>0)
+			{
+				DataGridPlus.CurrentPageIndex--;
+			}
 			BindDbGridPlus();
 		}
 
@@ -652,6 +672,10 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_calc where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
+			if(DataGridCal.Items.Count==1&&DataGridCal.CurrentPageIndex>0)
+			{
+				DataGridCal.CurrentPageIndex--;
+			}
 			BindDbGridCal();
 		}
 
@@ -706,6 +730,10 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_Link where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
+			if(DataGridLink.Items.Count==1&&DataGridLink.CurrentPageIndex>0)
+			{
+				DataGridLink.CurrentPageIndex--;
+			}
 			BindDbGridLink();
 		}
 
