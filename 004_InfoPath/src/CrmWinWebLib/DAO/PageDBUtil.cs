@@ -696,6 +696,17 @@ namespace CrmWinWebLib.DAO
             return listTemp;
         }
 
+        /// <summary>
+        /// 删除一行后、重新绑定前调用：删的若是本页唯一的一行，就退回上一页，免得页码越界。
+        /// </summary>
+        public static void PageBackIfLastRow(DataGrid grid)
+        {
+            if (grid.Items.Count == 1 && grid.CurrentPageIndex > 0)
+            {
+                grid.CurrentPageIndex--;
+            }
+        }
+
         public static DataTable GridView2DataTable(GridView gv)
         {
             DataTable dt = new DataTable();

@@ -213,10 +213,7 @@ namespace EldaRen.Include
             string mysql = "delete  from TalbeTra_code where id=" + id;
 
             CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
-            if(DataGridcode.Items.Count==1&&DataGridcode.CurrentPageIndex>0)
-            {
-                DataGridcode.CurrentPageIndex--;
-            }
+            CrmWinWebLib.DAO.PageDBUtil.PageBackIfLastRow(DataGridcode);
             BindDbGridcode();
         }
 
@@ -281,10 +278,7 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_RepCHK where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
-			if(Datagrid2.Items.Count==1&&Datagrid2.CurrentPageIndex>0)
-			{
-				Datagrid2.CurrentPageIndex--;
-			}
+			CrmWinWebLib.DAO.PageDBUtil.PageBackIfLastRow(Datagrid2);
 			BindDbGrid2();
 		}
 
@@ -466,10 +460,7 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_Default where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
-			if(DataGridDefault.Items.Count==1&&DataGridDefault.CurrentPageIndex>0)
-			{
-				DataGridDefault.CurrentPageIndex--;
-			}
+			CrmWinWebLib.DAO.PageDBUtil.PageBackIfLastRow(DataGridDefault);
 			BindDbGridDefault();
 		}
 
@@ -534,10 +525,7 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_LimitTime where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
-			if(DataGridLimitTime.Items.Count==1&&DataGridLimitTime.CurrentPageIndex>0)
-			{
-				DataGridLimitTime.CurrentPageIndex--;
-			}
+			CrmWinWebLib.DAO.PageDBUtil.PageBackIfLastRow(DataGridLimitTime);
 			BindDbGridLimitTime();
 		}
 
@@ -592,10 +580,7 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_sel where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
-			if(DataGridPlus.Items.Count==1&&DataGridPlus.CurrentPageIndex>0)
-			{
-				DataGridPlus.CurrentPageIndex--;
-			}
+			CrmWinWebLib.DAO.PageDBUtil.PageBackIfLastRow(DataGridPlus);
 			BindDbGridPlus();
 		}
 
@@ -672,10 +657,7 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_calc where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
-			if(DataGridCal.Items.Count==1&&DataGridCal.CurrentPageIndex>0)
-			{
-				DataGridCal.CurrentPageIndex--;
-			}
+			CrmWinWebLib.DAO.PageDBUtil.PageBackIfLastRow(DataGridCal);
 			BindDbGridCal();
 		}
 
@@ -730,10 +712,7 @@ namespace EldaRen.Include
 			string mysql = "delete  from TalbeTra_Link where  id=" + id;
 			
 			CrmWinLib.DataBases.OleDbHelper.ExecuteNonQuery(CrmWinWebLib.DAO.Db.Conn, mysql);
-			if(DataGridLink.Items.Count==1&&DataGridLink.CurrentPageIndex>0)
-			{
-				DataGridLink.CurrentPageIndex--;
-			}
+			CrmWinWebLib.DAO.PageDBUtil.PageBackIfLastRow(DataGridLink);
 			BindDbGridLink();
 		}
 

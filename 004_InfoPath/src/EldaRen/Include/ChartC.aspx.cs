@@ -107,10 +107,7 @@ namespace EldaRen.Include
 		{
 			string sql="delete  from AD_TreeItem where  id="+Convert.ToInt32(e.Item.Cells[1].Text);
 			OleDbHelper.ExecuteNonQuery(Db.Conn,sql );
-			if(DataGrid1.Items.Count==1&&DataGrid1.CurrentPageIndex>0)
-			{
-				DataGrid1.CurrentPageIndex--;
-			}
+			PageDBUtil.PageBackIfLastRow(DataGrid1);
 			BindDbGrid();
 		}
 

@@ -137,10 +137,7 @@ namespace EldaRen.Include
 			mySql="delete from AD_TreeItem where " +
 				" id="+Convert.ToInt32(e.Item.Cells[1].Text);
 			OleDbHelper.ExecuteNonQuery(Db.Conn,mySql);
-			if(DataGrid1.Items.Count==1 && DataGrid1.CurrentPageIndex>0)
-			{
-				DataGrid1.CurrentPageIndex--;
-			}
+			PageDBUtil.PageBackIfLastRow(DataGrid1);
 			BindDbGrid();
 		}
 
