@@ -142,7 +142,7 @@ namespace CrmWinSLLib
                     IControl ctrl = null;
 
                     // Only the four types below are rebuilt. Any other ControlType adds a null
-                    // entry to Ctrls.
+                    // entry to Ctrls, which the save loop passes over, keeping the stored record.
                     if (c1.ControlType == "LabelText")
                     {
                         LabelText lt = new LabelText(c1.ControlName, c1.ControlName, c1.ControlType, c1.LableMessage, c1.CanvasTop, c1.CanvasLeft, c1.Width, c1.Height, c1.MsgHeight, c1.DefaultValue, RGButils.FormString(c1.Color), c1.ControlOpacity, c1.FontSize, c1.ColumnType, c1.ColumnSize, c1.IsNull, c1.Expression, c1.Validate1, c1.Validate2, c1.Validate3, c1.Validate4);
@@ -216,6 +216,25 @@ namespace CrmWinSLLib
             LabelComBox c = new LabelComBox(Guid.NewGuid().ToString(), Guid.NewGuid().ToString(), "LabelComBox", "动态产生", 150 + tempPosition, 185 + tempPosition, 150, 37, cbc);
             ControlUtils.GenControl(c, ContainerCanvas, new MouseButtonEventHandler(ControlKeyDown));
             Ctrls.Add(c);
+            Add_ControlSL_ComBox(c);
+        }
+
+        private void Add_ControlSL_ComBox(LabelComBox lt)
+        {
+            SLService.Controls control = new SLService.Controls();
+            control.ControlName = lt.Name;
+            control.ControlOpacity = lt.ControlOpacity;
+            control.ControlType = lt.ControlType;
+            control.Color = lt.getColor();
+            control.LableMessage = lt.Message;
+            control.CanvasTop = lt.CanvasTop;
+            control.CanvasLeft = lt.CanvasLeft;
+            control.Width = lt.MyWidth;
+            control.Height = lt.MyHeight;
+            control.FontSize = lt.MyFontSize;
+            NewNvcharSL(control);
+            ControlsSL.Add(control);
+            formTempleteSL.Controls = ControlsSL;
         }
         /// <summary>
         /// 查看属性
@@ -1097,6 +1116,8 @@ namespace CrmWinSLLib
             // is sent.
             for (int i = 0; i < Ctrls.Count; i++)
             {
+                if (Ctrls[i] == null)
+                    continue;
                 ControlsSL[i].CanvasLeft = Ctrls[i].getLeft();
                 ControlsSL[i].CanvasTop = Ctrls[i].getTop();
                 ControlsSL[i].Width = Ctrls[i].getWidth();
@@ -1979,6 +2000,7 @@ namespace CrmWinSLLib
 
             ControlUtils.GenControl(t, ContainerCanvas, new MouseButtonEventHandler(ControlKeyDown));
             Ctrls.Add(t);
+            Add_ControlSL_LabelText(t);
         }
 
         private void ClearThisValidate(object sender, RoutedEventArgs e)

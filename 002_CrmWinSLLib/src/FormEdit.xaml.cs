@@ -205,6 +205,8 @@ namespace CrmWinSLLib
 
             for (int i = 0; i < Ctrls.Count; i++)
             {
+                if (Ctrls[i] == null)
+                    continue;
                 if (this.FindName(Ctrls[i].getControlName()).GetType().GetInterface("IExpression", true) == typeof(IExpression))
                 {
                     if (((IExpression)Ctrls[i]).getExpression() != "")
@@ -426,7 +428,7 @@ Service1SoapClient sls = new Service1SoapClient();
                     {
                         CBItem cbitem = new CBItem();
                         cbitem.CBID = "控件类型";
-                        cbitem.CBName = ((LabelComBox)this.FindName(ControlName)).ControlType.ToString();
+                        cbitem.CBName = ((Label)this.FindName(ControlName)).ControlType.ToString();
                         cbc.AddList(cbitem);
                     }
                     GetParams(mi,cbc);

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using System.Xml;
 
@@ -8,8 +9,8 @@ namespace ExcelExportLib {
 
     /// <summary>
     /// Builds an ISO-style "yyyy-MM-ddThh:mm:ss" string for spreadsheet cells. For example,
-    /// 2024-03-05 9:07:02 becomes "2024-03-05T09:07:02" when the culture's long time has no leading
-    /// zero.
+    /// 2024-03-05 9:07:02 becomes "2024-03-05T09:07:02", and 21:07:02 stays "21:07:02" whatever the
+    /// current culture's clock.
     /// </summary>
     public static string GetExcelDate(this DateTime date) {
       var sb = new StringBuilder();
@@ -19,9 +20,9 @@ namespace ExcelExportLib {
       sb.Append("-");
       sb.Append(date.Day.ToString("00"));
       sb.Append("T");
-      var times = date.ToLongTimeString();
+      var times = date.ToString("H:mm:ss", CultureInfo.InvariantCulture);
       // A colon at position 1 means a one-digit hour, so a zero is prepended to keep two hour
-      // digits. The result still follows the current culture's long time pattern.
+      // digits.
       if(times.IndexOf(':') == 1)
         sb.Append('0');
       sb.Append(times);

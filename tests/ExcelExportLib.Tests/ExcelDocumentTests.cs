@@ -49,6 +49,17 @@ namespace ExcelExportLib.Tests
             Assert.Contains("Head", styleIds);
             Assert.Contains("Default", styleIds);
             Assert.Equal("Solid", (string)x.Descendants(Ss + "Interior").Single().Attribute(Ss + "Pattern"));
+
+            // an afternoon time keeps its 24-hour form under a 12-hour (AM/PM) culture
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                ExcelDocument pm = new ExcelDocument();
+                pm.AddTable("Sheet").AddRow().AddCell(eDateType.Date, new DateTime(2010, 3, 4, 15, 7, 2));
+                Assert.Equal("2010-03-04T15:07:02", SaveAndLoad(pm).Descendants(Ss + "Data").Single().Value);
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace InfoPath.Tests
         [Fact] public void UsersAddEditCapAndExports() { SiteHost.Instance.Run(typeof(AdminTests), nameof(UsersBody)); }
         [Fact] public void RolesGiveAccessLevels() { SiteHost.Instance.Run(typeof(AdminTests), nameof(RolesBody)); }
         [Fact] public void SettingsLanguageAndLogs() { SiteHost.Instance.Run(typeof(AdminTests), nameof(SettingsBody)); }
+        [Fact] public void PostbackFromNonAdminIsSentHome() { SiteHost.Instance.Run(typeof(AdminTests), nameof(NonAdminBody)); }
 
         // ---- helpers ----
 
@@ -64,6 +65,19 @@ namespace InfoPath.Tests
         static string Output(Page page, string file)
         {
             return page.Server.MapPath("~/ExcelOutput/" + DateTime.Now.ToShortDateString().Replace("/", "-") + "_" + file);
+        }
+
+        /// <summary>A postback (a row delete, a save, an import) from a user who is not an administrator is sent home before its handler runs.</summary>
+        static void NonAdminBody()
+        {
+            foreach (string path in new[] { "Admin/Corporation.aspx", "Admin/CorporationAdd.aspx", "Chart/SQLChart.aspx" })
+            {
+                var session = SiteHost.AdminSession();
+                ((InfoPath.Entity.Employee)session["Employee"]).IsAdmin = false;
+                Page page = SiteHost.Page<Page>(path, "", session, true, new byte[0], "application/x-www-form-urlencoded");
+                SiteHost.Call(page, "Page_Load");
+                Assert.EndsWith("/Inside/Home.aspx", page.Response.RedirectLocation);
+            }
         }
 
         static void OrganisationBody()

@@ -68,6 +68,12 @@ namespace InfoPath.Tests
             Assert.Equal(new[] { "a1:1", "a2:2" }, detail.Series["v"].Points.Select(p => p.XValue + ":" + p.YValues[0]).ToArray());
             Assert.Equal(SeriesChartType.Pie, detail.Series[0].ChartType);
             Assert.Equal(2, F<ChartControl>(chart, "Chart1").Series["y"].Points.Count);
+
+            // an item without a label drills into every detail row
+            var all = SiteHost.Page<ReportChart.Charts.ClickChart>("Chart/ClickChart.aspx", "ID=" + id, null, true);
+            all.GetType().GetMethod("Chart1_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(all, new object[] { all, new ImageMapEventArgs("") });
+            Assert.Equal(3, F<ChartControl>(all, "Chart2").Series["v"].Points.Count);
         }
 
         static void SendBody()

@@ -258,6 +258,12 @@ namespace InfoPath.Tests
             Assert.Equal(new[] { "乙7" }, run("乙"));
             Sql("update AD_TreeItem set info='select c1, count(*) n, sum(c14) s from " + tb + " group by c1', havingCol='c1', orderCol='' where id=" + id);
             Assert.Equal(new[] { "甲15" }, run("甲"));
+            // The search goes before the stored group by or order by; an empty search lists every row.
+            Sql("update AD_TreeItem set info='select c1, count(*) n, sum(c14) s from " + tb + " where c14 > 5 group by c1', havingCol='' where id=" + id);
+            Assert.Equal(new[] { "甲10" }, run("甲"));
+            Sql("update AD_TreeItem set info='select c1, ID, c14 from " + tb + " order by c14' where id=" + id);
+            Assert.Equal(new[] { "乙7" }, run("乙"));
+            Assert.Equal(new[] { "甲5", "乙7", "甲10" }, run(""));
         }
 
         static void PieChartBody()
@@ -280,7 +286,8 @@ namespace InfoPath.Tests
             Call(list, "Page_Load");
             Assert.Contains(F<DataGrid>(list, "DataGrid1").Items.Cast<DataGridItem>(), i => i.Cells[2].Text == name);
 
-            // The menu item's link (LeftTree) opens the chart: sum per label, or row count for "行数".
+            // The menu item's link (LeftTree) opens the chart: sum per label, or row count for "行数", for a user with access to the table.
+            Sql("insert into AD_RoleLists (RoleID,TableID,AccessLevel) select 'Management',id,1 from AD_TreeItem where ename='" + tb + "'");
             Func<string, string, Dictionary<string, string>> chart = (fv, ula) =>
             {
                 var page = Open<InfoPath.Include.InfopathDChart>("Include/InfopathDChart.aspx", "tname=" + tb + "&name=" + name + "&fl=c1&fv=" + fv + "&ula=" + HttpUtility.UrlEncode(ula));
@@ -294,6 +301,10 @@ namespace InfoPath.Tests
             };
             Assert.Equal(new Dictionary<string, string> { { "甲", "15" }, { "乙", "7" } }, chart("c14", "合计"));
             Assert.Equal(new Dictionary<string, string> { { "甲", "2" }, { "乙", "1" } }, chart("*", "行数"));
+            Sql("delete from AD_RoleLists where RoleID='Management' and TableID=(select id from AD_TreeItem where ename='" + tb + "')");
+            var denied = Open<InfoPath.Include.InfopathDChart>("Include/InfopathDChart.aspx", "tname=" + tb + "&name=" + name + "&fl=c1&fv=c14&ula=" + HttpUtility.UrlEncode("合计"));
+            Call(denied, "Button1_Click");
+            Assert.EndsWith("/Inside/Home.aspx", denied.Response.RedirectLocation);
         }
 
         static void OptionListBody()

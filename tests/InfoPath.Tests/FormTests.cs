@@ -112,6 +112,15 @@ namespace InfoPath.Tests
             var reader = new iTextSharp.text.pdf.PdfReader(pdf.Server.MapPath("tempFile.pdf"));
             Assert.Equal(1, reader.NumberOfPages);
             reader.Close();
+            // HtmlDataToDoc's PDF export writes a PDF as well, not the grid's HTML
+            ContentList html = Contents("");
+            SiteHost.Call(html, "ShowGrid");
+            html.Response.Filter = new MemoryStream();
+            File.Delete(html.Server.MapPath("gridFile.pdf"));
+            new InfoPath.DAO.HtmlDataToDoc(html).GridViewDataToPDF(SiteHost.Field<GridView>(html, "GridView1"), "gridFile");
+            reader = new iTextSharp.text.pdf.PdfReader(html.Server.MapPath("gridFile.pdf"));
+            Assert.Equal(1, reader.NumberOfPages);
+            reader.Close();
 
             ContentList del = Contents("");
             SiteHost.Call(del, "ShowGrid");
@@ -152,6 +161,22 @@ namespace InfoPath.Tests
                 SiteHost.Call(form, "Page_Load");
                 Assert.Equal("{amount:150}", form.FormValues);
                 Assert.Equal(title, SiteHost.Field<TextBox>(form, "TextBox1").Text);
+
+                // 别的表单的记录不改；没有该表单编辑权限的用户也不改
+                string other = Guid.NewGuid().ToString();
+                OleDbHelper.ExecuteNonQuery(Db.Conn, "insert into Aj_FormInstance (InstanceID,FormID,FormValues,Title) values ('" + other + "','AJ99','{amount:1}','其他')");
+                Hashtable guest = SiteHost.AdminSession();
+                guest["AjFID"] = "AJ01";
+                guest["AjFormName"] = "报销单";
+                guest["Name"] = "guest";
+                foreach (object[] post in new[] { new object[] { session, other }, new object[] { guest, instance } })
+                {
+                    var refused = SiteHost.Page<InfoPath.VisualJS.SaveToDB>("VisualJS/SaveToDB.aspx", "", (Hashtable)post[0], true);
+                    Post(refused, "__EditType", "edit", "__InstanceID", (string)post[1], "__FormValues", "{amount:9}", "TextBox1", "改");
+                    SiteHost.Call(refused, "Page_Load");
+                }
+                Assert.Equal("{amount:1}", Scalar("select FormValues from Aj_FormInstance where InstanceID='" + other + "'"));
+                Assert.Equal("{amount:150}", Scalar("select FormValues from Aj_FormInstance where InstanceID='" + instance + "'"));
 
                 var list = SiteHost.Page<InfoPath.Include.InfoAj>("Include/InfoAj.aspx", "FormName=报销单&FormID=AJ01", session, true);
                 SiteHost.Call(list, "InitLang");

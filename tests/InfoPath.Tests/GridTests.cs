@@ -268,6 +268,14 @@ namespace InfoPath.Tests
             lookup.Response.Flush();
             Assert.Equal("new Array(new Array(\"总公司\" ),new Array(\" \" ));", last.Sent.ToString());
 
+            // a company column lists the companies, also for a user whose company is not among them
+            OleDbHelper.ExecuteNonQuery(Db.Conn, "update GridTable set ItemType='COP' where Tname='" + tb + "' and ColumnName='corp'");
+            var outside = SiteHost.AdminSession();
+            outside["CorpID"] = "NONE";
+            Page form = Markup("DataGridTemplete/GridContentAdd.aspx", "mode=add&Tname=" + tb, outside);
+            SiteHost.Call(form, "Page_Load");
+            Assert.Contains(((DropDownList)form.FindControl("corp")).Items.Cast<ListItem>(), i => i.Value == "HQ");
+
             // the list: the record, with its edit link and the add button (level 8)
             Page list = Markup("DataGridTemplete/GridContent.aspx", "Tname=" + tb);
             SiteHost.Call(list, "Page_Load");
@@ -326,6 +334,12 @@ namespace InfoPath.Tests
             var cells = F<PlaceHolder>(content, "ListView1").Controls.OfType<Label>().Where(l => l.ToolTip == "amount").ToList();
             Assert.Equal("5", Assert.Single(cells).Text);
             Assert.Equal(row, cells[0].SkinID);
+            var search = F<ColumnSearch>(content, "ColumnSearch1");
+            SiteHost.Call(search, "Page_Load");
+            DropDownList columns = F<DropDownList>(search, "ddlColumnSearch");
+            Assert.Equal("", columns.Items[0].Value);   // ---None--- first, so the first column can be picked
+            columns.SelectedIndex = 1;
+            Assert.Equal(columns.Items[1].Value, search.ColumnSelected);
             var range = F<UserRange>(content, "UserRange1");
             Assert.Equal("HQ|无|无|无", range.CorpID + "|" + range.BranchID + "|" + range.DeptID + "|" + range.UserID);   // level 8 fixes the corporation only
         }

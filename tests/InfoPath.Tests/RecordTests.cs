@@ -110,6 +110,11 @@ namespace InfoPath.Tests
             Assert.True(Ends(page, "Page_Load"));
             Assert.Contains("Inside/Home.aspx", page.Response.RedirectLocation);
             Assert.Null(page.Session["id"]);
+
+            // 记录页按查询串的表 (pid) 查权限，不按会话里先前打开的表
+            var other = SiteHost.Page<VelsaTor.Infopath.pathedit>("Include/pathedit.aspx", "mode=add&pid=" + none, Session(tb), markup: true);
+            Assert.True(Ends(other, "Page_Load"));
+            Assert.Contains("Inside/Home.aspx", other.Response.RedirectLocation);
         }
 
         static VelsaTor.Infopath.pathedit Edit(string tb, string query)
@@ -301,11 +306,20 @@ namespace InfoPath.Tests
             SiteHost.Call(edit, "BindDbGridFile");
             DataGrid files = F<DataGrid>(edit, "DataGridFile");
             Assert.Equal("合同", ((HyperLink)files.Items[0].Cells[1].Controls[0]).Text);
+            InfoPath.Entity.Employee user = (InfoPath.Entity.Employee)edit.Session["Employee"];
+            user.fileDel = false;   // 没有删除文件的权限时不删
+            Invoke(edit, "DataGridFile_DeleteCommand", files, new DataGridCommandEventArgs(files.Items[0], files, new CommandEventArgs("Delete", null)));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from Melvovex_TalbeTra_Url where Melvovex_TalbeTra_Type='" + tb + "'")));
+            user.fileDel = true;
             Invoke(edit, "DataGridFile_DeleteCommand", files, new DataGridCommandEventArgs(files.Items[0], files, new CommandEventArgs("Delete", null)));
             Assert.Empty(files.Items);
             Sql("insert into Melvovex_TalbeTra_Url (Melvovex_TalbeTra_Name,Melvovex_TalbeTra_Type,Melvovex_TalbeTra_ObjectId,Melvovex_TalbeTra_Status,DeleteFlag) values ('照片','" + tb + "','r1','相关图片','N')");
             SiteHost.Call(edit, "BindDbGridIMG");
-            Assert.Single(F<DataGrid>(edit, "DataGridIMG").Items);
+            DataGrid images = F<DataGrid>(edit, "DataGridIMG");
+            Assert.Single(images.Items);
+            user.picDel = false;   // 没有删除图片的权限时不删
+            Invoke(edit, "DataGridIMG_DeleteCommand", images, new DataGridCommandEventArgs(images.Items[0], images, new CommandEventArgs("Delete", null)));
+            Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from Melvovex_TalbeTra_Url where Melvovex_TalbeTra_Type='" + tb + "'")));
             SiteHost.Call(edit, "BtFile_Click");
             Assert.Contains("fileup.aspx?thisid=r1&filetype=" + tb, edit.Response.RedirectLocation);
         }
@@ -319,6 +333,9 @@ namespace InfoPath.Tests
             F<DropDownList>(cal, "YearSelect").SelectedValue = DateTime.Today.Year.ToString();
             SiteHost.Call(cal, "YearSelect_SelectedIndexChanged");
             Assert.Equal(new DateTime(DateTime.Today.Year, 5, 1).ToShortDateString(), F<Label>(cal, "lblDate").Text);
+            var today = SiteHost.Page<WebOCRM.Calendar.Calendar>("Calendar/Calendar.aspx", "id=c22&formname=Form1", null, markup: true);
+            SiteHost.Call(today, "Page_Load");   // no date given: today
+            Assert.Equal(DateTime.Today.ToShortDateString(), F<Label>(today, "lblDate").Text);
 
             Sql("insert into Melvovex_TalbeTra_Province (Province) values ('山东')");
             object prov = Scalar("select max(ID) from Melvovex_TalbeTra_Province");

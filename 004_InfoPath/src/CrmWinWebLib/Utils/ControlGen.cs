@@ -327,7 +327,8 @@ namespace CrmWinWebLib.Utils
             BindList.BindDropDownList("CorporationID", "CorporationName", "select CorporationName,CorporationID from [AD_Corporation] ", DropList);
             System.Web.UI.WebControls.ListItem objListItem = new System.Web.UI.WebControls.ListItem("---None---", "---None---");
             DropList.Items.Add(objListItem);
-            DropList.Items.FindByValue(CorpID).Selected = true;
+            System.Web.UI.WebControls.ListItem selItem = DropList.Items.FindByValue(CorpID);
+            if (selItem != null) selItem.Selected = true;
             ListView1.Controls.Add(DropList);
             return DropList;
         }

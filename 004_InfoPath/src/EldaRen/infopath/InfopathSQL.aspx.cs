@@ -56,21 +56,24 @@ namespace EldaRen.infopath
             {
                 keyWord = serachCol.Text.Replace("'", "''");
             }
-            if (serachLabel.Visible)
+            if (serachLabel.Visible && keyWord != "")
             {
+                // 条件放在保存的 SQL 的 group by / order by 之前
+                string lower = sql.ToLower();
+                int end = lower.IndexOf("order by") > 0 ? lower.IndexOf("order by") : sql.Length;
                 if (hasWhere() > 0)
                 {
-                    sql = sql + " and " + GetCol() + "='" + keyWord + "'";
+                    sql = sql.Insert(lower.IndexOf("group by") > 0 ? lower.IndexOf("group by") : end, " and " + GetCol() + "='" + keyWord + "' ");
                 }
                 else
                 {
                     if (hashaving() > 0)
                     {
-                        sql = sql + " having " + GetHaving() + "='" + keyWord + "'";
+                        sql = sql.Insert(end, " having " + GetHaving() + "='" + keyWord + "' ");
                     }
                     else
                     {
-                        sql = sql + " where " + GetCol() + "='" + keyWord + "'";
+                        sql = sql.Insert(end, " where " + GetCol() + "='" + keyWord + "' ");
                     }
                 }
             }

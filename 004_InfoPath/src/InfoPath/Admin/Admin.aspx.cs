@@ -17,13 +17,13 @@ namespace InfoPath.Admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
+            if (emp == null || !emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
-                InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
-                if (emp == null || !emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
 
                 if (Entity.Employee.getMAX() > 3)
                 {

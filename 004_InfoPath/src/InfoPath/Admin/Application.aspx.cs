@@ -18,14 +18,14 @@ namespace InfoPath.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
 
+            //权限控制
+            Entity.Employee emp = Session["Employee"] as Entity.Employee;
+            if (emp == null || !emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!this.IsPostBack)
             {
-                //权限控制
-                Entity.Employee emp = Session["Employee"] as Entity.Employee;
-                if (emp == null || !emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 InitLang();
                 ShowGrid();
                 Tbpagelist();

@@ -38,15 +38,15 @@ namespace InfoPath.Admin
         #endregion
         protected void Page_Load(object sender, EventArgs e)
         {
+            #region authority
+            InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
+            if (emp == null || !emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
+            #endregion
             if (!IsPostBack)
             {
-                #region authority
-                InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
-                if (emp == null || !emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
-                #endregion
                 InitLang();
                 BindList();
                 if ((this.Page.Request.QueryString["mode"] == "edit") && (this.Page.Request.QueryString["id"] != "") && (this.Page.Request.QueryString["id"] != string.Empty))

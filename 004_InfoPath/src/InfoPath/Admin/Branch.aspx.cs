@@ -15,13 +15,13 @@ namespace InfoPath.Admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            InfoPath.Entity.Employee workflow1 = Session["Employee"] as InfoPath.Entity.Employee;
+            if (workflow1 == null || !workflow1.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
-                InfoPath.Entity.Employee workflow1 = Session["Employee"] as InfoPath.Entity.Employee;
-                if (workflow1 == null || !workflow1.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 if (Session["Lang"] == null)
                 {
                     Session["Lang"] = "1";

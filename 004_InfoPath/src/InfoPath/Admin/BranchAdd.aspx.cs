@@ -15,14 +15,14 @@ namespace InfoPath.Admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            //权限控制
+            Entity.Employee emp = Session["Employee"] as Entity.Employee;
+            if (emp == null || !emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
-                //权限控制
-                Entity.Employee emp = Session["Employee"] as Entity.Employee;
-                if (emp == null || !emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 InitLang();
                 BindList();
                 if (this.Page.Request.QueryString["mode"] == "edit" && (this.Page.Request.QueryString["id"] != "" && this.Page.Request.QueryString["id"] != string.Empty))

@@ -37,15 +37,15 @@ namespace InfoPath.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            #region authority
+            InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
+            if (emp == null || !emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
+            #endregion
             if (!IsPostBack)
             {
-                #region authority
-                InfoPath.Entity.Employee emp = Session["Employee"] as InfoPath.Entity.Employee;
-                if (emp == null || !emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
-                #endregion
                 InitLang();
                 ShowGrid();
                 

@@ -58,15 +58,15 @@ namespace InfoPath.Admin
         
         protected void Page_Load(object sender, EventArgs e)
         {
+            #region UserLogin and Right checking
+            Employee emp = Session["Employee"] as Employee;
+            if (emp == null || ! emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
+            #endregion
             if (!IsPostBack)
             {              
-                #region UserLogin and Right checking
-                Employee emp = Session["Employee"] as Employee;
-                if (emp == null || ! emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
-                #endregion
 
                 //初始化页面上的语言
                 InitLang();

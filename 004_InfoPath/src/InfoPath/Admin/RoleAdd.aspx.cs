@@ -48,14 +48,14 @@ namespace InfoPath.Admin
         /// <param name="e"></param>
         protected void Page_Load(object sender, EventArgs e)
         {
+            Employee Emp = Session["Employee"] as Employee;
+            //是否是系统管理员 --如果不是返回首页
+            if (Emp == null || !Emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
-                Employee Emp = Session["Employee"] as Employee;
-                //是否是系统管理员 --如果不是返回首页
-                if (Emp == null || !Emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 //初始化语言
                 InitLang();
                 //加载各初始化列表

@@ -16,14 +16,14 @@ namespace InfoPath.Admin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            InfoPath.Entity.Employee eMP = Session["Employee"] as InfoPath.Entity.Employee;
+            if (eMP == null || !eMP.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+
+            }
             if (!IsPostBack)
             {
-                InfoPath.Entity.Employee eMP = Session["Employee"] as InfoPath.Entity.Employee;
-                if (eMP == null || !eMP.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-
-                }
                 InitLang();
                 BindList();
                 if (Page.Request.QueryString["mode"] == "edit" && Page.Request.QueryString["id"] != "" && Page.Request.QueryString["name"] != string.Empty)

@@ -25,14 +25,14 @@ namespace InfoPath.Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            InfoPath.Entity.Employee eMP = Session["Employee"] as InfoPath.Entity.Employee;
+            if (eMP == null || !eMP.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+
+            }
             if (!IsPostBack)
             {
-                InfoPath.Entity.Employee eMP = Session["Employee"] as InfoPath.Entity.Employee;
-                if (eMP == null || !eMP.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-
-                }
                 Script.ShowConfirm(btnDelAll, "确认删除？");
                 InitLang();
                 ShowGrid();

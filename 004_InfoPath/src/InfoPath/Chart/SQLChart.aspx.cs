@@ -45,14 +45,14 @@ namespace InfoPath.Chart
         /// <param name="e"></param>
         protected void Page_Load(object sender, EventArgs e)
         {
+            Employee Emp = Session["Employee"] as Employee;
+            //是否是系统管理员 --如果不是返回首页
+            if (Emp == null || !Emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }  
             if (!IsPostBack)
             {
-                Employee Emp = Session["Employee"] as Employee;
-                //是否是系统管理员 --如果不是返回首页
-                if (Emp == null || !Emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }  
                 //初始化语言
                 InitLang();
                 //连接数据库 并且在grid上显示

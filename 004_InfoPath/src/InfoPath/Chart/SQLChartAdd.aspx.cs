@@ -23,13 +23,13 @@ namespace InfoPath.Chart
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            Employee Emp = Session["Employee"] as Employee;
+            if (Emp == null || !Emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
-                Employee Emp = Session["Employee"] as Employee;
-                if (Emp == null || !Emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 Dictionary<string, string> Langs = (Dictionary<string, string>)Session["Langs"];
                 titAddChart.Text = CrmWinWebLib.Constants.Langs.GetLang(Request.QueryString["mode"] == "edit" ? "Edit" : "Add", Langs) + CrmWinWebLib.Constants.Langs.GetLang("chart", Langs);
                 btnSubmit.Text = CrmWinWebLib.Constants.Langs.GetLang("btnSubmit", Langs);

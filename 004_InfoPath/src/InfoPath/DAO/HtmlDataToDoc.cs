@@ -78,7 +78,7 @@ namespace InfoPath.DAO
         {
             if (fileName.ToLower().IndexOf(".pdf") == -1)
                 fileName += ".pdf";
-            Export(gdv, fileName, "application/pdf");
+            GridViewToPdf.ConvertGrdiViewToPdf(gdv, Path.ChangeExtension(fileName, null), System.Configuration.ConfigurationManager.AppSettings["PdfFont"], 9);
 
         }
         #endregion
@@ -148,7 +148,7 @@ namespace InfoPath.DAO
         {
             if (fileName.ToLower().IndexOf(".pdf") == -1)
                 fileName += ".pdf";
-            Export(gdv, fileName, "application/pdf");
+            GridViewToPdf.ConvertGrdiViewToPdf(gdv, Path.ChangeExtension(fileName, null), System.Configuration.ConfigurationManager.AppSettings["PdfFont"], 9);
         }
 
         #endregion

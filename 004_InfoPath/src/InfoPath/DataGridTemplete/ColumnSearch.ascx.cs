@@ -65,7 +65,7 @@ namespace InfoPath.DataGridTemplete
 
             //添加一个空项
             ListItem  li = new ListItem("---None---","");
-            ddlColumnSearch.Items.Add(li);
+            ddlColumnSearch.Items.Insert(0, li);
             ddlColumnSearch.Items.FindByValue("").Selected = true;
         }
         

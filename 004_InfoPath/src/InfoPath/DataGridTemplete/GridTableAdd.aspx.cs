@@ -57,13 +57,13 @@ namespace InfoPath.DataGridTemplete
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            Employee emp = Session["Employee"] as Employee;
+            if (emp == null || !emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
-                Employee emp = Session["Employee"] as Employee;
-                if (emp == null || !emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 InitLang();
                 BindList.BindDropDownList("Wsdn_TalbeTra_Ctype", "select Wsdn_TalbeTra_Ctype from [Wsdn_TalbeTra_ConfigType]", ItemConfigType);
                 ItemConfigType.Items.Insert(0, new ListItem("---None---", ""));

@@ -26,13 +26,13 @@ namespace InfoPath.DataGridTemplete
             AdminSubAdd1.Visible = false;
             lblSub.Visible = false;
 
+            Employee emp =Session["Employee"] as Employee ;
+            if (emp == null || !emp.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
-                Employee emp =Session["Employee"] as Employee ;
-                if (emp == null || !emp.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 Script.ShowConfirm(btnDelAll, "确认删除？");
                 if (Request.QueryString["Isdetail"] != null)
                 {

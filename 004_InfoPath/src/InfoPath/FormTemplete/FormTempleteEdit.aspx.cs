@@ -146,13 +146,13 @@ namespace InfoPath.FormTemplete
 
         private void Page_Load(object sender, EventArgs e)
         {
+            InfoPath.Entity.Employee Info = this.Session["Employee"] as InfoPath.Entity.Employee;
+            if (Info == null || !Info.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!this.IsPostBack)
             {
-                InfoPath.Entity.Employee Info = this.Session["Employee"] as InfoPath.Entity.Employee;
-                if (Info == null || !Info.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 this.InitLang();
                 this.CreateItemConfigType();
                 this.ControlName.Enabled = false;

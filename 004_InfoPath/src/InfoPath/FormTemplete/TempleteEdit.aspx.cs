@@ -18,15 +18,14 @@ namespace InfoPath.FormTemplete
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            Employee m_e = Session["Employee"] as Employee;
+            if (m_e == null || !m_e.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!IsPostBack)
             {
                 Script.ShowConfirm(btnDelAll, "确认删除？");//在按钮上加确认删除对话框
-
-                Employee m_e = Session["Employee"] as Employee;
-                if (m_e == null || !m_e.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
 
                 InitLang();
                 ShowGrid();

@@ -37,6 +37,11 @@ namespace InfoPath.Include
             Dictionary<string, double> dic = new Dictionary<string, double>();
             string name = Request.QueryString["name"];
             string tablename = Request.QueryString["tname"];
+            // 需有该数据表的权限 (访问级别 0 为无权限，同 pathedit)
+            if (InfoPath.Entity.Role.GetRole(Convert.ToString(Session["Name"]), PageDBUtil.GetNameByID(tablename, "ename", "id", "AD_TreeItem").ToString()) == 0)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             string type = ddlchartType.SelectedValue;
 
             string idn = "sum";

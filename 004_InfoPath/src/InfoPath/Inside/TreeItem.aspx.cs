@@ -162,13 +162,13 @@ namespace InfoPath.Inside
         protected void Page_Load(object sender, EventArgs e)
         {
             Script.ShowConfirm(this.btnDelAll, "确认删除？");
+            Employee employee = base.Session["Employee"] as Employee;
+            if (employee == null || !employee.IsAdmin)
+            {
+                Response.Redirect("../Inside/Home.aspx");
+            }
             if (!base.IsPostBack)
             {
-                Employee employee = base.Session["Employee"] as Employee;
-                if (employee == null || !employee.IsAdmin)
-                {
-                    Response.Redirect("../Inside/Home.aspx");
-                }
                 this.InitLang();
                 this.ShowGrid();
             }

@@ -78,7 +78,10 @@ namespace InfoPath.VisualJS
         {
             try
             {
-                if (Session["AjFID"] != null)
+                // 需有该表单的编辑权限 (访问级别 3 以上，同 InfoAj)，且只能改该表单的记录
+                string tname = PageDBUtil.GetNameByID(Convert.ToString(Session["AjFormName"]), "name", "id", "AD_TreeItem").ToString();
+                if (Session["AjFID"] != null && InfoPath.Entity.Role.GetRole(Session["Name"].ToString(), tname) >= 3
+                    && Convert.ToInt32(InfoPath.Entity.ParamSql.Scalar("select count(*) from [Aj_FormInstance] where InstanceID=? and FormID=?", Request.Form["__InstanceID"], Session["AjFID"].ToString())) > 0)
                 {
                     string strSql = "update [Aj_FormInstance] ";
                     strSql = strSql + " set [FormValues] ='" + Request.Form["__FormValues"].ToString().Replace("'", "''") + "'";

@@ -111,7 +111,7 @@ namespace ReportChart.Model
             {
                 OleDbDataReader dr = OleDbHelper.ExecuteReader(Db.Conn, strSQL.ToString());
                 OleDbDataReader dr2 = null;
-                string str2 = "";
+                string str2 = cht.DetailSQL1;
                 if (detail != "")
                 { str2 = cht.DetailSQL1 + " where " + cht.xField1 + "='" + (detail ?? "").Replace("'", "''") + "'"; }
                 dr2 = OleDbHelper.ExecuteReader(Db.Conn, str2.ToString());   
@@ -162,6 +162,7 @@ namespace ReportChart.Model
                 Chart1.ChartAreas[0].AxisY.IsInterlaced = true;
                 Chart1.ChartAreas[0].AxisX.IsLabelAutoFit = true;
                 dr.Close();
+                dr2.Close();
             }
             catch (System.Exception e)
             {

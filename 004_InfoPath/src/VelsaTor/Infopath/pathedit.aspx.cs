@@ -266,7 +266,7 @@ namespace VelsaTor.Infopath
             if(!IsPostBack)
             {
                 string code = "";
-                if (Session["id"] == null)
+                if (Session["id"] == null || Request.QueryString["pid"] != null)
                 {
                     Session["id"] = Request.QueryString["pid"];
                     code = PageDBUtil.GetNameByID(Session["id"].ToString(), "ename", "id", "AD_TreeItem") .ToString();
@@ -1243,6 +1243,9 @@ namespace VelsaTor.Infopath
         }
         private void DataGridFile_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
         {
+            Employee emp = Session["Employee"] as Employee;
+            if (emp == null || !emp.fileDel)
+                return;
             string SqlDel = "delete  from Melvovex_TalbeTra_Url where  Melvovex_TalbeTra_Id=" + e.Item.Cells[0].Text;
             OleDbHelper.ExecuteNonQuery(Db.Conn, SqlDel);
             BindDbGridFile();
@@ -1425,6 +1428,9 @@ namespace VelsaTor.Infopath
 
         private void DataGridIMG_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
         {
+            Employee emp = Session["Employee"] as Employee;
+            if (emp == null || !emp.picDel)
+                return;
             string SqlDel = "delete  from Melvovex_TalbeTra_Url where  Melvovex_TalbeTra_Id=" + e.Item.Cells[0].Text;
             OleDbHelper.ExecuteNonQuery(Db.Conn, SqlDel);
             BindDbGridIMG();

@@ -28,7 +28,7 @@ namespace WebOCRM.Calendar
                 this.Cal.FirstDayOfWeek = (FirstDayOfWeek)Convert.ToInt32(1);
                 try
                 {
-                    this.Cal.VisibleDate = this.Cal.SelectedDate = Convert.ToDateTime(spSelected);
+                    this.Cal.VisibleDate = this.Cal.SelectedDate = DateTime.Parse(spSelected);
                 }
                 catch
                 {
