@@ -59,11 +59,11 @@ namespace EldaRen.infopath
             if (serachLabel.Visible && keyWord != "")
             {
                 // 条件放在保存的 SQL 的 group by / order by 之前
-                string lower = sql.ToLower();
-                int end = lower.IndexOf("order by") > 0 ? lower.IndexOf("order by") : sql.Length;
+                int group = sql.ToLower().IndexOf("group by"), order = sql.ToLower().IndexOf("order by");
+                int end = order > 0 ? order : sql.Length;
                 if (hasWhere() > 0)
                 {
-                    sql = sql.Insert(lower.IndexOf("group by") > 0 ? lower.IndexOf("group by") : end, " and " + GetCol() + "='" + keyWord + "' ");
+                    sql = sql.Insert(group > 0 ? group : end, " and " + GetCol() + "='" + keyWord + "' ");
                 }
                 else
                 {
