@@ -769,7 +769,7 @@ namespace CrmWinSLLib
         /// </summary>
         private void Set_Visiable(object sender, RoutedEventArgs e)
         {
-            if ((FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
+            if (ControlName != "" && (FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
                 (FindName(ControlName) as IResize).setOpacity(false);
         }
         /// <summary>
@@ -777,19 +777,19 @@ namespace CrmWinSLLib
         /// </summary>
         private void Cancel_Visiable(object sender, RoutedEventArgs e)
         {
-            if ((FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
+            if (ControlName != "" && (FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
                 (FindName(ControlName) as IResize).setOpacity(true);
         }
 
         private void Button_Click_TM(object sender, RoutedEventArgs e)
         {
-            if ((FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
+            if (ControlName != "" && (FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
                 (FindName(ControlName) as IResize).addOpacity(-0.1);
         }
 
         private void Button_Click_TM1(object sender, RoutedEventArgs e)
         {
-            if ((FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
+            if (ControlName != "" && (FindName(ControlName)).GetType().GetInterface("IResize", true) == typeof(IResize))
                 (FindName(ControlName) as IResize).addOpacity(0.1);
         }
 
@@ -1333,8 +1333,10 @@ namespace CrmWinSLLib
                 tbColumnSize.IsReadOnly = true;
                 DateColumnType = "int";
                 this.SetDataColumn();
-                // An int column needs a numeric default, so the control's value is reset to "0".
-                if ((FindName(ControlName)).GetType().GetInterface("IControl", true) == typeof(IControl))
+                // An int column needs a numeric default, so a selected control's value that is not
+                // a whole number is reset to "0"; selecting an int control keeps its stored default.
+                int number;
+                if (ControlName != "" && (FindName(ControlName)).GetType().GetInterface("IControl", true) == typeof(IControl) && !int.TryParse((FindName(ControlName) as IControl).getDefaultValue(), out number))
                     (FindName(ControlName) as IControl).setDefaultValue("0");
             }
             else if (r.Tag.ToString() == "ntext")
@@ -1432,7 +1434,7 @@ namespace CrmWinSLLib
         /// </summary>
         private void expTestMe(object sender, RoutedEventArgs e)
         {
-            if ((FindName(ControlName)).GetType().GetInterface("IExpression", true) == typeof(IExpression))
+            if (ControlName != "" && (FindName(ControlName)).GetType().GetInterface("IExpression", true) == typeof(IExpression))
             {
                 (FindName(ControlName) as IControl).setDefaultValue(CalcUtils.ExeCalc(expressions.Text, ContainerCanvas));
             }

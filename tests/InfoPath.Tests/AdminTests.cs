@@ -102,6 +102,14 @@ namespace InfoPath.Tests
             Get<InfoPath.Include.UserSelect>(ca, "UserSelect1").UserName = "admin";
             SiteHost.Call(ca, "btnSubmit1_Click");
             Assert.Equal("乙|admin", Scalar("select CorporationName + '|' + Manager from AD_Corporation where CorporationID='" + id + "'"));
+            // the search box lists the corporations whose name holds the text
+            foreach (var search in new[] { Tuple.Create(id, false), Tuple.Create("乙", true) })
+            {
+                Page found = Open<Page>("Admin/Corporation.aspx");
+                Text(found, "tbxSearch", search.Item1);
+                SiteHost.Call(found, "btnSearch_Click");
+                Assert.Equal(search.Item2, GridHas(found, id));
+            }
 
             // branch and department under it
             var ba = Open<InfoPath.Admin.BranchAdd>("Admin/BranchAdd.aspx", "mode=add");

@@ -126,6 +126,14 @@ namespace InfoPath.Tests
             SiteHost.Call(inbox, "ButtonDelAll_Click");
             Assert.Equal("del", Scalar("select Melvovex_TalbeTra_Status from Melvovex_TalbeTra_Message where Melvovex_TalbeTra_Title='" + n + "1'"));
             Assert.Equal("act", Scalar("select Melvovex_TalbeTra_Status from Melvovex_TalbeTra_Message where Melvovex_TalbeTra_Title='" + n + "2'"));
+            Assert.Equal(0, grid.CurrentPageIndex);   // the emptied last page steps back
+
+            // emptying the trash from a later page shows it from its first page
+            grid.CurrentPageIndex = 1;
+            typeof(InfoPath.Message.Inbox).GetMethod("ImageButton1_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(inbox, new object[] { inbox, new ImageClickEventArgs(0, 0) });
+            Assert.Equal(0, grid.CurrentPageIndex);
+            Assert.Null(Scalar("select Melvovex_TalbeTra_Status from Melvovex_TalbeTra_Message where Melvovex_TalbeTra_Title='" + n + "1'"));
         }
     }
 }

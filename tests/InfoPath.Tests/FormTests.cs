@@ -121,6 +121,15 @@ namespace InfoPath.Tests
             reader = new iTextSharp.text.pdf.PdfReader(html.Server.MapPath("gridFile.pdf"));
             Assert.Equal(1, reader.NumberOfPages);
             reader.Close();
+            // a paged DataGrid is written whole, not only the page on show
+            var dg = new DataGrid { AllowPaging = true, PageSize = 1, AutoGenerateColumns = false };
+            dg.Columns.Add(new BoundColumn { DataField = "v", HeaderText = "v" });
+            dg.DataSource = new[] { "a", "b" }.Select(v => new { v }).ToList();
+            dg.DataBind();
+            ContentList paged = Contents("");
+            paged.Response.Filter = new MemoryStream();
+            new InfoPath.DAO.HtmlDataToDoc(paged).GridViewDataToPDF(dg, "gridFile");
+            Assert.Equal(2, dg.Items.Count);
 
             ContentList del = Contents("");
             SiteHost.Call(del, "ShowGrid");

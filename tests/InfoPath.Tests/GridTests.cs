@@ -260,6 +260,27 @@ namespace InfoPath.Tests
             Assert.Equal(10.0, Convert.ToDouble(Scalar("select total from [" + tb + "] where ID='" + id + "'")));
             Assert.Equal(3, Count("select count(*) from Log_LogSQL where Id='" + id + "' and Module='" + tb + "'"));   // 添加, 查看, 修改
 
+            // a checkbox-list column keeps every ticked value, on add and on edit
+            string ctb = RecordTable(8), ctype = NewName();
+            OleDbHelper.ExecuteNonQuery(Db.Conn, "insert into Wsdn_TalbeTra_ConfigType (Wsdn_TalbeTra_Ctype) values ('" + ctype + "')");
+            object typeId = Scalar("select Wsdn_TalbeTra_Id from Wsdn_TalbeTra_ConfigType where Wsdn_TalbeTra_Ctype='" + ctype + "'");   // items name their type by its id
+            OleDbHelper.ExecuteNonQuery(Db.Conn, "insert into Wsdn_TalbeTra_Config (Wsdn_TalbeTra_Name,Wsdn_TalbeTra_Ctype) values ('红','" + typeId + "'),('绿','" + typeId + "'),('蓝','" + typeId + "')");
+            AddColumn(ctb, "colors", "nvarchar", "50", "颜色", order: 6);
+            OleDbHelper.ExecuteNonQuery(Db.Conn, "update GridTable set ItemType='ckb',ItemConfigType='" + ctype + "' where Tname='" + ctb + "' and ColumnName='colors'");
+            Page ckb = Markup("DataGridTemplete/GridContentAdd.aspx", "mode=add&Tname=" + ctb);
+            SiteHost.Call(ckb, "Page_Load");
+            ((TextBox)ckb.FindControl("title")).Text = "乙"; ((TextBox)ckb.FindControl("qty")).Text = "1"; ((TextBox)ckb.FindControl("price")).Text = "1";
+            foreach (ListItem item in ((CheckBoxList)ckb.FindControl("colors")).Items) item.Selected = item.Value == "红" || item.Value == "蓝";
+            SiteHost.Call(ckb, "btnaddGridContent_Click");
+            string ckbId = F<string>(ckb, "ContentID");
+            Assert.Equal("红,蓝", Scalar("select colors from [" + ctb + "] where ID='" + ckbId + "'"));
+            ckb = Markup("DataGridTemplete/GridContentAdd.aspx", "mode=edit&Tname=" + ctb + "&id=" + ckbId);
+            SiteHost.Call(ckb, "Page_Load");
+            Assert.Equal(new[] { "红", "蓝" }, ((CheckBoxList)ckb.FindControl("colors")).Items.Cast<ListItem>().Where(i => i.Selected).Select(i => i.Value));
+            ((CheckBoxList)ckb.FindControl("colors")).Items.FindByValue("绿").Selected = true;
+            SiteHost.Call(ckb, "btnaddGridContent_Click");
+            Assert.Equal("红,绿,蓝", Scalar("select colors from [" + ctb + "] where ID='" + ckbId + "'"));
+
             // the lookup: SFDataSource answers the typed text from the column's BindTable
             var session = SiteHost.AdminSession();
             session["lookuptable"] = tb;
@@ -308,6 +329,7 @@ namespace InfoPath.Tests
             Assert.Equal("", InfoPath.Utils.ValiExp.DoValidate(InfoPath.Utils.ValiDateType.CheckIDCard, "11010519491231002X", "", "错"));
             Assert.Equal("7.5", InfoPath.Utils.CalcExp.ExeCalc("[a]*[b]+sqr(0)", MarkupWith("a", "3", "b", "2.5")));
             Assert.Equal("", InfoPath.Utils.CalcExp.ExeCalc("[a]*", MarkupWith("a", "3")));
+            Assert.Equal("", InfoPath.Utils.CalcExp.ExeCalc("$SubString([a])", MarkupWith("a", "")));   // first character of an empty field
         }
 
         static Page MarkupWith(params string[] values)
@@ -342,6 +364,11 @@ namespace InfoPath.Tests
             Assert.Equal(columns.Items[1].Value, search.ColumnSelected);
             var range = F<UserRange>(content, "UserRange1");
             Assert.Equal("HQ|无|无|无", range.CorpID + "|" + range.BranchID + "|" + range.DeptID + "|" + range.UserID);   // level 8 fixes the corporation only
+
+            // the row's box, ticked, deletes it from the detail table
+            F<PlaceHolder>(content, "ListView1").Controls.OfType<CheckBox>().Single(c => c.SkinID == row).Checked = true;
+            SiteHost.Call(content, "btnDelete_Click");
+            Assert.Equal(0, Count("select count(*) from [" + sub + "] where ID='" + row + "'"));
         }
 
         static void UploadBody()

@@ -143,7 +143,7 @@ namespace InfoPath.Tests
             Assert.False(F<TextBox>(add, "c5").Visible);
             F<TextBox>(add, "c1").Text = "苹果";
             F<TextBox>(add, "c14").Text = "3";
-            F<FredCK.FCKeditorV2.FCKeditor>(add, "Melvovex_TalbeTra_Info").Value = "<p>说明</p>";
+            F<FredCK.FCKeditorV2.FCKeditor>(add, "Melvovex_TalbeTra_Info").Value = "<p>说明? '甲'</p>";
             SiteHost.Call(add, "BtSubmit_Click");
             string id = F<Label>(add, "GUID").Text;
             Assert.Contains("mode=edit&pid=" + tb + "&id=" + id, add.Response.RedirectLocation);
@@ -159,16 +159,17 @@ namespace InfoPath.Tests
             Assert.Equal(1, Convert.ToInt32(Scalar("select count(*) from " + tb)));
             Assert.False(FormADV.NotOnlyTextBox(tb + "x", dup));
 
-            // 修改：读出记录（含编辑器文字），改后保存；备忘；计算
+            // 修改：读出记录（含编辑器文字，下拉项已不在列表中的也读完），改后保存；备忘；计算
+            Sql("update " + tb + " set c26='旧项' where ID='" + id + "'");
             var edit = Edit(tb, "mode=edit&pid=" + tb + "&id=" + id);
             Assert.Equal("苹果", F<TextBox>(edit, "c1").Text);
             Assert.Equal("办公", F<TextBox>(edit, "c3").Text);
-            Assert.Equal("<p>说明</p>", F<FredCK.FCKeditorV2.FCKeditor>(edit, "Melvovex_TalbeTra_Info").Value);
+            Assert.Equal("<p>说明? '甲'</p>", F<FredCK.FCKeditorV2.FCKeditor>(edit, "Melvovex_TalbeTra_Info").Value);
             Assert.Equal("修改记录", F<Button>(edit, "BtSubmit").Text);
             F<TextBox>(edit, "c1").Text = "梨";
             SiteHost.Call(edit, "BtSubmit_Click");
             Assert.Equal("已成功修改记录", F<Label>(edit, "Msg").Text);
-            Assert.Equal("梨", Scalar("select c1 from " + tb + " where ID='" + id + "'"));
+            Assert.Equal("梨|<p>说明? '甲'</p>", Scalar("select c1 + '|' + 备注 from " + tb + " where ID='" + id + "'"));
             F<TextBox>(edit, "TextBox1").Text = "已联系";
             SiteHost.Call(edit, "Button6_Click");
             Assert.Single(F<DataGrid>(edit, "DataGridNote").Items);

@@ -313,8 +313,8 @@ namespace CrmWinSLLib.Utils
                     }
                     else if (datumsTyp == "SubString")
                     {
-                        // Only the first character is taken, so the field value must not be empty.
-                        stringResultBuilder.Append(stringResult.Substring(0, 1));
+                        // Only the first character is taken; an empty field value gives none.
+                        stringResultBuilder.Append(stringResult.Substring(0, Math.Min(1, stringResult.Length)));
                         datumsTyp = "";
                     }
                     else if (datumsTyp == "StringLength")

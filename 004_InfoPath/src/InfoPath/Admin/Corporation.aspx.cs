@@ -68,7 +68,25 @@ namespace InfoPath.Admin
             GridView1.Columns[3].HeaderText = Constants.Langs.GetLang("CreateDate", Lang);
             GridView1.Columns[4].HeaderText = Constants.Langs.GetLang("Edit", Lang);
             GridView1.Columns[5].HeaderText = Constants.Langs.GetLang("Delete", Lang);
-            ViewState["dt"] = PageDBUtil.ShowGrid(GridView1, "AD_Corporation", Convert.ToInt32(Session["PageSize"].ToString()), (PagerButtons)Session["PagerButtons"]);
+            DataTable dt = PageDBUtil.ShowGrid(GridView1, "AD_Corporation", Convert.ToInt32(Session["PageSize"].ToString()), (PagerButtons)Session["PagerButtons"]);
+            if (tbxSearch.Text.Trim() != "" && dt.Rows.Count > 0)
+            {
+                //按企业名称查询：名称中没有查询文字的行不列出
+                foreach (DataRow row in dt.Select())
+                {
+                    if (row["CorporationName"].ToString().IndexOf(tbxSearch.Text.Trim(), StringComparison.OrdinalIgnoreCase) < 0)
+                    {
+                        row.Delete();
+                    }
+                }
+                dt.AcceptChanges();
+                ViewState["dt"] = dt.Copy();
+                GridView1.DataSource = dt;
+                GridView1.DataBind();
+                PageDBUtil.BuildNoRecords(GridView1, dt, "没有符合条件的内容，请重新查询。");
+                return;
+            }
+            ViewState["dt"] = dt;
         }
 
         /// <summary>

@@ -31,6 +31,7 @@ namespace InfoPath.DAO
         {
             string fn = PDFFileName + ".pdf";
             pobjGrdv.AllowPaging = false;
+            pobjGrdv.DataBind();
             int icols = pobjGrdv.Columns.Count;
             int irows = pobjGrdv.Items.Count;
             if (icols != 0 && irows != 0)

@@ -200,6 +200,17 @@ namespace InfoPath.DataGridTemplete
             return s == null ? null : s.Replace("]", "]]");
         }
 
+        /// <summary>
+        /// 复选列表中选中的全部值，以逗号分隔
+        /// </summary>
+        private static string CheckedValues(CheckBoxList list)
+        {
+            List<string> values = new List<string>();
+            foreach (ListItem item in list.Items)
+                if (item.Selected) values.Add(item.Value);
+            return string.Join(",", values.ToArray());
+        }
+
         private static string UrlPart(string s)
         {
             return s == null ? null : HttpUtility.UrlEncode(s).Replace("'", "%27");
@@ -279,8 +290,10 @@ namespace InfoPath.DataGridTemplete
                     }
                     else if ((this.ListView1.Controls[i].GetType()) == typeof(CheckBoxList))
                     {
-                        if (((CheckBoxList)this.ListView1.Controls[i]).Items.FindByValue(odr[((CheckBoxList)this.ListView1.Controls[i]).ID].ToString()) != null)
-                            ((CheckBoxList)this.ListView1.Controls[i]).Items.FindByValue(odr[((CheckBoxList)this.ListView1.Controls[i]).ID].ToString()).Selected = true;
+                        //多个选中值以逗号分隔保存
+                        foreach (string value in odr[((CheckBoxList)this.ListView1.Controls[i]).ID].ToString().Split(','))
+                            if (((CheckBoxList)this.ListView1.Controls[i]).Items.FindByValue(value) != null)
+                                ((CheckBoxList)this.ListView1.Controls[i]).Items.FindByValue(value).Selected = true;
                     }
                     else if ((this.ListView1.Controls[i].GetType()) == typeof(RadioButtonList))
                     {
@@ -861,7 +874,7 @@ namespace InfoPath.DataGridTemplete
                     }
                     else if ((this.ListView1.Controls[i].GetType()) == typeof(CheckBoxList))
                     {
-                        sql = sql + "[" + ((CheckBoxList)this.ListView1.Controls[i]).ID + "]='" + SqlValue(((CheckBoxList)this.ListView1.Controls[i]).SelectedValue) + "',";
+                        sql = sql + "[" + ((CheckBoxList)this.ListView1.Controls[i]).ID + "]='" + SqlValue(CheckedValues((CheckBoxList)this.ListView1.Controls[i])) + "',";
                     }
                     else if ((this.ListView1.Controls[i].GetType()) == typeof(RadioButtonList))
                     {
@@ -1025,7 +1038,7 @@ namespace InfoPath.DataGridTemplete
                     }
                     else if ((this.ListView1.Controls[i].GetType()) == typeof(CheckBoxList))
                     {
-                        sql = sql + ",'" + SqlValue(((CheckBoxList)this.ListView1.Controls[i]).SelectedValue) + "'";
+                        sql = sql + ",'" + SqlValue(CheckedValues((CheckBoxList)this.ListView1.Controls[i])) + "'";
                     }
                     else if ((this.ListView1.Controls[i].GetType()) == typeof(RadioButtonList))
                     {

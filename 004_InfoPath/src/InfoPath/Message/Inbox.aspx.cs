@@ -82,12 +82,16 @@ namespace InfoPath.Message
 		/// </summary>
 		protected void ButtonDelAll_Click(object sender, System.EventArgs e)
 		{
+			int moved=0;
 			foreach(DataGridItem item in DataGrid1.Items)
 			{
 				if(((CheckBox)item.FindControl("CKB")).Checked)
-					InfoPath.Entity.ParamSql.Execute("update Melvovex_TalbeTra_Message set Melvovex_TalbeTra_Status='del' where Melvovex_TalbeTra_Id=? and Melvovex_TalbeTra_To=?",
+					moved+=InfoPath.Entity.ParamSql.Execute("update Melvovex_TalbeTra_Message set Melvovex_TalbeTra_Status='del' where Melvovex_TalbeTra_Id=? and Melvovex_TalbeTra_To=?",
 						DataGrid1.DataKeys[item.ItemIndex],Session["Name"].ToString());
 			}
+			// A later page whose messages all moved is gone: step back a page.
+			if(moved==DataGrid1.Items.Count && DataGrid1.CurrentPageIndex>0)
+				DataGrid1.CurrentPageIndex--;
 			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());
 		}
 
@@ -143,6 +147,7 @@ namespace InfoPath.Message
 				" Melvovex_TalbeTra_Status='del' and  Melvovex_TalbeTra_To= '"+Session["Name"].ToString().Replace("'","''")+"' ";
 			OleDbHelper.ExecuteNonQuery(Db.Conn,mySql);
 			DataGrid1.Columns[7].Visible = false;
+			DataGrid1.CurrentPageIndex=0;
 			Session["Status"]="del";
 			Session["direct"]="to";
 			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());

@@ -317,13 +317,16 @@ namespace InfoPath.SubTable
                     {
                         ControlGen.GenLabel(ListView1, "<tr class=\"WsdnOrgInfo\">");
                     }
-                    ControlGen.GenLabel(ListView1, "<td>" + i.ToString() + "</td>");
+                    ControlGen.GenLabel(ListView1, "<td>" + i.ToString());
                     string id = "";
                     for (int n = 0; n < dr.FieldCount; n++)
                     {
                         if (n == 0)
                         {
                             id = dr[n].ToString();
+                            //选择删除用的复选框，提示为明细表名
+                            ControlGen.GenCKB(ListView1, id, TableName, true);
+                            ControlGen.GenLabel(ListView1, "</td>");
                         }
                         else if (n == dr.FieldCount - 3)
                         {
@@ -704,7 +707,7 @@ namespace InfoPath.SubTable
 
                     if (((CheckBox)ListView1.Controls[i]).Checked)
                     {
-                        sql += "Delete from  [" + EscName(Request.QueryString["Tname"]) + "]  where ID='" + Esc(ListView1.Controls[i].SkinID) + "';";
+                        sql += "Delete from  [" + EscName(((CheckBox)ListView1.Controls[i]).ToolTip) + "]  where ID='" + Esc(ListView1.Controls[i].SkinID) + "';";
 
                     }
                 }

@@ -1003,47 +1003,47 @@ namespace VelsaTor.Infopath
                         str2.Text = dr["str2"].ToString();
                         str3.Text = dr["str3"].ToString();
                         str4.Text = dr["str4"].ToString();
-                        if (dr["c26"].ToString() != "" && dr["c26"].ToString() != "----")
+                        if (dr["c26"].ToString() != "" && dr["c26"].ToString() != "----" && c26.Items.FindByText(dr["c26"].ToString()) != null)
                         {
                             c26.Items.FindByText(dr["c26"].ToString()).Selected = true;
                         }
-                        if (dr["c27"].ToString() != "" && dr["c27"].ToString() != "----")
+                        if (dr["c27"].ToString() != "" && dr["c27"].ToString() != "----" && c27.Items.FindByText(dr["c27"].ToString()) != null)
                         {
                             c27.Items.FindByText(dr["c27"].ToString()).Selected = true;
                         }
-                        if (dr["c28"].ToString() != "" && dr["c28"].ToString() != "----")
+                        if (dr["c28"].ToString() != "" && dr["c28"].ToString() != "----" && c28.Items.FindByText(dr["c28"].ToString()) != null)
                         {
                             c28.Items.FindByText(dr["c28"].ToString()).Selected = true;
                         }
-                        if (dr["c29"].ToString() != "" && dr["c29"].ToString() != "----")
+                        if (dr["c29"].ToString() != "" && dr["c29"].ToString() != "----" && c29.Items.FindByText(dr["c29"].ToString()) != null)
                         {
                             c29.Items.FindByText(dr["c29"].ToString()).Selected = true;
                         }
-                        if (dr["c30"].ToString() != "" && dr["c30"].ToString() != "----")
+                        if (dr["c30"].ToString() != "" && dr["c30"].ToString() != "----" && c30.Items.FindByText(dr["c30"].ToString()) != null)
                         {
                             c30.Items.FindByText(dr["c30"].ToString()).Selected = true;
                         }
-                        if (dr["c35"].ToString() != "" && dr["c35"].ToString() != "----")
+                        if (dr["c35"].ToString() != "" && dr["c35"].ToString() != "----" && c35.Items.FindByText(dr["c35"].ToString()) != null)
                         {
                             c35.Items.FindByText(dr["c35"].ToString()).Selected = true;
                         }
-                        if (dr["c36"].ToString() != "" && dr["c36"].ToString() != "----")
+                        if (dr["c36"].ToString() != "" && dr["c36"].ToString() != "----" && c36.Items.FindByText(dr["c36"].ToString()) != null)
                         {
                             c36.Items.FindByText(dr["c36"].ToString()).Selected = true;
                         }
-                        if (dr["c37"].ToString() != "" && dr["c37"].ToString() != "----")
+                        if (dr["c37"].ToString() != "" && dr["c37"].ToString() != "----" && c37.Items.FindByText(dr["c37"].ToString()) != null)
                         {
                             c37.Items.FindByText(dr["c37"].ToString()).Selected = true;
                         }
-                        if (dr["c38"].ToString() != "" && dr["c38"].ToString() != "----")
+                        if (dr["c38"].ToString() != "" && dr["c38"].ToString() != "----" && c38.Items.FindByText(dr["c38"].ToString()) != null)
                         {
                             c38.Items.FindByText(dr["c38"].ToString()).Selected = true;
                         }
-                        if (dr["c39"].ToString() != "" && dr["c39"].ToString() != "----")
+                        if (dr["c39"].ToString() != "" && dr["c39"].ToString() != "----" && c39.Items.FindByText(dr["c39"].ToString()) != null)
                         {
                             c39.Items.FindByText(dr["c39"].ToString()).Selected = true;
                         }
-                        if (dr["c40"].ToString() != "" && dr["c40"].ToString() != "----")
+                        if (dr["c40"].ToString() != "" && dr["c40"].ToString() != "----" && c40.Items.FindByText(dr["c40"].ToString()) != null)
                         {
                             c40.Items.FindByText(dr["c40"].ToString()).Selected = true;
                         }
@@ -1177,7 +1177,7 @@ namespace VelsaTor.Infopath
             string AppID = Session["App"].ToString().Substring(0, Session["App"].ToString().IndexOf('$'));
             string CopyID = Session["CorpID"].ToString();
             string BranID = Session["BranchID"].ToString();
-            string SqlStr = "insert into " + SqlName(pid.Text) + "(ID,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,c11,c12,c13,c14,c15,c16,c17,c18,c19,c20,c21,c22,c23,c24,c25,c26,c27,c28,c29,c30,lu1,lu2,lu3,lu4,c31,c32,c33,c34,UserName,DepName,ApplicationID,CorporationID,BranchID,lastdate,str1,str2,str3,str4,c35,c36,c37,c38,c39,c40,lu5,lu6,lu7,lu8,lu9,lu10,cb1,cb2,cb3,cb4,cb5,passinfo,备注) values ('" + SqlText(GUID.Text) + "','" + SqlText(c1) + "','" + SqlText(c2) + "','" + SqlText(c3) + "','" + SqlText(c4) + "','" + SqlText(c5) + "','" + SqlText(c6) + "','" + SqlText(c7) + "','" + SqlText(c8) + "','" + SqlText(c9) + "','" + SqlText(c10) + "','" + SqlText(c11) + "','" + SqlText(c12) + "','" + SqlText(c13) + "'," + c14 + "," + c15 + "," + c16 + "," + c17 + "," + c18 + "," + c19 + "," + c20 + "," + c21 + ",'" + SqlText(c22) + "','" + SqlText(c23) + "','" + SqlText(c24) + "','" + SqlText(c25) + "','" + SqlText(c26) + "','" + SqlText(c27) + "','" + SqlText(c28) + "','" + SqlText(c29) + "','" + SqlText(c30) + "','" + SqlText(lu1) + "','" + SqlText(lu2) + "','" + SqlText(lu3) + "','" + SqlText(lu4) + "'," + c31 + "," + c32 + "," + c33 + "," + c34 + ",'" + SqlText(Session["Name"]) + "','" + SqlText(Session["DeptID"]) + "','" + SqlText(AppID) + "','" + SqlText(CopyID) + "','" + SqlText(BranID) + "','" + System.DateTime.Now.ToShortDateString() + "','" + SqlText(str1) + "','" + SqlText(str2) + "','" + SqlText(str3) + "','" + SqlText(str4) + "','" + SqlText(c35) + "','" + SqlText(c36) + "','" + SqlText(c37) + "','" + SqlText(c38) + "','" + SqlText(c39) + "','" + SqlText(c40) + "','" + SqlText(lu5) + "','" + SqlText(lu6) + "','" + SqlText(lu7) + "','" + SqlText(lu8) + "','" + SqlText(lu9) + "','" + SqlText(lu10) + "','" + SqlText(cb1) + "','" + SqlText(cb2) + "','" + SqlText(cb3) + "','" + SqlText(cb4) + "','" + SqlText(cb5) + "','昕友软件','" + Melvovex_TalbeTra_Info.Replace("'", " ").Replace("?", "？") + "')";
+            string SqlStr = "insert into " + SqlName(pid.Text) + "(ID,c1,c2,c3,c4,c5,c6,c7,c8,c9,c10,c11,c12,c13,c14,c15,c16,c17,c18,c19,c20,c21,c22,c23,c24,c25,c26,c27,c28,c29,c30,lu1,lu2,lu3,lu4,c31,c32,c33,c34,UserName,DepName,ApplicationID,CorporationID,BranchID,lastdate,str1,str2,str3,str4,c35,c36,c37,c38,c39,c40,lu5,lu6,lu7,lu8,lu9,lu10,cb1,cb2,cb3,cb4,cb5,passinfo,备注) values ('" + SqlText(GUID.Text) + "','" + SqlText(c1) + "','" + SqlText(c2) + "','" + SqlText(c3) + "','" + SqlText(c4) + "','" + SqlText(c5) + "','" + SqlText(c6) + "','" + SqlText(c7) + "','" + SqlText(c8) + "','" + SqlText(c9) + "','" + SqlText(c10) + "','" + SqlText(c11) + "','" + SqlText(c12) + "','" + SqlText(c13) + "'," + c14 + "," + c15 + "," + c16 + "," + c17 + "," + c18 + "," + c19 + "," + c20 + "," + c21 + ",'" + SqlText(c22) + "','" + SqlText(c23) + "','" + SqlText(c24) + "','" + SqlText(c25) + "','" + SqlText(c26) + "','" + SqlText(c27) + "','" + SqlText(c28) + "','" + SqlText(c29) + "','" + SqlText(c30) + "','" + SqlText(lu1) + "','" + SqlText(lu2) + "','" + SqlText(lu3) + "','" + SqlText(lu4) + "'," + c31 + "," + c32 + "," + c33 + "," + c34 + ",'" + SqlText(Session["Name"]) + "','" + SqlText(Session["DeptID"]) + "','" + SqlText(AppID) + "','" + SqlText(CopyID) + "','" + SqlText(BranID) + "','" + System.DateTime.Now.ToShortDateString() + "','" + SqlText(str1) + "','" + SqlText(str2) + "','" + SqlText(str3) + "','" + SqlText(str4) + "','" + SqlText(c35) + "','" + SqlText(c36) + "','" + SqlText(c37) + "','" + SqlText(c38) + "','" + SqlText(c39) + "','" + SqlText(c40) + "','" + SqlText(lu5) + "','" + SqlText(lu6) + "','" + SqlText(lu7) + "','" + SqlText(lu8) + "','" + SqlText(lu9) + "','" + SqlText(lu10) + "','" + SqlText(cb1) + "','" + SqlText(cb2) + "','" + SqlText(cb3) + "','" + SqlText(cb4) + "','" + SqlText(cb5) + "','昕友软件','" + SqlText(Melvovex_TalbeTra_Info) + "')";
             OleDbHelper.ExecuteNonQuery(Db.Conn, SqlStr);
             Msg.Text = "已成功添加记录";
             LogDB.SqlLog(GUID.Text, SqlStr, "添加", Request.QueryString["pid"], Session["Name"].ToString());//增加日志
@@ -1189,7 +1189,7 @@ namespace VelsaTor.Infopath
         , string lu1, string lu2, string lu3, string lu4, double c31, double c32, double c33, double c34, string str1, string str2, string str3, string str4, string c35, string c36, string c37, string c38, string c39, string c40, string lu5, string lu6, string lu7, string lu8, string lu9, string lu10, string cb1, string cb2, string cb3, string cb4, string cb5
         , string Melvovex_TalbeTra_Info)
         {
-            string SqlStr = "update " + SqlName(pid.Text) + " set c1='" + SqlText(c1) + "',c2='" + SqlText(c2) + "',c3='" + SqlText(c3) + "',c4='" + SqlText(c4) + "',c5='" + SqlText(c5) + "',c6='" + SqlText(c6) + "',c7='" + SqlText(c7) + "',c8='" + SqlText(c8) + "',c9='" + SqlText(c9) + "',c10='" + SqlText(c10) + "',c11='" + SqlText(c11) + "',c12='" + SqlText(c12) + "',c13='" + SqlText(c13) + "',c14=" + c14 + ",c15=" + c15 + ",c16=" + c16 + ",c17=" + c17 + ",c18=" + c18 + ",c19=" + c19 + ",c20=" + c20 + ",c21=" + c21 + ",c22='" + SqlText(c22) + "',c23='" + SqlText(c23) + "',c24='" + SqlText(c24) + "',c25='" + SqlText(c25) + "',c26='" + SqlText(c26) + "',c27='" + SqlText(c27) + "',c28='" + SqlText(c28) + "',c29='" + SqlText(c29) + "',c30='" + SqlText(c30) + "',lu1='" + SqlText(lu1) + "',lu2='" + SqlText(lu2) + "',lu3='" + SqlText(lu3) + "',lu4='" + SqlText(lu4) + "',c31=" + c31 + ",c32=" + c32 + ",c33=" + c33 + ",c34=" + c34 + ",str1='" + SqlText(str1) + "',str2='" + SqlText(str2) + "',str3='" + SqlText(str3) + "',str4='" + SqlText(str4) + "',c35='" + SqlText(c35) + "',c36='" + SqlText(c36) + "',c37='" + SqlText(c37) + "',c38='" + SqlText(c38) + "',c39='" + SqlText(c39) + "',c40='" + SqlText(c40) + "',lu5='" + SqlText(lu5) + "',lu6='" + SqlText(lu6) + "',lu7='" + SqlText(lu7) + "',lu8='" + SqlText(lu8) + "',lu9='" + SqlText(lu9) + "',lu10='" + SqlText(lu10) + "',cb1='" + SqlText(cb1) + "',cb2='" + SqlText(cb2) + "',cb3='" + SqlText(cb3) + "',cb4='" + SqlText(cb4) + "',cb5='" + SqlText(cb5) + "',备注='" + Melvovex_TalbeTra_Info.Replace("'", " ").Replace("?", "&nbsp;") + "'" + " where ID='" + SqlText(id) + "'";            
+            string SqlStr = "update " + SqlName(pid.Text) + " set c1='" + SqlText(c1) + "',c2='" + SqlText(c2) + "',c3='" + SqlText(c3) + "',c4='" + SqlText(c4) + "',c5='" + SqlText(c5) + "',c6='" + SqlText(c6) + "',c7='" + SqlText(c7) + "',c8='" + SqlText(c8) + "',c9='" + SqlText(c9) + "',c10='" + SqlText(c10) + "',c11='" + SqlText(c11) + "',c12='" + SqlText(c12) + "',c13='" + SqlText(c13) + "',c14=" + c14 + ",c15=" + c15 + ",c16=" + c16 + ",c17=" + c17 + ",c18=" + c18 + ",c19=" + c19 + ",c20=" + c20 + ",c21=" + c21 + ",c22='" + SqlText(c22) + "',c23='" + SqlText(c23) + "',c24='" + SqlText(c24) + "',c25='" + SqlText(c25) + "',c26='" + SqlText(c26) + "',c27='" + SqlText(c27) + "',c28='" + SqlText(c28) + "',c29='" + SqlText(c29) + "',c30='" + SqlText(c30) + "',lu1='" + SqlText(lu1) + "',lu2='" + SqlText(lu2) + "',lu3='" + SqlText(lu3) + "',lu4='" + SqlText(lu4) + "',c31=" + c31 + ",c32=" + c32 + ",c33=" + c33 + ",c34=" + c34 + ",str1='" + SqlText(str1) + "',str2='" + SqlText(str2) + "',str3='" + SqlText(str3) + "',str4='" + SqlText(str4) + "',c35='" + SqlText(c35) + "',c36='" + SqlText(c36) + "',c37='" + SqlText(c37) + "',c38='" + SqlText(c38) + "',c39='" + SqlText(c39) + "',c40='" + SqlText(c40) + "',lu5='" + SqlText(lu5) + "',lu6='" + SqlText(lu6) + "',lu7='" + SqlText(lu7) + "',lu8='" + SqlText(lu8) + "',lu9='" + SqlText(lu9) + "',lu10='" + SqlText(lu10) + "',cb1='" + SqlText(cb1) + "',cb2='" + SqlText(cb2) + "',cb3='" + SqlText(cb3) + "',cb4='" + SqlText(cb4) + "',cb5='" + SqlText(cb5) + "',备注='" + SqlText(Melvovex_TalbeTra_Info) + "'" + " where ID='" + SqlText(id) + "'";            
             OleDbHelper.ExecuteNonQuery(Db.Conn, SqlStr);
             Msg.Text = "已成功修改记录";
             LogDB.SqlLog(Request.QueryString["id"], SqlStr, "修改", Request.QueryString["pid"], Session["Name"].ToString());//增加日志
