@@ -697,11 +697,11 @@ namespace CrmWinWebLib.DAO
         }
 
         /// <summary>
-        /// 删除一行后、重新绑定前调用：删的若是本页唯一的一行，就退回上一页，免得页码越界。
+        /// 删除行后、重新绑定前调用：删的若是本页全部的行（removed 行，默认一行），就退回上一页，免得页码越界。
         /// </summary>
-        public static void PageBackIfLastRow(DataGrid grid)
+        public static void PageBackIfLastRow(DataGrid grid, int removed = 1)
         {
-            if (grid.Items.Count == 1 && grid.CurrentPageIndex > 0)
+            if (grid.Items.Count == removed && grid.CurrentPageIndex > 0)
             {
                 grid.CurrentPageIndex--;
             }

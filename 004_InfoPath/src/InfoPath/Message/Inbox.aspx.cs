@@ -89,9 +89,7 @@ namespace InfoPath.Message
 					moved+=InfoPath.Entity.ParamSql.Execute("update Melvovex_TalbeTra_Message set Melvovex_TalbeTra_Status='del' where Melvovex_TalbeTra_Id=? and Melvovex_TalbeTra_To=?",
 						DataGrid1.DataKeys[item.ItemIndex],Session["Name"].ToString());
 			}
-			// A later page whose messages all moved is gone: step back a page.
-			if(moved==DataGrid1.Items.Count && DataGrid1.CurrentPageIndex>0)
-				DataGrid1.CurrentPageIndex--;
+			PageDBUtil.PageBackIfLastRow(DataGrid1,moved);
 			BindDbGrid(Session["Name"].ToString(),Session["Status"].ToString(),Session["direct"].ToString());
 		}
 
